@@ -1,0 +1,45 @@
+using Devart.Data.PostgreSql;
+using DrateVio.Virtual.Types;
+using System;
+using System.Data;
+using System.Text;
+using DrateVio.Virtual.OpenAccess;
+
+namespace DrateVio.Virtual.DAL
+{
+    /// <summary>
+    /// Data access for import batches, numbered per grupo and empresa like export batches.
+    /// </summary>
+    public class LoteImportacaoEdi : BaseDALFactory
+    {
+        public LoteImportacaoEdi(PelvivioConnection pConexao)
+            : base(pConexao)
+        {
+           this.Tabela = "loteimportacaoedi";
+        }
+
+        /// <summary>
+        /// Always loads every column; there is no field-list overload for import batches.
+        /// </summary>
+        public Types.LoteImportacaoEdi Select(int pGrupo, int pEmpresa, long pSequencia)
+        {
+            StringBuilder xSql = new StringBuilder();
+            xSql.AppendLine(ComandoSql.Where.Format("grupo", "int4", ComandoSql.OperadorRelacional.Igual, pGrupo));
+            xSql.AppendLine(ComandoSql.Where.Format("empresa", "int4", ComandoSql.OperadorRelacional.Igual, pEmpresa, ComandoSql.OperadorLogico.AND));
+            xSql.AppendLine(ComandoSql.Where.Format("sequencia", "int8", ComandoSql.OperadorRelacional.Igual, pSequencia, ComandoSql.OperadorLogico.AND));
+
+            return base.Select<Types.LoteImportacaoEdi>(xSql.ToString());
+        }
+
+        /// <summary>
+        /// The batch number is counted separately for each grupo and empresa pair.
+        /// </summary>
+        public long GeraSequencia(int pGrupo, int pEmpresa)
+        {
+            string xSql = "SELECT fnc_sequence('loteimportacaoedi', @Grupo, @Empresa,NULL,NULL,NULL,NULL)";
+            xSql = xSql.Replace("@Grupo", pGrupo.ToString());
+            xSql = xSql.Replace("@Empresa", pEmpresa.ToString());
+            return Convert.ToInt64(ExecuteScalar(xSql));
+        }
+    }
+}

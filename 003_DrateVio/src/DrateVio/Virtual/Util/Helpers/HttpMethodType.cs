@@ -1,0 +1,10 @@
+namespace DrateVio.Virtual.Util.Helpers
+{
+    public enum HttpMethodType
+    {
+        /// <summary>
+        /// Only these two verbs are represented, so any other method needs a new member.
+        /// </summary>
+        POST, GET
+    }
+}
