@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using DrateVio.Virtual.OpenAccess;
-using DrateVio.Virtual.OpenAccess.Ambiente;
+using static DrateVio.Virtual.OpenAccess.Ambiente;
 
 namespace DrateVio.Virtual.Services.Shared
 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.IO;
 using CrystalDecisions.CrystalReports.Engine;
 using DrateVio.Virtual.BLL.Arquivo;
-using DrateVio.Virtual.OpenAccess.Ambiente;
+using static DrateVio.Virtual.OpenAccess.Ambiente;
 using DrateVio.Virtual.Types.Arquivo;
 using System.Linq;
 using CrystalDecisions.Shared;

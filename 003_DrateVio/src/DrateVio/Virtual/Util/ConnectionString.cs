@@ -316,7 +316,7 @@ namespace DrateVio.Virtual.Util
                 Porta = Convert.ToInt32(port);
             }
 
-            Schema = ExtractAndRemove(ref pConnString, "search_patch");
+            Schema = ExtractAndRemove(ref pConnString, "searchpath");
 
             ParametrosAdicionais = pConnString;
         }

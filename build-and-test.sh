@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds every part and runs the tests under Mono. Needs what .ci/setup installs and starts.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+dotnet build DrateVio.sln -nologo -v quiet
+
+# FileHelper keeps its temporary files under %temp%, which Linux does not set.
+export temp="${temp:-${TMPDIR:-/tmp}}"
+runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
+results="$(mktemp -d)/results.xml"
+status=0
+mono "$runner" tests/DrateVio.Tests/bin/Debug/net48/DrateVio.Tests.dll -xml "$results" || status=$?
+python3 - "$results" <<'PY'
+import sys, xml.etree.ElementTree as ET
+a = ET.parse(sys.argv[1]).getroot().find('assembly')
+print('%s passed, %s failed, %s skipped' % (a.get('passed'), a.get('failed'), a.get('skipped')))
+PY
+exit $status
