@@ -4,7 +4,7 @@ using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Types.Jornada;
 using Devart.Data.PostgreSql;
 using DrateVio.Virtual.Util;
-using DrateVio.Virtual.Types.Sistema;
+using static DrateVio.Virtual.Types.Sistema;
 using DrateVio.Virtual.Types.PelvivioMobile;
 using DrateVio.Virtual.Util.Criptografia;
 using DrateVio.Virtual.Types.PelvivioChat;

@@ -68,3 +68,26 @@ namespace DrateVio.Virtual.DAL.ComandoSql
 		Nunhum,
 	}
 }
+
+namespace DrateVio.Virtual.DAL.ComandoSql
+{
+	/// <summary>
+	/// The argument list of a database function call: each value as a literal cast to its SQL
+	/// type ("5::int, 'SP'::varchar, NULL::bigint"), so the call resolves to the overload whose
+	/// parameter types were named.
+	/// </summary>
+	public class ArgumentBuilder
+	{
+		private readonly System.Collections.Generic.List<string> argumentos = new System.Collections.Generic.List<string>();
+
+		public void Append(string pTipoSql, object pValor)
+		{
+			argumentos.Add(Helper.Format(pTipoSql, pValor) + "::" + pTipoSql);
+		}
+
+		public override string ToString()
+		{
+			return string.Join(", ", argumentos.ToArray());
+		}
+	}
+}

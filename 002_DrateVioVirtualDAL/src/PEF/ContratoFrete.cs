@@ -15,6 +15,9 @@ using System.Data.Common;
 
 namespace DrateVio.Virtual.DAL.PEF
 {
+    // Inside the namespace so it wins over the DAL class DrateVio.Virtual.DAL.TipoDocumento.
+    using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
+
     /// <summary>
     /// Classe Comum para busca dos documentos para a geração da PEF
     /// </summary>

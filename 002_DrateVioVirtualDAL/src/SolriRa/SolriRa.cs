@@ -11,9 +11,16 @@ using DrateVio.Virtual.Types.SolriRa.Enums;
 using DrateVio.Virtual.OpenAccess;
 using DUV = DrateVio.Virtual.Types.SolriRa.DUV;
 using TipoDado = DrateVio.Virtual.Types.Enums.BancoDados.TipoDado;
+using Ambiente = DrateVio.Virtual.Types.Enums.Ambiente;
 
 namespace DrateVio.Virtual.DAL.SolriRa
 {
+    // Aliases inside the namespace: the DAL classes DrateVio.Virtual.DAL.TipoDocumento and
+    // DrateVio.Virtual.DAL.Veiculo would otherwise hide these types, since names of enclosing
+    // namespaces are found before the using directives at the top of the file.
+    using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
+    using Veiculo = DrateVio.Virtual.Types.SolriRa.Veiculo;
+
     /// <summary>
     /// Classe responsavel pelas consultas relacionadas ao SolriRa
     /// </summary>

@@ -1,0 +1,40 @@
+using System;
+using DrateVio.Virtual.OpenAccess;
+
+namespace DrateVio.Virtual.DAL
+{
+    /// <summary>Base of the data access classes that run their own SQL, with no table of their own.</summary>
+    public class BaseSQLFactory : IDisposable
+    {
+        public BaseSQLFactory(PelvivioConnection pConexao)
+        {
+            PelvivioConection = pConexao;
+        }
+
+        /// <summary>The connection (and its transaction) every command of this object runs on.</summary>
+        public PelvivioConnection PelvivioConection { get; private set; }
+
+        public object ExecuteScalar(string pSql)
+        {
+            return PelvivioConection.ExecuteScalar(pSql);
+        }
+
+        public int ExecuteNonQuery(string pSql)
+        {
+            return PelvivioConection.ExecuteNonQuery(pSql);
+        }
+
+        /// <summary>
+        /// The result of <paramref name="pSql"/> as a reader, a DataTable, a List or one object.
+        /// For objects, only the properties whose columns the query returns are set.
+        /// </summary>
+        public T SelectByQueryString<T>(string pSql, params string[] pCampos)
+        {
+            return Generico.SelectByQueryString<T>(PelvivioConection, pSql, pCampos);
+        }
+
+        public virtual void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace DrateVio.Virtual.Types {
+    using System;
+    using System.Data;
+    
+    
+    /// <summary>
+    /// City (public.cidade), keyed by pais, uf and nome.
+    /// </summary>
+    [global::System.Serializable()]
+    public class Cidade : BaseTypes {
+        
+        private string _Pais;
+        
+        private string _Uf;
+        
+        private string _Nome;
+        
+
+        [AtributoCampo(NomeCampo="pais", TipoSql="varchar", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Pais {
+            get { return _Pais; }
+            set { OnPropertyChanging("Pais", _Pais, value); _Pais = value; OnPropertyChanged("Pais"); }
+        }
+
+        [AtributoCampo(NomeCampo="uf", TipoSql="varchar", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Uf {
+            get { return _Uf; }
+            set { OnPropertyChanging("Uf", _Uf, value); _Uf = value; OnPropertyChanged("Uf"); }
+        }
+
+        [AtributoCampo(NomeCampo="nome", TipoSql="varchar", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Nome {
+            get { return _Nome; }
+            set { OnPropertyChanging("Nome", _Nome, value); _Nome = value; OnPropertyChanged("Nome"); }
+        }
+    }
+}

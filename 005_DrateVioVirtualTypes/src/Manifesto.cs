@@ -1,0 +1,134 @@
+namespace DrateVio.Virtual.Types {
+    using System;
+    using System.Data;
+    
+    
+    /// <summary>
+    /// Cargo trip manifest (public.manifesto), keyed by grupo, empresa, filial, unidade,
+    /// diferenciadornumero, serie and numero. The other columns are the ones the DAL filters on.
+    /// </summary>
+    [global::System.Serializable()]
+    public class Manifesto : BaseTypes {
+        
+        private int _Grupo;
+        
+        private int _Empresa;
+        
+        private int _Filial;
+        
+        private int _Unidade;
+        
+        private int _DiferenciadorNumero;
+        
+        private int _Serie;
+        
+        private int _Numero;
+        
+        private string _Motorista;
+        
+        private string _Veiculo;
+        
+        private global::System.Nullable<System.DateTime> _DtEmissao;
+        
+        private global::System.Nullable<System.DateTime> _DtSaida;
+        
+        private global::System.Nullable<System.DateTime> _DtChegada;
+        
+        private global::System.Nullable<System.DateTime> _DtCancelamento;
+        
+        private int _Semaforo;
+        
+        private global::System.Nullable<int> _ManifestoImpressaAutomatica;
+        
+
+        [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Grupo {
+            get { return _Grupo; }
+            set { OnPropertyChanging("Grupo", _Grupo, value); _Grupo = value; OnPropertyChanged("Grupo"); }
+        }
+
+        [AtributoCampo(NomeCampo="empresa", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Empresa {
+            get { return _Empresa; }
+            set { OnPropertyChanging("Empresa", _Empresa, value); _Empresa = value; OnPropertyChanged("Empresa"); }
+        }
+
+        [AtributoCampo(NomeCampo="filial", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Filial {
+            get { return _Filial; }
+            set { OnPropertyChanging("Filial", _Filial, value); _Filial = value; OnPropertyChanged("Filial"); }
+        }
+
+        [AtributoCampo(NomeCampo="unidade", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Unidade {
+            get { return _Unidade; }
+            set { OnPropertyChanging("Unidade", _Unidade, value); _Unidade = value; OnPropertyChanged("Unidade"); }
+        }
+
+        [AtributoCampo(NomeCampo="diferenciadornumero", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int DiferenciadorNumero {
+            get { return _DiferenciadorNumero; }
+            set { OnPropertyChanging("DiferenciadorNumero", _DiferenciadorNumero, value); _DiferenciadorNumero = value; OnPropertyChanged("DiferenciadorNumero"); }
+        }
+
+        [AtributoCampo(NomeCampo="serie", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Serie {
+            get { return _Serie; }
+            set { OnPropertyChanging("Serie", _Serie, value); _Serie = value; OnPropertyChanged("Serie"); }
+        }
+
+        [AtributoCampo(NomeCampo="numero", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Numero {
+            get { return _Numero; }
+            set { OnPropertyChanging("Numero", _Numero, value); _Numero = value; OnPropertyChanged("Numero"); }
+        }
+
+        [AtributoCampo(NomeCampo="motorista", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Motorista {
+            get { return _Motorista; }
+            set { OnPropertyChanging("Motorista", _Motorista, value); _Motorista = value; OnPropertyChanged("Motorista"); }
+        }
+
+        [AtributoCampo(NomeCampo="veiculo", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Veiculo {
+            get { return _Veiculo; }
+            set { OnPropertyChanging("Veiculo", _Veiculo, value); _Veiculo = value; OnPropertyChanged("Veiculo"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtemissao", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public global::System.Nullable<System.DateTime> DtEmissao {
+            get { return _DtEmissao; }
+            set { OnPropertyChanging("DtEmissao", _DtEmissao, value); _DtEmissao = value; OnPropertyChanged("DtEmissao"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtsaida", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public global::System.Nullable<System.DateTime> DtSaida {
+            get { return _DtSaida; }
+            set { OnPropertyChanging("DtSaida", _DtSaida, value); _DtSaida = value; OnPropertyChanged("DtSaida"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtchegada", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public global::System.Nullable<System.DateTime> DtChegada {
+            get { return _DtChegada; }
+            set { OnPropertyChanging("DtChegada", _DtChegada, value); _DtChegada = value; OnPropertyChanged("DtChegada"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtcancelamento", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public global::System.Nullable<System.DateTime> DtCancelamento {
+            get { return _DtCancelamento; }
+            set { OnPropertyChanging("DtCancelamento", _DtCancelamento, value); _DtCancelamento = value; OnPropertyChanged("DtCancelamento"); }
+        }
+
+        [AtributoCampo(NomeCampo="semaforo", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Semaforo {
+            get { return _Semaforo; }
+            set { OnPropertyChanging("Semaforo", _Semaforo, value); _Semaforo = value; OnPropertyChanged("Semaforo"); }
+        }
+
+        [AtributoCampo(NomeCampo="manifestoimpressaautomatica", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> ManifestoImpressaAutomatica {
+            get { return _ManifestoImpressaAutomatica; }
+            set { OnPropertyChanging("ManifestoImpressaAutomatica", _ManifestoImpressaAutomatica, value); _ManifestoImpressaAutomatica = value; OnPropertyChanged("ManifestoImpressaAutomatica"); }
+        }
+    }
+}

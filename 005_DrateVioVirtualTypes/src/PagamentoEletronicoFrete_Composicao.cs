@@ -1,0 +1,46 @@
+namespace DrateVio.Virtual.Types {
+    using System;
+    using System.Data;
+    
+    
+    /// <summary>
+    /// Document composed in an electronic freight payment, keyed by the payment's key and a
+    /// sequenciacomposicao.
+    /// </summary>
+    [global::System.Serializable()]
+    public class PagamentoEletronicoFrete_Composicao : BaseTypes {
+        
+        private int _Grupo;
+        
+        private int _Empresa;
+        
+        private long _Sequencia;
+        
+        private int _SequenciaComposicao;
+        
+
+        [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Grupo {
+            get { return _Grupo; }
+            set { OnPropertyChanging("Grupo", _Grupo, value); _Grupo = value; OnPropertyChanged("Grupo"); }
+        }
+
+        [AtributoCampo(NomeCampo="empresa", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Empresa {
+            get { return _Empresa; }
+            set { OnPropertyChanging("Empresa", _Empresa, value); _Empresa = value; OnPropertyChanged("Empresa"); }
+        }
+
+        [AtributoCampo(NomeCampo="sequencia", TipoSql="int8", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int64)]
+        public long Sequencia {
+            get { return _Sequencia; }
+            set { OnPropertyChanging("Sequencia", _Sequencia, value); _Sequencia = value; OnPropertyChanged("Sequencia"); }
+        }
+
+        [AtributoCampo(NomeCampo="sequenciacomposicao", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int SequenciaComposicao {
+            get { return _SequenciaComposicao; }
+            set { OnPropertyChanging("SequenciaComposicao", _SequenciaComposicao, value); _SequenciaComposicao = value; OnPropertyChanged("SequenciaComposicao"); }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace DrateVio.Virtual.Types.SolriRa
+{
+    /// <summary>
+    /// Driver of a trip request.
+    /// </summary>
+    [Serializable]
+    public class MotoristaModeloIntegracao
+    {
+        public short IdTipoDocumento { get; set; }
+
+        public short IdTipoMotorista { get; set; }
+
+        public string Nome { get; set; }
+
+        public string NumeroDocumento { get; set; }
+    }
+}

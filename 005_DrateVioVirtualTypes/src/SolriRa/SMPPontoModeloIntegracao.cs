@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+
+namespace DrateVio.Virtual.Types.SolriRa
+{
+    /// <summary>
+    /// Stop (point) of a trip request.
+    /// </summary>
+    [Serializable]
+    public class SMPPontoModeloIntegracao
+    {
+        public string Identificador { get; set; }
+
+        public string CNPJ { get; set; }
+
+        public string Endereco { get; set; }
+
+        public string Cidade { get; set; }
+
+        public int? CodigoIBGECidade { get; set; }
+
+        public string Estado { get; set; }
+
+        public string Pais { get; set; }
+
+        public string CEP { get; set; }
+
+        public string Telefone { get; set; }
+
+        public int? TempoPermanencia { get; set; }
+
+        public DateTime? JanelaInicial { get; set; }
+
+        public DateTime? JanelaFinal { get; set; }
+
+        public DateTime? PrevisaoChegada { get; set; }
+
+        public int? Raio { get; set; }
+
+        public string Apelido { get; set; }
+
+        public byte IdTipoPontoSMP { get; set; }
+
+        public List<SMPPontoCargaModeloIntegracao> Cargas { get; set; }
+
+        public List<Coordenada> Coordenadas { get; set; }
+
+        public List<SMPPontoDocumentoSMPModeloIntegracao> Documentos { get; set; }
+    }
+}

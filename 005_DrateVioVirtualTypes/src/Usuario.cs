@@ -1,0 +1,21 @@
+namespace DrateVio.Virtual.Types {
+    using System;
+    using System.Data;
+    
+    
+    /// <summary>
+    /// User (public.usuario), keyed by codigo.
+    /// </summary>
+    [global::System.Serializable()]
+    public class Usuario : BaseTypes {
+        
+        private int _Codigo;
+        
+
+        [AtributoCampo(NomeCampo="codigo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Codigo {
+            get { return _Codigo; }
+            set { OnPropertyChanging("Codigo", _Codigo, value); _Codigo = value; OnPropertyChanged("Codigo"); }
+        }
+    }
+}
