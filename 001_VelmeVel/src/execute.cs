@@ -101,7 +101,7 @@ namespace VelmeVel
             //efetua a consulta
             try
             {
-                Retorno retornoConsulta;
+                EDIWS.Retorno retornoConsulta;
                 do
                 {
                     retornoConsulta = EDIWS.EnviarDocumentoImpressaoAutomatico2(nomeServico);
@@ -111,7 +111,7 @@ namespace VelmeVel
                         break;
                     }
 
-                    foreach (Relatorio relatorio in retornoConsulta.documentos)
+                    foreach (EDIWS.Relatorio relatorio in retornoConsulta.documentos)
                     {
                         log.AddMensagem("imprimindo documento " + relatorio.nomeArquivoGerado, DrateVio.Virtual.OpenAccess.TipoMensagemLog.Informacao);
                         //grava o arquivo

@@ -24,6 +24,23 @@ namespace DrateVio.Virtual.DAL
             return PelvivioConection.ExecuteNonQuery(pSql);
         }
 
+        /// <summary>Runs SQL whose values are the parameters @p0, @p1, ... bound in order to <paramref name="pValores"/>.</summary>
+        public object ExecuteScalar(string pSql, params object[] pValores)
+        {
+            return PelvivioConection.ExecuteScalar(pSql, pValores);
+        }
+
+        public int ExecuteNonQuery(string pSql, params object[] pValores)
+        {
+            return PelvivioConection.ExecuteNonQuery(pSql, pValores);
+        }
+
+        /// <summary>As SelectByQueryString, with the values bound to the parameters @p0, @p1, ...</summary>
+        public T SelectParametrizado<T>(string pSql, params object[] pValores)
+        {
+            return Generico.SelectByQueryString<T>(PelvivioConection, pSql, null, pValores);
+        }
+
         /// <summary>
         /// The result of <paramref name="pSql"/> as a reader, a DataTable, a List or one object.
         /// For objects, only the properties whose columns the query returns are set.

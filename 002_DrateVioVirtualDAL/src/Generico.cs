@@ -30,10 +30,10 @@ namespace DrateVio.Virtual.DAL
         }
 
         /// <summary>For objects, only the fields named in <paramref name="pCampos"/> are set (all when empty).</summary>
-        internal static T SelectByQueryString<T>(PelvivioConnection pConexao, string psql, string[] pCampos)
+        internal static T SelectByQueryString<T>(PelvivioConnection pConexao, string psql, string[] pCampos, params object[] pValores)
         {
             Type tipo = typeof(T);
-            PgSqlDataReader reader = pConexao.ExecuteReader(psql);
+            PgSqlDataReader reader = pConexao.ExecuteReader(psql, pValores);
 
             if (tipo.IsAssignableFrom(typeof(PgSqlDataReader)))
                 return (T)(object)reader;

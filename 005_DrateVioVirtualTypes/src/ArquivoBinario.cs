@@ -5,11 +5,25 @@ namespace DrateVio.Virtual.Types {
     
     /// <summary>
     /// Binary file attached to a document (arquivo.arquivobinario): the content, a thumbnail and the
-    /// document it belongs to. No DAL caller selects or updates it by key, so no column is marked
-    /// PrimaryKey; only Insert is used.
+    /// document it belongs to, keyed by id. TipoArquivo tells the kind of file (1: the document's
+    /// PDF).
     /// </summary>
     [global::System.Serializable()]
     public class ArquivoBinario : BaseTypes {
+        
+        private long _id;
+        
+        private int _TipoArquivo;
+        
+        private string _CnpjCpfCodigoEmissor;
+        
+        private global::System.Nullable<System.DateTime> _DtEmissao;
+        
+        private string _ChaveAcesso;
+        
+        private global::System.Nullable<long> _idFilaImpressaoDocumento;
+        
+        private global::System.Nullable<long> _SequenciaAutomatico;
         
         private int _TipoDocumento;
         
@@ -21,9 +35,9 @@ namespace DrateVio.Virtual.Types {
         
         private int _Unidade;
         
-        private int _DiferenciadorNumero;
+        private global::System.Nullable<int> _DiferenciadorNumero;
         
-        private int _Serie;
+        private global::System.Nullable<int> _Serie;
         
         private int _NumeroSequencia;
         
@@ -39,6 +53,48 @@ namespace DrateVio.Virtual.Types {
         
         private byte[] _Arquivominiatura;
         
+
+        [AtributoCampo(NomeCampo="id", TipoSql="int8", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int64)]
+        public long id {
+            get { return _id; }
+            set { OnPropertyChanging("id", _id, value); _id = value; OnPropertyChanged("id"); }
+        }
+
+        [AtributoCampo(NomeCampo="tipoarquivo", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int TipoArquivo {
+            get { return _TipoArquivo; }
+            set { OnPropertyChanging("TipoArquivo", _TipoArquivo, value); _TipoArquivo = value; OnPropertyChanged("TipoArquivo"); }
+        }
+
+        [AtributoCampo(NomeCampo="cnpjcpfcodigoemissor", TipoSql="varchar", TamanhoSql=20, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string CnpjCpfCodigoEmissor {
+            get { return _CnpjCpfCodigoEmissor; }
+            set { OnPropertyChanging("CnpjCpfCodigoEmissor", _CnpjCpfCodigoEmissor, value); _CnpjCpfCodigoEmissor = value; OnPropertyChanged("CnpjCpfCodigoEmissor"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtemissao", TipoSql="date", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Date)]
+        public global::System.Nullable<System.DateTime> DtEmissao {
+            get { return _DtEmissao; }
+            set { OnPropertyChanging("DtEmissao", _DtEmissao, value); _DtEmissao = value; OnPropertyChanged("DtEmissao"); }
+        }
+
+        [AtributoCampo(NomeCampo="chaveacesso", TipoSql="varchar", TamanhoSql=44, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string ChaveAcesso {
+            get { return _ChaveAcesso; }
+            set { OnPropertyChanging("ChaveAcesso", _ChaveAcesso, value); _ChaveAcesso = value; OnPropertyChanged("ChaveAcesso"); }
+        }
+
+        [AtributoCampo(NomeCampo="idfilaimpressaodocumento", TipoSql="int8", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int64)]
+        public global::System.Nullable<long> idFilaImpressaoDocumento {
+            get { return _idFilaImpressaoDocumento; }
+            set { OnPropertyChanging("idFilaImpressaoDocumento", _idFilaImpressaoDocumento, value); _idFilaImpressaoDocumento = value; OnPropertyChanged("idFilaImpressaoDocumento"); }
+        }
+
+        [AtributoCampo(NomeCampo="sequenciaautomatico", TipoSql="int8", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int64)]
+        public global::System.Nullable<long> SequenciaAutomatico {
+            get { return _SequenciaAutomatico; }
+            set { OnPropertyChanging("SequenciaAutomatico", _SequenciaAutomatico, value); _SequenciaAutomatico = value; OnPropertyChanged("SequenciaAutomatico"); }
+        }
 
         [AtributoCampo(NomeCampo="tipodocumento", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int TipoDocumento {
@@ -70,14 +126,14 @@ namespace DrateVio.Virtual.Types {
             set { OnPropertyChanging("Unidade", _Unidade, value); _Unidade = value; OnPropertyChanged("Unidade"); }
         }
 
-        [AtributoCampo(NomeCampo="diferenciadornumero", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
-        public int DiferenciadorNumero {
+        [AtributoCampo(NomeCampo="diferenciadornumero", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> DiferenciadorNumero {
             get { return _DiferenciadorNumero; }
             set { OnPropertyChanging("DiferenciadorNumero", _DiferenciadorNumero, value); _DiferenciadorNumero = value; OnPropertyChanged("DiferenciadorNumero"); }
         }
 
-        [AtributoCampo(NomeCampo="serie", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
-        public int Serie {
+        [AtributoCampo(NomeCampo="serie", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> Serie {
             get { return _Serie; }
             set { OnPropertyChanging("Serie", _Serie, value); _Serie = value; OnPropertyChanged("Serie"); }
         }

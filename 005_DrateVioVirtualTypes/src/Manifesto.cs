@@ -40,6 +40,8 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _ManifestoImpressaAutomatica;
         
+        private global::System.Nullable<int> _CodigoUsuario;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -129,6 +131,12 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> ManifestoImpressaAutomatica {
             get { return _ManifestoImpressaAutomatica; }
             set { OnPropertyChanging("ManifestoImpressaAutomatica", _ManifestoImpressaAutomatica, value); _ManifestoImpressaAutomatica = value; OnPropertyChanged("ManifestoImpressaAutomatica"); }
+        }
+
+        [AtributoCampo(NomeCampo="codigousuario", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> CodigoUsuario {
+            get { return _CodigoUsuario; }
+            set { OnPropertyChanging("CodigoUsuario", _CodigoUsuario, value); _CodigoUsuario = value; OnPropertyChanged("CodigoUsuario"); }
         }
     }
 }

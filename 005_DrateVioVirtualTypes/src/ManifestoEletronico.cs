@@ -32,6 +32,8 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _DAMDFeImpressaAutomatica;
         
+        private global::System.Nullable<int> _CodigoUsuario;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -97,6 +99,12 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> DAMDFeImpressaAutomatica {
             get { return _DAMDFeImpressaAutomatica; }
             set { OnPropertyChanging("DAMDFeImpressaAutomatica", _DAMDFeImpressaAutomatica, value); _DAMDFeImpressaAutomatica = value; OnPropertyChanged("DAMDFeImpressaAutomatica"); }
+        }
+
+        [AtributoCampo(NomeCampo="codigousuario", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> CodigoUsuario {
+            get { return _CodigoUsuario; }
+            set { OnPropertyChanging("CodigoUsuario", _CodigoUsuario, value); _CodigoUsuario = value; OnPropertyChanged("CodigoUsuario"); }
         }
     }
 }

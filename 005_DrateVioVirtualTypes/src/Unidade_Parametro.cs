@@ -20,6 +20,28 @@ namespace DrateVio.Virtual.Types {
         
         private int _TipoDocumento;
         
+        private string _NomeImpressoraDocumento;
+        
+        private string _NomeFormulario;
+        
+        private int _OrientacaoPapel;
+        
+        private string _NomeFormularioPEF;
+        
+        private global::System.Nullable<int> _OrientacaoPapelPEF;
+        
+        private string _NomeImpressoraDocumentoEletronico;
+        
+        private string _NomeFormularioDocumentoEletronico;
+        
+        private int _OrientacaoFormularioDocumentoEletronico;
+        
+        private string _NomeImpressora1;
+        
+        private string _NomeFormulario1;
+        
+        private int _OrientacaoPapel1;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -49,6 +71,72 @@ namespace DrateVio.Virtual.Types {
         public int TipoDocumento {
             get { return _TipoDocumento; }
             set { OnPropertyChanging("TipoDocumento", _TipoDocumento, value); _TipoDocumento = value; OnPropertyChanged("TipoDocumento"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeimpressoradocumento", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeImpressoraDocumento {
+            get { return _NomeImpressoraDocumento; }
+            set { OnPropertyChanging("NomeImpressoraDocumento", _NomeImpressoraDocumento, value); _NomeImpressoraDocumento = value; OnPropertyChanged("NomeImpressoraDocumento"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeformulario", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeFormulario {
+            get { return _NomeFormulario; }
+            set { OnPropertyChanging("NomeFormulario", _NomeFormulario, value); _NomeFormulario = value; OnPropertyChanged("NomeFormulario"); }
+        }
+
+        [AtributoCampo(NomeCampo="orientacaopapel", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int OrientacaoPapel {
+            get { return _OrientacaoPapel; }
+            set { OnPropertyChanging("OrientacaoPapel", _OrientacaoPapel, value); _OrientacaoPapel = value; OnPropertyChanged("OrientacaoPapel"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeformulariopef", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeFormularioPEF {
+            get { return _NomeFormularioPEF; }
+            set { OnPropertyChanging("NomeFormularioPEF", _NomeFormularioPEF, value); _NomeFormularioPEF = value; OnPropertyChanged("NomeFormularioPEF"); }
+        }
+
+        [AtributoCampo(NomeCampo="orientacaopapelpef", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> OrientacaoPapelPEF {
+            get { return _OrientacaoPapelPEF; }
+            set { OnPropertyChanging("OrientacaoPapelPEF", _OrientacaoPapelPEF, value); _OrientacaoPapelPEF = value; OnPropertyChanged("OrientacaoPapelPEF"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeimpressoradocumentoeletronico", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeImpressoraDocumentoEletronico {
+            get { return _NomeImpressoraDocumentoEletronico; }
+            set { OnPropertyChanging("NomeImpressoraDocumentoEletronico", _NomeImpressoraDocumentoEletronico, value); _NomeImpressoraDocumentoEletronico = value; OnPropertyChanged("NomeImpressoraDocumentoEletronico"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeformulariodocumentoeletronico", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeFormularioDocumentoEletronico {
+            get { return _NomeFormularioDocumentoEletronico; }
+            set { OnPropertyChanging("NomeFormularioDocumentoEletronico", _NomeFormularioDocumentoEletronico, value); _NomeFormularioDocumentoEletronico = value; OnPropertyChanged("NomeFormularioDocumentoEletronico"); }
+        }
+
+        [AtributoCampo(NomeCampo="orientacaoformulariodocumentoeletronico", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int OrientacaoFormularioDocumentoEletronico {
+            get { return _OrientacaoFormularioDocumentoEletronico; }
+            set { OnPropertyChanging("OrientacaoFormularioDocumentoEletronico", _OrientacaoFormularioDocumentoEletronico, value); _OrientacaoFormularioDocumentoEletronico = value; OnPropertyChanged("OrientacaoFormularioDocumentoEletronico"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeimpressora1", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeImpressora1 {
+            get { return _NomeImpressora1; }
+            set { OnPropertyChanging("NomeImpressora1", _NomeImpressora1, value); _NomeImpressora1 = value; OnPropertyChanged("NomeImpressora1"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeformulario1", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeFormulario1 {
+            get { return _NomeFormulario1; }
+            set { OnPropertyChanging("NomeFormulario1", _NomeFormulario1, value); _NomeFormulario1 = value; OnPropertyChanged("NomeFormulario1"); }
+        }
+
+        [AtributoCampo(NomeCampo="orientacaopapel1", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int OrientacaoPapel1 {
+            get { return _OrientacaoPapel1; }
+            set { OnPropertyChanging("OrientacaoPapel1", _OrientacaoPapel1, value); _OrientacaoPapel1 = value; OnPropertyChanged("OrientacaoPapel1"); }
         }
     }
 }

@@ -18,6 +18,10 @@ namespace DrateVio.Virtual.Types {
         
         private int _Unidade;
         
+        private string _NomeImpressoraEtiquetaSeparacaoVolume;
+        
+        private string _NomeFormularioEtiquetaSeparacaoVolume;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -41,6 +45,18 @@ namespace DrateVio.Virtual.Types {
         public int Unidade {
             get { return _Unidade; }
             set { OnPropertyChanging("Unidade", _Unidade, value); _Unidade = value; OnPropertyChanged("Unidade"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeimpressoraetiquetaseparacaovolume", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeImpressoraEtiquetaSeparacaoVolume {
+            get { return _NomeImpressoraEtiquetaSeparacaoVolume; }
+            set { OnPropertyChanging("NomeImpressoraEtiquetaSeparacaoVolume", _NomeImpressoraEtiquetaSeparacaoVolume, value); _NomeImpressoraEtiquetaSeparacaoVolume = value; OnPropertyChanged("NomeImpressoraEtiquetaSeparacaoVolume"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomeformularioetiquetaseparacaovolume", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeFormularioEtiquetaSeparacaoVolume {
+            get { return _NomeFormularioEtiquetaSeparacaoVolume; }
+            set { OnPropertyChanging("NomeFormularioEtiquetaSeparacaoVolume", _NomeFormularioEtiquetaSeparacaoVolume, value); _NomeFormularioEtiquetaSeparacaoVolume = value; OnPropertyChanged("NomeFormularioEtiquetaSeparacaoVolume"); }
         }
     }
 }

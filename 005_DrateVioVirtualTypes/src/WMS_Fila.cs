@@ -22,6 +22,18 @@ namespace DrateVio.Virtual.Types {
         
         private int _Numero;
         
+        private string _CnpjCpfCodigoClienteWMS;
+        
+        private global::System.Nullable<int> _DiferenciadorNumerosip;
+        
+        private global::System.Nullable<int> _NumeroSeparacaosip;
+        
+        private global::System.Nullable<int> _Usuarioexecutor;
+        
+        private global::System.Nullable<int> _validado;
+        
+        private global::System.Nullable<int> _SequenciaPallet;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -57,6 +69,42 @@ namespace DrateVio.Virtual.Types {
         public int Numero {
             get { return _Numero; }
             set { OnPropertyChanging("Numero", _Numero, value); _Numero = value; OnPropertyChanged("Numero"); }
+        }
+
+        [AtributoCampo(NomeCampo="cnpjcpfcodigoclientewms", TipoSql="varchar", TamanhoSql=20, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string CnpjCpfCodigoClienteWMS {
+            get { return _CnpjCpfCodigoClienteWMS; }
+            set { OnPropertyChanging("CnpjCpfCodigoClienteWMS", _CnpjCpfCodigoClienteWMS, value); _CnpjCpfCodigoClienteWMS = value; OnPropertyChanged("CnpjCpfCodigoClienteWMS"); }
+        }
+
+        [AtributoCampo(NomeCampo="diferenciadornumerosip", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> DiferenciadorNumerosip {
+            get { return _DiferenciadorNumerosip; }
+            set { OnPropertyChanging("DiferenciadorNumerosip", _DiferenciadorNumerosip, value); _DiferenciadorNumerosip = value; OnPropertyChanged("DiferenciadorNumerosip"); }
+        }
+
+        [AtributoCampo(NomeCampo="numeroseparacaosip", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> NumeroSeparacaosip {
+            get { return _NumeroSeparacaosip; }
+            set { OnPropertyChanging("NumeroSeparacaosip", _NumeroSeparacaosip, value); _NumeroSeparacaosip = value; OnPropertyChanged("NumeroSeparacaosip"); }
+        }
+
+        [AtributoCampo(NomeCampo="usuarioexecutor", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> Usuarioexecutor {
+            get { return _Usuarioexecutor; }
+            set { OnPropertyChanging("Usuarioexecutor", _Usuarioexecutor, value); _Usuarioexecutor = value; OnPropertyChanged("Usuarioexecutor"); }
+        }
+
+        [AtributoCampo(NomeCampo="validado", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> validado {
+            get { return _validado; }
+            set { OnPropertyChanging("validado", _validado, value); _validado = value; OnPropertyChanged("validado"); }
+        }
+
+        [AtributoCampo(NomeCampo="sequenciapallet", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> SequenciaPallet {
+            get { return _SequenciaPallet; }
+            set { OnPropertyChanging("SequenciaPallet", _SequenciaPallet, value); _SequenciaPallet = value; OnPropertyChanged("SequenciaPallet"); }
         }
     }
 }

@@ -66,6 +66,20 @@ namespace DrateVio.Virtual.DAL.Arquivo
 		}
 
 		/// <summary>
+		/// The generic entries (no automatic sequence) of a unit still to print, queued from
+		/// pApartirDe on, oldest first.
+		/// </summary>
+		public List<DrateVio.Virtual.Types.Arquivo.FilaImpressao_Documento> SelectNaoImpresso(int pGrupo, int pEmpresa, int pFilial, int pUnidade, System.DateTime pApartirDe)
+		{
+			return this.SelectParametrizado<List<DrateVio.Virtual.Types.Arquivo.FilaImpressao_Documento>>(
+				"SELECT * FROM arquivo.filaimpressao_documento" +
+				" WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3" +
+				" AND dtimpressao IS NULL AND imprimirdocumento = 1 AND coalesce(sequenciaautomatico, 0) = 0 AND dtinc >= @p4" +
+				" ORDER BY id",
+				pGrupo, pEmpresa, pFilial, pUnidade, pApartirDe);
+		}
+
+		/// <summary>
 		/// Passes the document's identifying fields plus the new status and queue id to the
 		/// database function.
 		/// </summary>

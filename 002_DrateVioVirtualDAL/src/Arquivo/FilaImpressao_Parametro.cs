@@ -58,6 +58,16 @@ namespace DrateVio.Virtual.DAL.Arquivo
             throw new NotImplementedException("Não foi possivel gerar a sequência da tabela \"arquivo.filaimpressao_parametro\": Tabela inexistente");
         }
 
+		/// <summary>
+		/// The parameters stored for one document of a print queue, in the order they were stored.
+		/// </summary>
+		public System.Collections.Generic.List<DrateVio.Virtual.Types.Arquivo.FilaImpressao_Parametro> SelectByIDFilaImpressaoDocumento(long pIdFilaImpressao, long pIdFilaImpressaoDocumento)
+		{
+			return this.SelectParametrizado<System.Collections.Generic.List<DrateVio.Virtual.Types.Arquivo.FilaImpressao_Parametro>>(
+				"SELECT * FROM arquivo.filaimpressao_parametro WHERE idfilaimpressao = @p0 AND idfilaimpressaodocumento = @p1 ORDER BY id",
+				pIdFilaImpressao, pIdFilaImpressaoDocumento);
+		}
+
 		#endregion
 	}
 }

@@ -51,6 +51,28 @@ namespace DrateVio.Virtual.DAL.Arquivo
 			return this.Select(pid, null);
 		}
 
+		/// <summary>
+		/// The file of a report (by the report's id): its upload marked active (ativo = 1), else
+		/// its latest upload; a new entity with HasRow false when it has none.
+		/// </summary>
+		public DrateVio.Virtual.Types.Arquivo.Relatorio_upload SelectByID(long pIdRelatorio)
+		{
+			return this.SelectParametrizado<DrateVio.Virtual.Types.Arquivo.Relatorio_upload>(
+				"SELECT * FROM arquivo.relatorio_upload WHERE idrelatorio = @p0 ORDER BY ativo, sequencia DESC LIMIT 1",
+				pIdRelatorio);
+		}
+
+		/// <summary>
+		/// The upload whose description is the file name, of the access type asked for (1 private,
+		/// 2 public): the active one, else the latest.
+		/// </summary>
+		public DrateVio.Virtual.Types.Arquivo.Relatorio_upload SelectByDescription(int pTipoAcesso, string pNomeArquivo)
+		{
+			return this.SelectParametrizado<DrateVio.Virtual.Types.Arquivo.Relatorio_upload>(
+				"SELECT * FROM arquivo.relatorio_upload WHERE upper(descricao) = upper(@p0) AND tipoacesso = @p1 ORDER BY ativo, sequencia DESC LIMIT 1",
+				pNomeArquivo, pTipoAcesso);
+		}
+
 		#endregion
 	}
 }

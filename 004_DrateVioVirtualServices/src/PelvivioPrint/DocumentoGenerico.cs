@@ -51,5 +51,35 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         {
             return false;
         }
+
+        /// <summary>
+        /// The unit's generic queue entries still to print, queued from pApartirDe on.
+        /// </summary>
+        public override IList<DocumentoImpressao> listaNaoImpresso(PelvivioConnection pConexao, int pGrupo, int pEmpresa, int pFilial, int pUnidade, System.DateTime pApartirDe)
+        {
+            List<DocumentoImpressao> lista = new List<DocumentoImpressao>();
+            foreach (var fila in new BLL.Arquivo.FilaImpressao_Documento(pConexao).SelectNaoImpresso(pGrupo, pEmpresa, pFilial, pUnidade, pApartirDe))
+                lista.Add(new DocumentoImpressao(fila));
+            return lista;
+        }
+
+        /// <summary>
+        /// Printer and form from the unit's parameters for the entry's document type, as the
+        /// other document kinds do.
+        /// </summary>
+        public override ParametroImpressao buscaParametroImpressao(PelvivioConnection pConexao, int pGrupo, int pEmpresa, int pFilial, int pUnidade, string pCnpj, int pTipoDocumento)
+        {
+            ParametroImpressao parametro = new ParametroImpressao();
+            parametro.Convert(new BLL.Unidade_Parametro(pConexao).porDocumentoImpressao(pGrupo, pEmpresa, pFilial, pUnidade, pTipoDocumento));
+            return parametro;
+        }
+
+        /// <summary>
+        /// A queue entry has no document table of its own: its queue row is marked printed.
+        /// </summary>
+        public override void marcaComoImpresso(PelvivioConnection pConexao, DocumentoImpressao pObject)
+        {
+            AtualizaSituacaoDocumento(pObject, (int)SituacaoDocumento.Impresso, null);
+        }
     }
 }

@@ -71,7 +71,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         /// Each list overload converts item by item in the input order; an empty list yields an
         /// empty list and a null list throws on enumeration.
         /// </summary>
-        public IList<DocumentoImpressao> converte(IList<Conhecimento> conhecimento)
+        public IList<DocumentoImpressao> converte(IList<Types.Conhecimento> conhecimento)
         {
             IList<DocumentoImpressao> novaLista = new List<DocumentoImpressao>();
 
@@ -105,7 +105,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
             return novaLista;
         }
 
-        public IList<DocumentoImpressao> converte(IList<PagamentoEletronicoFrete> pagamentoEletronicoFrete)
+        public IList<DocumentoImpressao> converte(IList<Types.PagamentoEletronicoFrete> pagamentoEletronicoFrete)
         {
             IList<DocumentoImpressao> novaLista = new List<DocumentoImpressao>();
             foreach (var man in pagamentoEletronicoFrete)
@@ -116,7 +116,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
             return novaLista;
         }
 
-        public IList<DocumentoImpressao> converte(IList<NotaFiscalSaida> notaFiscalSaida)
+        public IList<DocumentoImpressao> converte(IList<Types.NotaFiscalSaida> notaFiscalSaida)
         {
             IList<DocumentoImpressao> novaLista = new List<DocumentoImpressao>();
             foreach (var nf in notaFiscalSaida)
@@ -127,7 +127,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
             return novaLista;
         }
 
-        public IList<DocumentoImpressao> converte(IList<NotaFiscalServico> notaFiscalServico)
+        public IList<DocumentoImpressao> converte(IList<Types.NotaFiscalServico> notaFiscalServico)
         {
             IList<DocumentoImpressao> novaLista = new List<DocumentoImpressao>();
             foreach (var nfs in notaFiscalServico)
@@ -148,7 +148,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
 
             return novaLista;
         }
-        public IList<DocumentoImpressao> converte(IList<Afretamento> afretamento)
+        public IList<DocumentoImpressao> converte(IList<Types.Afretamento> afretamento)
         {
             IList<DocumentoImpressao> novaLista = new List<DocumentoImpressao>();
             foreach (var afretamento1 in afretamento)
@@ -174,7 +174,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         /// Freight document, tipoDocumento 6. The printed range is the single document number, and
         /// CodigoUsuario must have a value or .Value throws.
         /// </summary>
-        public DocumentoImpressao converte(Conhecimento conhecimento)
+        public DocumentoImpressao converte(Types.Conhecimento conhecimento)
         { 
             return new DocumentoImpressao()
             {
@@ -247,7 +247,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         /// is cast to int, which overflows silently for values above int.MaxValue in the default
         /// unchecked context.
         /// </summary>
-        public DocumentoImpressao converte(PagamentoEletronicoFrete pagamentoEletronicoFrete)
+        public DocumentoImpressao converte(Types.PagamentoEletronicoFrete pagamentoEletronicoFrete)
         {
             return new DocumentoImpressao()
             {
@@ -270,7 +270,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         /// <summary>
         /// tipoDocumento 10; the issue mode comes from the source record instead of being fixed.
         /// </summary>
-        public DocumentoImpressao converte(NotaFiscalServico notaFiscalServico)
+        public DocumentoImpressao converte(Types.NotaFiscalServico notaFiscalServico)
         {
             return new DocumentoImpressao()
             {
@@ -293,7 +293,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         /// <summary>
         /// tipoDocumento 12; the holder is the issuer's CNPJ/CPF code.
         /// </summary>
-        public DocumentoImpressao converte(NotaFiscalSaida notaFiscalSaida)
+        public DocumentoImpressao converte(Types.NotaFiscalSaida notaFiscalSaida)
         {
             return new DocumentoImpressao()
             {
@@ -343,7 +343,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         /// Chartering record, tipoDocumento 24; the holder is the vehicle's CNPJ/CPF code and the
         /// user is the issuer, which must not be null.
         /// </summary>
-        public DocumentoImpressao converte(Afretamento afretamento)
+        public DocumentoImpressao converte(Types.Afretamento afretamento)
         {
             return new DocumentoImpressao()
             {
