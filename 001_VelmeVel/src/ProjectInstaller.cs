@@ -55,7 +55,7 @@ namespace VelmeVel
             string dbUsuario = Context.Parameters["DbUsuario"];
             string dbSenha = Context.Parameters["DbSenha"];
 
-            dbPort = Regex.Replace(dbPort, @"[^0-9]", "");
+            dbPort = Regex.Replace(dbPort ?? "", @"[^0-9]", "");
             if (String.IsNullOrEmpty(dbHost))
             {
                 throw new InstallException("Servidor de banco de dados não informado.");

@@ -29,7 +29,7 @@ namespace VelmeVel
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.ServiceName = "Service1";
+            this.ServiceName = "VelmeVel";
         }
 
         #endregion

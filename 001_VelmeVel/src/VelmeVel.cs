@@ -85,6 +85,7 @@ namespace VelmeVel
 
         protected override void OnStop()
         {
+            threadServico.Abort();
         }
 
         private TimeSpan BuscaTempoPadrao(int TempoMinuto)
