@@ -5,6 +5,9 @@ cd "$(dirname "$0")"
 
 dotnet build DrateVio.sln -nologo -v quiet
 
+# The EDI tests talk to DrateVioVirtual2.asmx and the WebRPT stand-in on 127.0.0.1:8080.
+./start-web.sh
+
 # FileHelper keeps its temporary files under %temp%, which Linux does not set.
 export temp="${temp:-${TMPDIR:-/tmp}}"
 runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"

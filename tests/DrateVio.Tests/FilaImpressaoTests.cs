@@ -18,12 +18,12 @@ namespace DrateVio.Tests
             return (long)c.ExecuteScalar("INSERT INTO arquivo.filaimpressao (nomeservico) VALUES (@p0) RETURNING id", servico);
         }
 
-        internal static long NovoDocumento(PelvivioConnection c, long fila, int numero, long? relatorio, long? sequenciaAutomatico = null, int tipo = 0)
+        internal static long NovoDocumento(PelvivioConnection c, long fila, int numero, long? relatorio, long? sequenciaAutomatico = null, int tipo = 0, int? serie = null)
         {
             return (long)c.ExecuteScalar(
-                "INSERT INTO arquivo.filaimpressao_documento (idfilaimpressao, tipodocumento, grupo, empresa, filial, unidade, numerosequencia, cnpjcpfcodigo, dtemissao, idrelatorio, sequenciaautomatico)" +
-                " VALUES (@p0, @p1, 1, 1, 1, 1, @p2, '12345678000199', DATE '2024-03-01', @p3, @p4) RETURNING id",
-                fila, tipo, numero, relatorio, sequenciaAutomatico);
+                "INSERT INTO arquivo.filaimpressao_documento (idfilaimpressao, tipodocumento, grupo, empresa, filial, unidade, numerosequencia, cnpjcpfcodigo, dtemissao, idrelatorio, sequenciaautomatico, diferenciadornumero, serie)" +
+                " VALUES (@p0, @p1, 1, 1, 1, 1, @p2, '12345678000199', DATE '2024-03-01', @p3, @p4, @p5, @p5) RETURNING id",
+                fila, tipo, numero, relatorio, sequenciaAutomatico, serie);
         }
 
         internal static long NovoRelatorio(PelvivioConnection c, string nome, byte[] arquivo)

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
 using System.Configuration;
-using System.Configuration.Install;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using System.Threading;
 using DrateVio.Virtual.OpenAccess;
 using Xunit;
@@ -35,7 +35,7 @@ namespace DrateVio.Tests
         /// Runs the print service as mono-service runs it, from a copy of its files whose config names
         /// the test's service and database, until <paramref name="pronto"/> holds (60 s at most).
         /// </summary>
-        private static void ExecutaServico(string nomeServico, Func<bool> pronto)
+        private static void ExecutaServico(string nomeServico, bool imprimirEtiquetas, Func<bool> pronto)
         {
             string origem = AppDomain.CurrentDomain.BaseDirectory;
             string pasta = Path.Combine(Path.GetTempPath(), "dratevio-servico", Guid.NewGuid().ToString("N"));
@@ -45,7 +45,7 @@ namespace DrateVio.Tests
             string conexao = ConfigurationManager.ConnectionStrings["default"].ConnectionString;
             File.WriteAllText(Path.Combine(pasta, "VelmeVel.exe.config"),
                 "<configuration><connectionStrings><add name=\"default\" providerName=\"Devart.Data.PostgreSql\" connectionString=\"" + conexao + "\" /></connectionStrings>" +
-                "<appSettings><add key=\"NOMESERVICO\" value=\"" + nomeServico + "\" /><add key=\"IMPRIMIRETIQUETAS\" value=\"true\" /><add key=\"URLEDIWS\" value=\"http://127.0.0.1:8080/\" /></appSettings></configuration>");
+                "<appSettings><add key=\"NOMESERVICO\" value=\"" + nomeServico + "\" /><add key=\"IMPRIMIRETIQUETAS\" value=\"" + (imprimirEtiquetas ? "true" : "false") + "\" /><add key=\"URLEDIWS\" value=\"http://127.0.0.1:8080/\" /></appSettings></configuration>");
 
             var info = new ProcessStartInfo("mono-service", "--no-daemon -l:" + Path.Combine(pasta, "servico.lock") + " -d:" + pasta + " VelmeVel.exe") { UseShellExecute = false };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -62,6 +62,53 @@ namespace DrateVio.Tests
                     if (!servico.WaitForExit(10000))
                         servico.Kill();
                 }
+            }
+        }
+
+        /// <summary>Waits for <paramref name="quantos"/> new completed jobs and gives the text of their PDFs.</summary>
+        private static string[] TextosDosNovosJobs(string[] antes, int quantos)
+        {
+            string[] novos = new string[0];
+            for (int i = 0; i < 60 && novos.Length < quantos; i++, Thread.Sleep(500))
+                novos = JobsConcluidos().Except(antes).ToArray();
+            return novos.Select(job => Executa("pdftotext",
+                Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"), "*job_" + job.Split('-').Last() + ".pdf").Single() + " -")).ToArray();
+        }
+
+        private static string[] Marcados(PelvivioConnection c, long fila)
+        {
+            var situacao = c.ExecuteReader("SELECT id, situacao FROM arquivo.filaimpressao_documento WHERE idfilaimpressao = @p0 AND dtimpressao IS NOT NULL ORDER BY id", fila);
+            var marcados = new System.Collections.Generic.List<string>();
+            while (situacao.Read())
+                marcados.Add(situacao["id"] + ":" + situacao["situacao"]);
+            return marcados.ToArray();
+        }
+
+        [Fact]
+        public void EdiModePrintsWhatTheWebServiceSendsAndReportsEachOutcome()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                string servico = "TesteEDI" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                long fila = FilaImpressaoTests.NovaFila(c, servico);
+                long generico = FilaImpressaoTests.NovoDocumento(c, fila, 301, FilaImpressaoTests.NovoRelatorio(c, "teste_generico.rpt", new byte[] { 1 }));
+                FilaImpressaoTests.NovoParametro(c, fila, generico, "Pedido", "P-" + generico);
+                EdiTests.FormularioDaUnidade(c, 6, "dacte_teste.rpt");
+                EdiTests.FormularioDaUnidade(c, 23, "PRIVADOS/manifesto_teste.rpt");
+                long conhecimento = FilaImpressaoTests.NovoDocumento(c, fila, 302, null, 1000 + generico, 6, 1);
+                long manifesto = FilaImpressaoTests.NovoDocumento(c, fila, 303, null, 2000 + generico, 23, 1);
+                long semRelatorio = FilaImpressaoTests.NovoDocumento(c, fila, 304, null);
+                string[] antes = JobsConcluidos();
+
+                ExecutaServico(servico, false, () => Convert.ToInt64(c.ExecuteScalar("SELECT count(*) FROM arquivo.filaimpressao_documento WHERE idfilaimpressao = @p0 AND dtimpressao IS NULL", fila)) == 0);
+
+                string textos = string.Join("\n", TextosDosNovosJobs(antes, 3));
+                Assert.Equal(new[] { generico + ":1", conhecimento + ":1", manifesto + ":1", semRelatorio + ":2" }, Marcados(c, fila));
+                Assert.Contains("T0G1E1F1U1N301.pdf", textos);
+                Assert.Contains("T6G1E1F1U1N302.pdf", textos);
+                Assert.Contains("T23G1E1F1U1N303.pdf", textos);
+                Assert.Equal(3, textos.Split(new[] { "page 1 of" }, StringSplitOptions.None).Length - 1);
+                Assert.True((long)c.ExecuteScalar("SELECT count(*) FROM arquivo.filaimpressao_log WHERE idfilaimpressaodocumento = @p0", semRelatorio) > 0);
             }
         }
 
@@ -82,17 +129,11 @@ namespace DrateVio.Tests
                 long semRelatorio = FilaImpressaoTests.NovoDocumento(c, fila, 203, null);
                 string[] antes = JobsConcluidos();
 
-                ExecutaServico("TesteEtiquetas", () => Convert.ToInt64(c.ExecuteScalar("SELECT count(*) FROM arquivo.filaimpressao_documento WHERE idfilaimpressao = @p0 AND dtimpressao IS NULL", fila)) == 0);
+                ExecutaServico("TesteEtiquetas", true, () => Convert.ToInt64(c.ExecuteScalar("SELECT count(*) FROM arquivo.filaimpressao_documento WHERE idfilaimpressao = @p0 AND dtimpressao IS NULL", fila)) == 0);
 
-                string[] novos = new string[0];
-                for (int i = 0; i < 60 && novos.Length < 2; i++, Thread.Sleep(500))
-                    novos = JobsConcluidos().Except(antes).ToArray();
-                string textos = string.Join("\n", novos.Select(job => Executa("pdftotext",
-                    Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"), "*job_" + job.Split('-').Last() + ".pdf").Single() + " -")));
-                var situacao = c.ExecuteReader("SELECT id, situacao FROM arquivo.filaimpressao_documento WHERE idfilaimpressao = @p0 AND dtimpressao IS NOT NULL ORDER BY id", fila);
-                var marcados = new System.Collections.Generic.List<string>();
-                while (situacao.Read())
-                    marcados.Add(situacao["id"] + ":" + situacao["situacao"]);
+                string[] novos = TextosDosNovosJobs(antes, 2);
+                string textos = string.Join("\n", novos);
+                string[] marcados = Marcados(c, fila);
                 object log = c.ExecuteScalar("SELECT mensagem FROM arquivo.filaimpressao_log WHERE idfilaimpressaodocumento = @p0 ORDER BY id LIMIT 1", semRelatorio);
 
                 Assert.Equal(2, novos.Length);
@@ -110,25 +151,20 @@ namespace DrateVio.Tests
             Directory.CreateDirectory(pasta);
             string exe = Path.Combine(pasta, "VelmeVel.exe");
             File.Copy(typeof(global::VelmeVel.ProjectInstaller).Assembly.Location, exe);
+            string installUtil = "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InstallUtil.exe") + "\" ";
 
-            global::VelmeVel.ProjectInstaller semServidor = new global::VelmeVel.ProjectInstaller { Context = new InstallContext() };
-            semServidor.Context.Parameters["assemblypath"] = exe;
-            var erro = Assert.Throws<InstallException>(() => semServidor.Install(new Hashtable()));
+            string semServidor = Executa("mono", installUtil + "/DbPort=5432 \"" + exe + "\"") + File.Exists(exe + ".config");
+            Executa("mono", installUtil + "/DbHost=db01.local /DbPort=54-33 /DbName=frete /DbUsuario=usr /DbSenha=pw1 /DBNomeServico=Etiquetas /DbEtiquetas=true /DBURLEdiws=http://127.0.0.1:8080/ \"" + exe + "\"");
 
-            global::VelmeVel.ProjectInstaller instalador = new global::VelmeVel.ProjectInstaller { Context = new InstallContext() };
-            foreach (string parametro in new[] { "DbHost=db01.local", "DbPort=54-33", "DbName=frete", "DbUsuario=usr", "DbSenha=pw1",
-                                                 "DBNomeServico=Etiquetas", "DbEtiquetas=true", "DBURLEdiws=http://127.0.0.1:8080/", "assemblypath=" + exe })
-                instalador.Context.Parameters[parametro.Split('=')[0]] = parametro.Substring(parametro.IndexOf('=') + 1);
-            instalador.Install(new Hashtable());
-
-            Configuration config = ConfigurationManager.OpenExeConfiguration(exe);
-            ConnectionStringSettings conexao = config.ConnectionStrings.ConnectionStrings["default"];
-            Assert.Equal("Servidor de banco de dados não informado.", erro.Message);
-            Assert.Equal("Devart.Data.PostgreSql", conexao.ProviderName);
-            Assert.Equal("User Id=usr;Password=pw1;host=db01.local;Database=frete;Port=5433;Pooling=false;unicode=true", conexao.ConnectionString);
-            Assert.Equal("Etiquetas", config.AppSettings.Settings["NOMESERVICO"].Value);
-            Assert.Equal("true", config.AppSettings.Settings["IMPRIMIRETIQUETAS"].Value);
-            Assert.Equal("http://127.0.0.1:8080/", config.AppSettings.Settings["URLEDIWS"].Value);
+            var config = XDocument.Load(exe + ".config");
+            var conexao = config.Descendants("connectionStrings").Elements("add").Single(e => (string)e.Attribute("name") == "default");
+            Func<string, string> setting = chave => (string)config.Descendants("appSettings").Elements("add").Single(e => (string)e.Attribute("key") == chave).Attribute("value");
+            Assert.EndsWith("False", semServidor);
+            Assert.Equal("Devart.Data.PostgreSql", (string)conexao.Attribute("providerName"));
+            Assert.Equal("User Id=usr;Password=pw1;host=db01.local;Database=frete;Port=5433;Pooling=false;unicode=true", (string)conexao.Attribute("connectionString"));
+            Assert.Equal("Etiquetas", setting("NOMESERVICO"));
+            Assert.Equal("true", setting("IMPRIMIRETIQUETAS"));
+            Assert.Equal("http://127.0.0.1:8080/", setting("URLEDIWS"));
         }
     }
 }

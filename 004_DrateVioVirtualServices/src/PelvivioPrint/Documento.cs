@@ -434,6 +434,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                             rel.serie = doc.serie;
                             rel.numeroSequencia = doc.numeroInicial;
                             rel.cnpjCpfCodigo = doc.cnpjCpfCodigo;
+                            rel.dtEmissao = doc.dtEmissao.GetValueOrDefault();
                             rel.usuario = doc.usuario;
                             rel.numeroSeparacao = doc.numeroSeparacao;
                             rel.idFilaImpressao = doc.idFilaImpressao;
@@ -525,6 +526,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                             rel.serie = doc.serie;
                             rel.numeroSequencia = doc.numeroInicial;
                             rel.cnpjCpfCodigo = doc.cnpjCpfCodigo;
+                            rel.dtEmissao = doc.dtEmissao.GetValueOrDefault();
                             rel.usuario = doc.usuario;
                             rel.numeroSeparacao = doc.numeroSeparacao;
                             rel.idFilaImpressao = doc.idFilaImpressao;
@@ -692,6 +694,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                             rel.serie = doc.serie;
                             rel.numeroSequencia = doc.numeroInicial;
                             rel.cnpjCpfCodigo = doc.cnpjCpfCodigo;
+                            rel.dtEmissao = doc.dtEmissao.GetValueOrDefault();
                             rel.usuario = doc.usuario;
                             rel.numeroSeparacao = doc.numeroSeparacao;
                             rel.idFilaImpressao = doc.idFilaImpressao;
@@ -782,6 +785,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                             rel.serie = doc.serie;
                             rel.numeroSequencia = doc.numeroInicial;
                             rel.cnpjCpfCodigo = doc.cnpjCpfCodigo;
+                            rel.dtEmissao = doc.dtEmissao.GetValueOrDefault();
                             rel.usuario = doc.usuario;
                             rel.numeroSeparacao = doc.numeroSeparacao;
                             rel.idFilaImpressao = doc.idFilaImpressao;

@@ -89,11 +89,17 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                         lRetorno = lDocumento.printDocumento2(doc);
                     else
                         lRetorno = lDocumento.printDocumentoGenerico(doc);
+                    // The print methods report a failure in mensagem instead of throwing.
+                    if (lRetorno.mensagem != null)
+                        throw new System.Exception(lRetorno.mensagem);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    // A failed document is marked with its error, so it is not fetched again.
+                    lRetorno = null;
                     if (doc.SequenciaAutomatico != null)
                         erroSequencia = doc.SequenciaAutomatico.Value;
+                    lDocumento.AtualizaSituacaoDocumento(new DocumentoImpressao(doc), (int)SituacaoDocumento.ErroImprimir, ex.Message);
                 }
 
             }

@@ -14,7 +14,9 @@ namespace DrateVio.Virtual.Services.WebRPT {
     public class ImpRPT : SoapHttpClientProtocol {
 
         public ImpRPT() {
-            this.Url = ConfigurationManager.AppSettings["URLWEBRPT"];
+            string url = ConfigurationManager.AppSettings["URLWEBRPT"];
+            if (url != null)
+                this.Url = url;
         }
 
         [SoapDocumentMethodAttribute("http://tempuri.org/SolicitarRPT", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]

@@ -1,0 +1,108 @@
+#!/usr/bin/env bash
+# Starts the host of the project's .asmx services on http://127.0.0.1:8080 (run after
+# `dotnet build DrateVio.sln`; .ci/setup-web installs the packages):
+#   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS)
+#   /Services/WebRPT  -> stubs/WebRPT/                      ImpRPT.asmx (WebRPT stand-in)
+# mono-fastcgi-server4 serves both applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
+# listens on 127.0.0.1:8080 and hands every request to it. Pid files, logs and nginx's temp files
+# go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
+# waits until both services answer, then exits 0 and leaves the servers running; if they do not
+# answer within about 60 s it prints their logs, stops them and exits 1.
+# `./start-web.sh stop` only stops them.
+set -euo pipefail
+repo="$(cd "$(dirname "$0")" && pwd)"
+run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
+conf="$repo/.ci/nginx-web.conf"
+build="$repo/001_VelmeVel/bin/Debug/net48"
+apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
+urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl")
+
+# Stops the process of a pid file if it is still the program named (and not a reused pid).
+stop_pid() { # pidfile name
+    local pidfile="$1" name="$2" pid
+    [ -f "$pidfile" ] || return 0
+    pid="$(cat "$pidfile" 2>/dev/null || true)"
+    if [ -n "$pid" ] && kill -0 "$pid" 2>/dev/null && tr '\0' ' ' < "/proc/$pid/cmdline" | grep -q "$name"; then
+        kill "$pid" 2>/dev/null || true
+        for _ in $(seq 1 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
+        kill -0 "$pid" 2>/dev/null && kill -9 "$pid" 2>/dev/null || true
+    fi
+    rm -f "$pidfile"
+}
+
+stop_all() {
+    stop_pid "$run/nginx.pid" nginx
+    stop_pid "$run/fastcgi.pid" fastcgi-mono-server4
+}
+
+port_busy() { # port
+    ss -Hltn "sport = :$1" 2>/dev/null | grep -q .
+}
+
+stop_all
+[ "${1:-}" = stop ] && exit 0
+
+for port in 8080 9180; do
+    if port_busy "$port"; then
+        echo "start-web.sh: port $port is already taken by another program:" >&2
+        ss -Hltnp "sport = :$port" >&2 || true
+        exit 1
+    fi
+done
+
+command -v fastcgi-mono-server4 >/dev/null && command -v nginx >/dev/null || {
+    echo "start-web.sh: nginx or fastcgi-mono-server4 is missing; run .ci/setup-web" >&2; exit 1; }
+ls "$build"/*.dll >/dev/null 2>&1 || {
+    echo "start-web.sh: no assemblies in $build; run 'dotnet build DrateVio.sln' first" >&2; exit 1; }
+
+# Each application's bin/ gets the whole program's assemblies (DrateVio.dll holds the WebRPT
+# messages; the rest is what DrateVio.Virtual.Services needs).
+for app in "${apps[@]}"; do
+    rm -rf "${repo:?}/$app/bin"
+    mkdir -p "$repo/$app/bin"
+    cp "$build"/*.dll "$repo/$app/bin/"
+done
+
+# On failure: the servers' logs and the answer that came back (ASP.NET puts the compiler's or the
+# runtime's error in the page), then both servers are stopped.
+fail() { # message [url]
+    echo "start-web.sh: $1" >&2
+    for f in "$run"/logs/*.log; do
+        echo "===== $f" >&2
+        tail -n 40 "$f" >&2 || true
+    done
+    [ -n "${2:-}" ] && echo "===== answer of $2" >&2 &&
+    curl -s --max-time 30 "$2" 2>&1 | sed -e '/<style/,/<\/style>/d' -e '/<script/,/<\/script>/d' \
+        -e 's/<[^>]*>//g' -e '/^[[:space:]]*$/d' | head -n 60 >&2 || true
+    stop_all
+    exit 1
+}
+
+mkdir -p "$run/logs" "$run/temp"
+: > "$run/logs/fastcgi.log"
+
+# The FastCGI server in a session of its own; the shell writes its pid and execs the server
+# (fastcgi-mono-server4 execs mono), so the pid file names the mono process.
+cd "$repo"
+MONO_IOMAP=all setsid bash -c 'echo $$ > "$0"; exec "$@"' "$run/fastcgi.pid" \
+    fastcgi-mono-server4 \
+    --applications="/:$repo/${apps[0]},/Services/WebRPT:$repo/${apps[1]}" \
+    --socket=tcp:127.0.0.1:9180 --printlog --loglevels=Standard \
+    >> "$run/logs/fastcgi.log" 2>&1 < /dev/null &
+for _ in $(seq 1 50); do [ -s "$run/fastcgi.pid" ] && break; sleep 0.1; done
+
+nginx -p "$run/" -c "$conf" -e "$run/logs/nginx-error.log" || fail "nginx did not start"
+
+# Wait until both services hand out their WSDL (the first request compiles each application).
+deadline=$((SECONDS + 60))
+for url in "${urls[@]}"; do
+    while :; do
+        code="$(curl -s -o /dev/null -w '%{http_code}' --max-time 30 "$url" || true)"
+        [ "$code" = 200 ] && break
+        if [ "$SECONDS" -ge "$deadline" ] || ! kill -0 "$(cat "$run/fastcgi.pid")" 2>/dev/null; then
+            fail "$url does not answer (HTTP $code)" "$url"
+        fi
+        sleep 1
+    done
+done
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx); logs in $run/logs"
