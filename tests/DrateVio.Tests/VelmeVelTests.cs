@@ -72,7 +72,7 @@ namespace DrateVio.Tests
             for (int i = 0; i < 60 && novos.Length < quantos; i++, Thread.Sleep(500))
                 novos = JobsConcluidos().Except(antes).ToArray();
             return novos.Select(job => Executa("pdftotext",
-                Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"), "*job_" + job.Split('-').Last() + ".pdf").Single() + " -")).ToArray();
+                Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "*job_" + job.Split('-').Last() + ".pdf").Single() + " -")).ToArray();
         }
 
         private static string[] Marcados(PelvivioConnection c, long fila)
