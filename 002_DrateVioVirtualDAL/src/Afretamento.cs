@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using DrateVio.Virtual.OpenAccess;
 
 namespace DrateVio.Virtual.DAL
@@ -24,20 +23,11 @@ namespace DrateVio.Virtual.DAL
         /// </summary>
         public IList<Types.Afretamento> porDocumentoImpressao(int pGrupo, int pEmpresa, int pFilial, int pUnidade, DateTime pDtEmissao)
         {
-            StringBuilder sql = new StringBuilder();
-            sql.AppendLine(" SELECT ");
-            sql.AppendLine(" 	* ");
-            sql.AppendLine(" FROM afretamento ");
-            sql.AppendLine(" WHERE afretamento.grupo = " + pGrupo);
-            sql.AppendLine(" 	AND afretamento.empresa = " + pEmpresa);
-            sql.AppendLine(" 	AND afretamento.filial = " + pFilial);
-            sql.AppendLine(" 	AND afretamento.unidade = " + pUnidade);
-            // The same date literal as the manifest listing: yyyyMMdd HH:mm:ss, compared inclusively.
-            sql.AppendLine(" 	AND afretamento.dtemissao >= '" + pDtEmissao.ToString("yyyyMMdd HH:mm:ss") + "'");
-            sql.AppendLine(" 	AND afretamento.dtcancelamento IS NULL ");
-            sql.AppendLine(" 	AND afretamento.afretamentoimpressaautomatica = 1 ");
-
-            return SelectByQueryString<List<Types.Afretamento>>(sql.ToString());
+            return SelectParametrizado<List<Types.Afretamento>>(
+                "SELECT * FROM afretamento" +
+                " WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3 AND dtemissao >= @p4" +
+                " AND dtcancelamento IS NULL AND afretamentoimpressaautomatica = 1",
+                pGrupo, pEmpresa, pFilial, pUnidade, pDtEmissao);
         }
 
         /// <summary>
@@ -46,19 +36,11 @@ namespace DrateVio.Virtual.DAL
         /// </summary>
         public void marcaComoImpresso(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pNumero)
         {
-            StringBuilder sql = new StringBuilder();
-            sql.AppendLine("UPDATE afretamento ");
-            sql.AppendLine("  SET afretamentoimpressaautomatica = 2 ");
-            sql.AppendLine(" WHERE afretamento.grupo = " + pGrupo);
-            sql.AppendLine(" 	AND afretamento.empresa = " + pEmpresa);
-            sql.AppendLine(" 	AND afretamento.filial = " + pFilial);
-            sql.AppendLine(" 	AND afretamento.unidade = " + pUnidade);
-            sql.AppendLine(" 	AND afretamento.diferenciadornumero = " + pDiferenciadorNumero);
-            sql.AppendLine(" 	AND afretamento.numero = " + pNumero);
-            sql.AppendLine(" 	AND afretamento.dtcancelamento IS NULL ");
-            sql.AppendLine(" 	AND afretamento.afretamentoimpressaautomatica = 1 ");
-
-            ExecuteNonQuery(sql.ToString());
+            ExecuteNonQuery(
+                "UPDATE afretamento SET afretamentoimpressaautomatica = 2" +
+                " WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3 AND diferenciadornumero = @p4 AND numero = @p5" +
+                " AND dtcancelamento IS NULL AND afretamentoimpressaautomatica = 1",
+                pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pNumero);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
 using DrateVio.Virtual.OpenAccess;
 
 namespace DrateVio.Virtual.DAL
@@ -18,23 +17,15 @@ namespace DrateVio.Virtual.DAL
         }
 
         /// <summary>
-        /// The label settings of one client (pCnpjCpfCodigo, bound as the parameter @p0) for one
+        /// The label settings of one client (pCnpjCpfCodigo) for one
         /// document type in a unit; an empty list when the client has none, or the code is null.
         /// </summary>
         public IList<Types.Cadastro_Vinculo_WMS> configuracaoClienteWMS(int pGrupo, int pEmpresa, int pFilial, int pUnidade, string pCnpjCpfCodigo, int pTipoDocumento)
         {
-            StringBuilder sql = new StringBuilder();
-            sql.AppendLine("SELECT ");
-            sql.AppendLine(" 	* ");
-            sql.AppendLine(" FROM cadastro_vinculo_wms ");
-            sql.AppendLine(" WHERE grupo = " + pGrupo);
-            sql.AppendLine(" AND empresa = " + pEmpresa);
-            sql.AppendLine(" AND filial = " + pFilial);
-            sql.AppendLine(" AND unidade = " + pUnidade);
-            sql.AppendLine(" AND cnpjcpfcodigo = @p0 ");
-            sql.AppendLine(" AND tipodocumento = " + pTipoDocumento);
-
-            return SelectParametrizado<List<Types.Cadastro_Vinculo_WMS>>(sql.ToString(), (object)pCnpjCpfCodigo ?? System.DBNull.Value);
+            return SelectParametrizado<List<Types.Cadastro_Vinculo_WMS>>(
+                "SELECT * FROM cadastro_vinculo_wms" +
+                " WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3 AND cnpjcpfcodigo = @p4 AND tipodocumento = @p5",
+                pGrupo, pEmpresa, pFilial, pUnidade, pCnpjCpfCodigo, pTipoDocumento);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using DrateVio.Virtual.OpenAccess;
 
 namespace DrateVio.Virtual.DAL
@@ -24,20 +23,11 @@ namespace DrateVio.Virtual.DAL
         /// </summary>
         public IList<Types.Conhecimento> porDocumentoImpressao(int pGrupo, int pEmpresa, int pFilial, int pUnidade, DateTime pDtEmissao)
         {
-            StringBuilder sql = new StringBuilder();
-            sql.AppendLine(" SELECT ");
-            sql.AppendLine(" 	* ");
-            sql.AppendLine(" FROM conhecimento ");
-            sql.AppendLine(" WHERE conhecimento.grupo = " + pGrupo);
-            sql.AppendLine(" 	AND conhecimento.empresa = " + pEmpresa);
-            sql.AppendLine(" 	AND conhecimento.filial = " + pFilial);
-            sql.AppendLine(" 	AND conhecimento.unidade = " + pUnidade);
-            // The same date literal as the manifest listing: yyyyMMdd HH:mm:ss, compared inclusively.
-            sql.AppendLine(" 	AND conhecimento.dtemissao >= '" + pDtEmissao.ToString("yyyyMMdd HH:mm:ss") + "'");
-            sql.AppendLine(" 	AND conhecimento.dtcancelamento IS NULL ");
-            sql.AppendLine(" 	AND conhecimento.conhecimentoimpressaautomatica = 1 ");
-
-            return SelectByQueryString<List<Types.Conhecimento>>(sql.ToString());
+            return SelectParametrizado<List<Types.Conhecimento>>(
+                "SELECT * FROM conhecimento" +
+                " WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3 AND dtemissao >= @p4" +
+                " AND dtcancelamento IS NULL AND conhecimentoimpressaautomatica = 1",
+                pGrupo, pEmpresa, pFilial, pUnidade, pDtEmissao);
         }
 
         /// <summary>
@@ -46,20 +36,11 @@ namespace DrateVio.Virtual.DAL
         /// </summary>
         public void marcaComoImpresso(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pSerie, int pNumero)
         {
-            StringBuilder sql = new StringBuilder();
-            sql.AppendLine("UPDATE conhecimento ");
-            sql.AppendLine("  SET conhecimentoimpressaautomatica = 2 ");
-            sql.AppendLine(" WHERE conhecimento.grupo = " + pGrupo);
-            sql.AppendLine(" 	AND conhecimento.empresa = " + pEmpresa);
-            sql.AppendLine(" 	AND conhecimento.filial = " + pFilial);
-            sql.AppendLine(" 	AND conhecimento.unidade = " + pUnidade);
-            sql.AppendLine(" 	AND conhecimento.diferenciadornumero = " + pDiferenciadorNumero);
-            sql.AppendLine(" 	AND conhecimento.serie = " + pSerie);
-            sql.AppendLine(" 	AND conhecimento.numero = " + pNumero);
-            sql.AppendLine(" 	AND conhecimento.dtcancelamento IS NULL ");
-            sql.AppendLine(" 	AND conhecimento.conhecimentoimpressaautomatica = 1 ");
-
-            ExecuteNonQuery(sql.ToString());
+            ExecuteNonQuery(
+                "UPDATE conhecimento SET conhecimentoimpressaautomatica = 2" +
+                " WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3 AND diferenciadornumero = @p4 AND serie = @p5 AND numero = @p6" +
+                " AND dtcancelamento IS NULL AND conhecimentoimpressaautomatica = 1",
+                pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
         }
     }
 }
