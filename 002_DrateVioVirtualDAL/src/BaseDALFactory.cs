@@ -60,14 +60,15 @@ namespace DrateVio.Virtual.DAL
             var colunas = new List<string>();
             var valores = new List<string>();
             var parametros = new List<object>();
+            List<Mapeador.Coluna> campos = Mapeador.Campos(pEntidade.GetType());
 
-            foreach (Mapeador.Coluna coluna in Alteradas(pEntidade))
+            foreach (Mapeador.Coluna coluna in Alteradas(pEntidade, campos))
             {
                 colunas.Add(coluna.Nome);
                 valores.Add("@p" + parametros.Count);
                 parametros.Add(Valor(coluna, pEntidade));
             }
-            foreach (var especial in Especiais(pEntidade))
+            foreach (var especial in Especiais(pEntidade, campos))
             {
                 colunas.Add(especial.Key);
                 valores.Add(especial.Value);
@@ -89,18 +90,19 @@ namespace DrateVio.Virtual.DAL
         /// </summary>
         public int Update<T>(T pEntidade) where T : BaseTypes
         {
-            List<Mapeador.Coluna> chave = Mapeador.Colunas(pEntidade.GetType()).Where(c => c.Atributo != null && c.Atributo.PrimaryKey).ToList();
+            List<Mapeador.Coluna> campos = Mapeador.Campos(pEntidade.GetType());
+            List<Mapeador.Coluna> chave = campos.Where(c => c.Atributo.PrimaryKey).ToList();
             if (chave.Count == 0)
                 throw new InvalidOperationException(pEntidade.GetType().Name + " has no PrimaryKey column to update by.");
 
             var atribuicoes = new List<string>();
             var parametros = new List<object>();
-            foreach (Mapeador.Coluna coluna in Alteradas(pEntidade).Where(c => !c.Atributo.PrimaryKey))
+            foreach (Mapeador.Coluna coluna in Alteradas(pEntidade, campos).Where(c => !c.Atributo.PrimaryKey))
             {
                 atribuicoes.Add(coluna.Nome + " = @p" + parametros.Count);
                 parametros.Add(Valor(coluna, pEntidade));
             }
-            foreach (var especial in Especiais(pEntidade))
+            foreach (var especial in Especiais(pEntidade, campos))
                 atribuicoes.Add(especial.Key + " = " + especial.Value);
 
             if (atribuicoes.Count == 0)
@@ -119,9 +121,8 @@ namespace DrateVio.Virtual.DAL
         }
 
         /// <summary>The mapped columns whose properties were set, in the order first set.</summary>
-        private static IEnumerable<Mapeador.Coluna> Alteradas(BaseTypes pEntidade)
+        private static IEnumerable<Mapeador.Coluna> Alteradas(BaseTypes pEntidade, List<Mapeador.Coluna> colunas)
         {
-            List<Mapeador.Coluna> colunas = Mapeador.Colunas(pEntidade.GetType()).Where(c => c.Atributo != null).ToList();
             foreach (string propriedade in pEntidade.GetPropriedadesAlteradas())
             {
                 Mapeador.Coluna coluna = colunas.FirstOrDefault(c => c.Propriedade.Name == propriedade)
@@ -132,9 +133,8 @@ namespace DrateVio.Virtual.DAL
         }
 
         /// <summary>Column name and SQL text of each special value; the key may name the column or the property.</summary>
-        private static IEnumerable<KeyValuePair<string, string>> Especiais(BaseTypes pEntidade)
+        private static IEnumerable<KeyValuePair<string, string>> Especiais(BaseTypes pEntidade, List<Mapeador.Coluna> colunas)
         {
-            List<Mapeador.Coluna> colunas = Mapeador.Colunas(pEntidade.GetType()).Where(c => c.Atributo != null).ToList();
             foreach (var especial in pEntidade.GetSpecialValues())
             {
                 Mapeador.Coluna coluna = colunas.FirstOrDefault(c => Nomeia(c, especial.Key));

@@ -36,6 +36,12 @@ namespace DrateVio.Virtual.DAL
                         .ToList();
         }
 
+        /// <summary>The properties a type maps to columns with AtributoCampo, in declaration order.</summary>
+        internal static List<Coluna> Campos(Type pTipo)
+        {
+            return Colunas(pTipo).Where(c => c.Atributo != null).ToList();
+        }
+
         /// <summary>True for List&lt;X&gt;, giving X.</summary>
         internal static bool EhLista(Type pTipo, out Type pItem)
         {

@@ -162,13 +162,8 @@ namespace DrateVio.Virtual.DAL.ComandoSql
         /// </summary>
         public static string ToPgSqlRowType(this BaseTypes pTipo)
         {
-            var campos = new List<string>();
-            foreach (System.Reflection.PropertyInfo propriedade in pTipo.GetType().GetProperties())
-            {
-                AtributoCampo atributo = (AtributoCampo)Attribute.GetCustomAttribute(propriedade, typeof(AtributoCampo));
-                if (atributo != null)
-                    campos.Add(Helper.Format(atributo.TipoSql, propriedade.GetValue(pTipo, null)) + "::" + atributo.TipoSql);
-            }
+            var campos = Mapeador.Campos(pTipo.GetType())
+                                 .Select(c => Helper.Format(c.Atributo.TipoSql, c.Propriedade.GetValue(pTipo, null)) + "::" + c.Atributo.TipoSql);
             return "ROW(" + string.Join(", ", campos) + ")::" + pTipo.GetType().Name.ToLowerInvariant();
         }
     }

@@ -18,9 +18,12 @@ namespace DrateVio.Virtual.OpenAccess
 
         /// <summary>A connection on the "default" entry of the config file, logging under "Log".</summary>
         public PelvivioConnection()
-            : this(System.Configuration.ConfigurationManager.ConnectionStrings[DefaultConnectionName]?.ConnectionString,
-                   System.Configuration.ConfigurationManager.ConnectionStrings[DefaultConnectionName]?.ProviderName,
-                   "Log")
+            : this(System.Configuration.ConfigurationManager.ConnectionStrings[DefaultConnectionName])
+        {
+        }
+
+        private PelvivioConnection(System.Configuration.ConnectionStringSettings pSettings)
+            : this(pSettings?.ConnectionString, pSettings?.ProviderName, "Log")
         {
         }
 
