@@ -83,8 +83,9 @@ mkdir -p "$run/logs" "$run/temp"
 
 # The FastCGI server in a session of its own; the shell writes its pid and execs the server
 # (fastcgi-mono-server4 execs mono), so the pid file names the mono process.
+# FileHelper keeps its temporary files under %temp%, which Linux does not set.
 cd "$repo"
-MONO_IOMAP=all setsid bash -c 'echo $$ > "$0"; exec "$@"' "$run/fastcgi.pid" \
+temp="${temp:-${TMPDIR:-/tmp}}" MONO_IOMAP=all setsid bash -c 'echo $$ > "$0"; exec "$@"' "$run/fastcgi.pid" \
     fastcgi-mono-server4 \
     --applications="/:$repo/${apps[0]},/Services/WebRPT:$repo/${apps[1]}" \
     --socket=tcp:127.0.0.1:9180 --printlog --loglevels=Standard \

@@ -45,3 +45,18 @@ CREATE TABLE IF NOT EXISTS public.cadastro_vinculo_wms (
     nomeformularioetiquetaseparacaovolume varchar(255),
     PRIMARY KEY (grupo, empresa, filial, unidade, cnpjcpfcodigo, tipodocumento)
 );
+
+-- Report files by folder and name (a form name "PRIVADOS/x.rpt" is folder PRIVADOS, name x.rpt),
+-- with the file's text, for the print-by-unit job, which keeps a copy of each on disk.
+CREATE TABLE IF NOT EXISTS public.relatorio (
+    sequencia            bigint       PRIMARY KEY,
+    privadopublico       int          NOT NULL DEFAULT 2,
+    nomepasta            varchar(255) NOT NULL DEFAULT '',
+    nome                 varchar(255) NOT NULL,
+    arquivo              text,
+    dtcriacaoarquivo     timestamp    NOT NULL DEFAULT now(),
+    dtmodificacaoarquivo timestamp    NOT NULL DEFAULT now(),
+    dtinc                timestamp    NOT NULL DEFAULT now(),
+    dtalt                timestamp,
+    versao               varchar(20)
+);
