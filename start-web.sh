@@ -3,10 +3,13 @@
 # `dotnet build DrateVio.sln`; .ci/setup-web installs the packages):
 #   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS)
 #   /Services/WebRPT  -> stubs/WebRPT/                      ImpRPT.asmx (WebRPT stand-in)
-# mono-fastcgi-server4 serves both applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
+#   /Sefaz            -> stubs/Sefaz/                       NFe/NFeAutorizacao4.asmx, NFeRetAutorizacao4.asmx,
+#                        NFeConsultaProtocolo4.asmx, NFeStatusServico4.asmx, NFeInutilizacao4.asmx,
+#                        NFeRecepcaoEvento4.asmx (SEFAZ NF-e 4.00 stand-in; records in stubs/Sefaz/App_Data)
+# mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
 # listens on 127.0.0.1:8080 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
-# waits until both services answer, then exits 0 and leaves the servers running; if they do not
+# waits until every application answers, then exits 0 and leaves the servers running; if they do not
 # answer within about 60 s it prints their logs, stops them and exits 1.
 # `./start-web.sh stop` only stops them.
 set -euo pipefail
@@ -14,8 +17,12 @@ repo="$(cd "$(dirname "$0")" && pwd)"
 run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
-apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
-urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl")
+apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz")
+vpaths=("/" "/Services/WebRPT" "/Sefaz")
+# Applications that get the program's assemblies in bin/ (the SEFAZ stand-in uses the framework's only).
+bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
+urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
+      "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -57,7 +64,7 @@ ls "$build"/*.dll >/dev/null 2>&1 || {
 
 # Each application's bin/ gets the whole program's assemblies (DrateVio.dll holds the WebRPT
 # messages; the rest is what DrateVio.Virtual.Services needs).
-for app in "${apps[@]}"; do
+for app in "${bin_apps[@]}"; do
     rm -rf "${repo:?}/$app/bin"
     mkdir -p "$repo/$app/bin"
     cp "$build"/*.dll "$repo/$app/bin/"
@@ -84,17 +91,21 @@ mkdir -p "$run/logs" "$run/temp"
 # The FastCGI server in a session of its own; the shell writes its pid and execs the server
 # (fastcgi-mono-server4 execs mono), so the pid file names the mono process.
 # FileHelper keeps its temporary files under %temp%, which Linux does not set.
+applications=""
+for i in "${!apps[@]}"; do
+    applications+="${applications:+,}${vpaths[$i]}:$repo/${apps[$i]}"
+done
 cd "$repo"
 temp="${temp:-${TMPDIR:-/tmp}}" MONO_IOMAP=all setsid bash -c 'echo $$ > "$0"; exec "$@"' "$run/fastcgi.pid" \
     fastcgi-mono-server4 \
-    --applications="/:$repo/${apps[0]},/Services/WebRPT:$repo/${apps[1]}" \
+    --applications="$applications" \
     --socket=tcp:127.0.0.1:9180 --printlog --loglevels=Standard \
     >> "$run/logs/fastcgi.log" 2>&1 < /dev/null &
 for _ in $(seq 1 50); do [ -s "$run/fastcgi.pid" ] && break; sleep 0.1; done
 
 nginx -p "$run/" -c "$conf" -e "$run/logs/nginx-error.log" || fail "nginx did not start"
 
-# Wait until both services hand out their WSDL (the first request compiles each application).
+# Wait until every service hands out its WSDL (the first request compiles each application).
 deadline=$((SECONDS + 60))
 for url in "${urls[@]}"; do
     while :; do
@@ -106,4 +117,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/NFe/*.asmx); logs in $run/logs"

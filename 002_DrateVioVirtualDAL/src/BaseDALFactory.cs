@@ -41,6 +41,22 @@ namespace DrateVio.Virtual.DAL
             return SelectByQueryString<T>("SELECT " + campos + " FROM " + NomeTabela + ClausulaWhere(pWhere), pCampos);
         }
 
+        /// <summary>
+        /// As Select, for a condition whose values are the parameters @p0, @p1, ... bound in order to
+        /// <paramref name="pValores"/>.
+        /// </summary>
+        public T SelectOnde<T>(string[] pCampos, string pWhere, params object[] pValores)
+        {
+            string campos = pCampos == null || pCampos.Length == 0 ? "*" : string.Join(", ", pCampos);
+            return Generico.SelectByQueryString<T>(PelvivioConection, "SELECT " + campos + " FROM " + NomeTabela + ClausulaWhere(pWhere), pCampos, pValores);
+        }
+
+        /// <summary>As Exists, for a condition whose values are the parameters @p0, @p1, ...</summary>
+        public bool ExisteOnde(string pWhere, params object[] pValores)
+        {
+            return Convert.ToBoolean(ExecuteScalar("SELECT EXISTS (SELECT 1 FROM " + NomeTabela + ClausulaWhere(pWhere) + ")", pValores));
+        }
+
         public bool Exists(string pWhere)
         {
             return Convert.ToBoolean(ExecuteScalar("SELECT EXISTS (SELECT 1 FROM " + NomeTabela + ClausulaWhere(pWhere) + ")"));

@@ -42,5 +42,16 @@ namespace DrateVio.Virtual.DAL
                 " AND dtcancelamento IS NULL AND conhecimentoimpressaautomatica = 1",
                 pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
         }
+
+        public Types.Conhecimento Select(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pSerie, int pNumero, string[] pCamposCarregar)
+        {
+            return SelectOnde<Types.Conhecimento>(pCamposCarregar, "grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3 AND diferenciadornumero = @p4 AND serie = @p5 AND numero = @p6",
+                                                  pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
+        }
+
+        public Types.Conhecimento SelectByChaveAcesso(string pChaveAcesso, string[] pCamposCarregar)
+        {
+            return SelectOnde<Types.Conhecimento>(pCamposCarregar, "chaveacessocte = @p0", pChaveAcesso);
+        }
     }
 }

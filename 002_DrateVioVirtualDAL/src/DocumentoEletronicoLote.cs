@@ -479,8 +479,8 @@ namespace DrateVio.Virtual.DAL
 			valores.Append("int", pGrupo);
 			valores.Append("int", pEmpresa);
 			valores.Append("varchar", pUF);
-			valores.Append("tipodocumento", pTipoDocumento);
-			valores.Append("numerolote", pNumeroLote);
+			valores.Append("int", pTipoDocumento);
+			valores.Append("bigint", pNumeroLote);
 
 			// The function receives the five key values in the order they were appended.
 			Object retorno = this.ExecuteScalar(string.Format("SELECT fnc_lote_emissao_contingencia({0})", valores.ToString()));
@@ -519,5 +519,50 @@ namespace DrateVio.Virtual.DAL
 			ExecuteNonQuery(sSql);
 		}
 
-	}
+		/// <summary>
+		/// Rejects the lot without SEFAZ's answer (its XML could not be made, sent or read): the lot
+		/// and its documents still waiting become rejected (situacao 5), with the reason.
+		/// </summary>
+		public void RejeicaoForcada(int pGrupo, int pEmpresa, string pUF, int pTipoDocumento, long pNumeroLote, string pMotivo)
+		{
+			ExecuteNonQuery("UPDATE documentoeletronicolote SET situacao = 5, descricaostatusresposta = @p5, dtresposta = now(), dtalt = now()" +
+			                " WHERE grupo = @p0 AND empresa = @p1 AND uf = @p2 AND tipodocumento = @p3 AND numerolote = @p4",
+			                pGrupo, pEmpresa, pUF, pTipoDocumento, pNumeroLote, pMotivo);
+			ExecuteNonQuery("UPDATE documentoeletronicolote_documento SET situacao = 5, motivo = @p5" +
+			                " WHERE grupo = @p0 AND empresa = @p1 AND uf = @p2 AND tipodocumento = @p3 AND numerolote = @p4 AND COALESCE(situacao, 1) = 1",
+			                pGrupo, pEmpresa, pUF, pTipoDocumento, pNumeroLote, pMotivo);
+		}
+
+		/// <summary>Rejects the lot because its XML failed the schema check, with the checker's message.</summary>
+		public void UpdateFalhaSchemaEnvio(int pGrupo, int pEmpresa, string pUF, int pTipoDocumento, long pNumeroLote, string pMensagem)
+		{
+			ExecuteNonQuery("UPDATE documentoeletronicolote SET situacao = 5, descricaostatusenvio = @p5, dtalt = now()" +
+			                " WHERE grupo = @p0 AND empresa = @p1 AND uf = @p2 AND tipodocumento = @p3 AND numerolote = @p4",
+			                pGrupo, pEmpresa, pUF, pTipoDocumento, pNumeroLote, pMensagem);
+		}
+
+		/// <summary>Stores the DigestValue of the signature of the document with the access key.</summary>
+		public void UpdateDigestValueEnvio(int pGrupo, int pEmpresa, string pUF, int pTipoDocumento, long pNumeroLote, string pChaveAcesso, string pDigestValueEnvio)
+		{
+			ExecuteNonQuery("UPDATE documentoeletronicolote_documento SET digestvalueenvio = @p6" +
+			                " WHERE grupo = @p0 AND empresa = @p1 AND uf = @p2 AND tipodocumento = @p3 AND numerolote = @p4 AND chaveacesso = @p5",
+			                pGrupo, pEmpresa, pUF, pTipoDocumento, pNumeroLote, pChaveAcesso, pDigestValueEnvio);
+		}
+
+		/// <summary>
+		/// Sets the lot's situation from its documents': processed (3) once none waits, else waiting
+		/// for the processing (2).
+		/// </summary>
+		public void TrocaSituacao(int pGrupo, int pEmpresa, string pUF, int pTipoDocumento, long pNumeroLote)
+		{
+			ExecuteNonQuery("UPDATE documentoeletronicolote l SET dtalt = now(), situacao = CASE WHEN EXISTS (SELECT 1 FROM documentoeletronicolote_documento d" +
+			                " WHERE d.grupo = l.grupo AND d.empresa = l.empresa AND d.uf = l.uf AND d.tipodocumento = l.tipodocumento AND d.numerolote = l.numerolote" +
+			                " AND COALESCE(d.situacao, 1) = 1) THEN 2 ELSE 3 END" +
+			                " WHERE grupo = @p0 AND empresa = @p1 AND uf = @p2 AND tipodocumento = @p3 AND numerolote = @p4",
+			                pGrupo, pEmpresa, pUF, pTipoDocumento, pNumeroLote);
+		}
+
+		/// <summary>The purposes of ExportXml: the authorised document's XML, or its cancellation's.</summary>
+		public const int FinalidadeEmissao = 1, FinalidadeCancelamento = 2;
+    }
 }

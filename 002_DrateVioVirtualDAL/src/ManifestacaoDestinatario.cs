@@ -83,5 +83,42 @@ namespace DrateVio.Virtual.DAL
             string xSql = string.Format("SELECT fnc_manifestacaodestinatario_verificardocumentovinculado({0}, TRUE)", pSequenciaMDe);
             base.ExecuteNonQuery(xSql);
         }
+
+        /// <summary>The highest NSU recorded for the branch (0 when none).</summary>
+        public long MaximoNSU(int pGrupo, int pEmpresa, int pFilial)
+        {
+            return System.Convert.ToInt64(ExecuteScalar("SELECT COALESCE(max(nsu), 0) FROM manifestacaodestinatario WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2",
+                                                        pGrupo, pEmpresa, pFilial));
+        }
+
+        /// <summary>Records the summary of an NF-e issued to the branch that SEFAZ listed (once per key).</summary>
+        public void SalvarResumo(int pGrupo, int pEmpresa, int pFilial, long pNSU, string pChaveAcesso, string pCnpjEmitente, string pNomeEmitente, System.DateTime? pDtEmissao, decimal? pValor)
+        {
+            if (Exists(pChaveAcesso, "resNFe"))
+                return;
+            ExecuteNonQuery("INSERT INTO manifestacaodestinatario (sequencia, grupo, empresa, filial, nsu, chaveacesso, tiporegistro, cnpjemitente, nomeemitente, dtemissao, valornfe)" +
+                            " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 'resNFe', @p6, @p7, @p8, @p9)",
+                            GeraSequencia(), pGrupo, pEmpresa, pFilial, pNSU, pChaveAcesso, pCnpjEmitente, pNomeEmitente, pDtEmissao, pValor);
+        }
+
+        /// <summary>Keeps the downloaded XML of the NF-e with the key (on its summary, or on a record of its own).</summary>
+        public void SalvarXml(int pGrupo, int pEmpresa, int pFilial, string pChaveAcesso, string pXml)
+        {
+            if (ExecuteNonQuery("UPDATE manifestacaodestinatario SET xmlnfe = @p1 WHERE chaveacesso = @p0", pChaveAcesso, pXml) == 0)
+                ExecuteNonQuery("INSERT INTO manifestacaodestinatario (sequencia, grupo, empresa, filial, chaveacesso, tiporegistro, xmlnfe) VALUES (@p0, @p1, @p2, @p3, @p4, 'procNFe', @p5)",
+                                GeraSequencia(), pGrupo, pEmpresa, pFilial, pChaveAcesso, pXml);
+        }
+
+        /// <summary>The keys of the branch's NF-e that the user marked for download and that were not downloaded.</summary>
+        public System.Collections.Generic.List<string> ChavesMarcadas(int pGrupo, int pEmpresa, int pFilial, int pUsuario)
+        {
+            System.Collections.Generic.List<string> chaves = new System.Collections.Generic.List<string>();
+            using (System.Data.Common.DbDataReader leitor = Generico.SelectByQueryString<System.Data.Common.DbDataReader>(PelvivioConection,
+                "SELECT chaveacesso FROM manifestacaodestinatario WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND usuariodownload = @p3 AND xmlnfe IS NULL ORDER BY sequencia",
+                null, pGrupo, pEmpresa, pFilial, pUsuario))
+                while (leitor.Read())
+                    chaves.Add(leitor.GetString(0));
+            return chaves;
+        }
     }
 }

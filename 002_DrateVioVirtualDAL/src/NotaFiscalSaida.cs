@@ -44,5 +44,17 @@ namespace DrateVio.Virtual.DAL
                 " AND dtcancelamento IS NULL AND notafiscalsaidaimpressaautomatica = 1",
                 pGrupo, pEmpresa, pFilial, pUnidade, pCnpjCpfCodigo, pDiferenciadorNumero, pSerie, pNumero);
         }
+
+        public Types.NotaFiscalSaida Select(int pGrupo, int pEmpresa, int pFilial, int pUnidade, string pCnpjCpfCodigoEmissor, int pDiferenciadorNumero, int pSerie, int pNumero, string[] pCamposCarregar)
+        {
+            return SelectOnde<Types.NotaFiscalSaida>(pCamposCarregar,
+                "grupo = @p0 AND empresa = @p1 AND filial = @p2 AND unidade = @p3 AND cnpjcpfcodigoemissor = @p4 AND diferenciadornumero = @p5 AND serie = @p6 AND numero = @p7",
+                pGrupo, pEmpresa, pFilial, pUnidade, pCnpjCpfCodigoEmissor, pDiferenciadorNumero, pSerie, pNumero);
+        }
+
+        public Types.NotaFiscalSaida SelectByChaveAcesso(string pChaveAcesso, string[] pCamposCarregar)
+        {
+            return SelectOnde<Types.NotaFiscalSaida>(pCamposCarregar, "chaveacessonfe = @p0", pChaveAcesso);
+        }
     }
 }

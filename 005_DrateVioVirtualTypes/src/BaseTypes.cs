@@ -11,7 +11,7 @@ namespace DrateVio.Virtual.Types
     /// values added for the next write.
     /// </summary>
     [Serializable]
-    public class BaseTypes : INotifyPropertyChanging, INotifyPropertyChanged
+    public class BaseTypes : INotifyPropertyChanging, INotifyPropertyChanged, IDisposable
     {
         [field: NonSerialized]
         public event PropertyChangingEventHandler PropertyChanging;
@@ -81,6 +81,11 @@ namespace DrateVio.Virtual.Types
                 return (T)valor;
             Type tipo = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
             return (T)Convert.ChangeType(valor, tipo);
+        }
+    
+        /// <summary>Nothing to release: an entity holds only its values.</summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -5,8 +5,8 @@ namespace DrateVio.Virtual.Types {
     
     /// <summary>
     /// Batch of electronic documents sent to SEFAZ (public.documentoeletronicolote), keyed by
-    /// grupo, empresa, uf, tipodocumento and numerolote. The columns are the ones
-    /// DAL.DocumentoEletronicoLote.SelectPorDocumento lists.
+    /// grupo, empresa, uf, tipodocumento and numerolote. Its situacao: 1 waiting to be sent, 2 sent
+    /// and waiting for the processing (it has a receipt), 3 processed, 5 rejected.
     /// </summary>
     [global::System.Serializable()]
     public class DocumentoEletronicoLote : BaseTypes {
@@ -31,15 +31,15 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _Usuario;
         
-        private global::System.Nullable<int> _Filial;
+        private int _Filial;
         
-        private global::System.Nullable<int> _Unidade;
+        private int _Unidade;
         
         private global::System.Nullable<int> _Situacao;
         
-        private global::System.Nullable<int> _AmbienteEmissao;
+        private int _AmbienteEmissao;
         
-        private global::System.Nullable<int> _Contingencia;
+        private global::System.Nullable<int> _ContingenciaDocumentoEletronico;
         
         private global::System.Nullable<int> _CodigoStatusEnvio;
         
@@ -57,6 +57,8 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _ModalidadeContingencia;
         
+        private global::System.Nullable<int> _LoteFechado;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -70,7 +72,7 @@ namespace DrateVio.Virtual.Types {
             set { OnPropertyChanging("Empresa", _Empresa, value); _Empresa = value; OnPropertyChanged("Empresa"); }
         }
 
-        [AtributoCampo(NomeCampo="uf", TipoSql="varchar", TamanhoSql=2, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        [AtributoCampo(NomeCampo="uf", TipoSql="varchar", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
         public string Uf {
             get { return _Uf; }
             set { OnPropertyChanging("Uf", _Uf, value); _Uf = value; OnPropertyChanged("Uf"); }
@@ -118,14 +120,14 @@ namespace DrateVio.Virtual.Types {
             set { OnPropertyChanging("Usuario", _Usuario, value); _Usuario = value; OnPropertyChanged("Usuario"); }
         }
 
-        [AtributoCampo(NomeCampo="filial", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
-        public global::System.Nullable<int> Filial {
+        [AtributoCampo(NomeCampo="filial", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Filial {
             get { return _Filial; }
             set { OnPropertyChanging("Filial", _Filial, value); _Filial = value; OnPropertyChanged("Filial"); }
         }
 
-        [AtributoCampo(NomeCampo="unidade", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
-        public global::System.Nullable<int> Unidade {
+        [AtributoCampo(NomeCampo="unidade", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Unidade {
             get { return _Unidade; }
             set { OnPropertyChanging("Unidade", _Unidade, value); _Unidade = value; OnPropertyChanged("Unidade"); }
         }
@@ -136,16 +138,16 @@ namespace DrateVio.Virtual.Types {
             set { OnPropertyChanging("Situacao", _Situacao, value); _Situacao = value; OnPropertyChanged("Situacao"); }
         }
 
-        [AtributoCampo(NomeCampo="ambienteemissao", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
-        public global::System.Nullable<int> AmbienteEmissao {
+        [AtributoCampo(NomeCampo="ambienteemissao", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int AmbienteEmissao {
             get { return _AmbienteEmissao; }
             set { OnPropertyChanging("AmbienteEmissao", _AmbienteEmissao, value); _AmbienteEmissao = value; OnPropertyChanged("AmbienteEmissao"); }
         }
 
         [AtributoCampo(NomeCampo="contingencia", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
-        public global::System.Nullable<int> Contingencia {
-            get { return _Contingencia; }
-            set { OnPropertyChanging("Contingencia", _Contingencia, value); _Contingencia = value; OnPropertyChanged("Contingencia"); }
+        public global::System.Nullable<int> ContingenciaDocumentoEletronico {
+            get { return _ContingenciaDocumentoEletronico; }
+            set { OnPropertyChanging("ContingenciaDocumentoEletronico", _ContingenciaDocumentoEletronico, value); _ContingenciaDocumentoEletronico = value; OnPropertyChanged("ContingenciaDocumentoEletronico"); }
         }
 
         [AtributoCampo(NomeCampo="codigostatusenvio", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
@@ -194,6 +196,12 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> ModalidadeContingencia {
             get { return _ModalidadeContingencia; }
             set { OnPropertyChanging("ModalidadeContingencia", _ModalidadeContingencia, value); _ModalidadeContingencia = value; OnPropertyChanged("ModalidadeContingencia"); }
+        }
+
+        [AtributoCampo(NomeCampo="lotefechado", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> LoteFechado {
+            get { return _LoteFechado; }
+            set { OnPropertyChanging("LoteFechado", _LoteFechado, value); _LoteFechado = value; OnPropertyChanged("LoteFechado"); }
         }
     }
 }

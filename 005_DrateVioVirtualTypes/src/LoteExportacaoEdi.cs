@@ -57,5 +57,12 @@ namespace DrateVio.Virtual.Types {
             get { return _DtInc; }
             set { OnPropertyChanging("DtInc", _DtInc, value); _DtInc = value; OnPropertyChanged("DtInc"); }
         }
+
+        private System.Collections.Generic.List<LoteExportacaoEdi_Log> _ChildLog = new System.Collections.Generic.List<LoteExportacaoEdi_Log>();
+
+        /// <summary>The log lines the export wrote about this batch (its errors); not a column.</summary>
+        public System.Collections.Generic.List<LoteExportacaoEdi_Log> ChildLog {
+            get { return _ChildLog; }
+        }
     }
 }

@@ -16,6 +16,8 @@ namespace DrateVio.Virtual.Types {
         
         private long _Sequencia;
         
+        private string _Mensagem;
+        
         private int _SequenciaLog;
         
 
@@ -41,6 +43,12 @@ namespace DrateVio.Virtual.Types {
         public int SequenciaLog {
             get { return _SequenciaLog; }
             set { OnPropertyChanging("SequenciaLog", _SequenciaLog, value); _SequenciaLog = value; OnPropertyChanged("SequenciaLog"); }
+        }
+
+        [AtributoCampo(NomeCampo="mensagem", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Mensagem {
+            get { return _Mensagem; }
+            set { OnPropertyChanging("Mensagem", _Mensagem, value); _Mensagem = value; OnPropertyChanged("Mensagem"); }
         }
     }
 }

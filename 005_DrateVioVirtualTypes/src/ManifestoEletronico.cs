@@ -32,7 +32,17 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _DAMDFeImpressaAutomatica;
         
+        private global::System.Nullable<int> _AmbienteEmissaoMDFe;
+        
+        private string _UfEmissorMDFe;
+        
+        private global::System.Nullable<long> _NumeroLoteMDFe;
+        
         private global::System.Nullable<int> _CodigoUsuario;
+        
+        private global::System.Nullable<int> _SituacaoMDFe;
+        
+        private string _NumeroProtocoloMDFe;
         
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
@@ -105,6 +115,36 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> CodigoUsuario {
             get { return _CodigoUsuario; }
             set { OnPropertyChanging("CodigoUsuario", _CodigoUsuario, value); _CodigoUsuario = value; OnPropertyChanged("CodigoUsuario"); }
+        }
+
+        [AtributoCampo(NomeCampo="ambienteemissaomdfe", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> AmbienteEmissaoMDFe {
+            get { return _AmbienteEmissaoMDFe; }
+            set { OnPropertyChanging("AmbienteEmissaoMDFe", _AmbienteEmissaoMDFe, value); _AmbienteEmissaoMDFe = value; OnPropertyChanged("AmbienteEmissaoMDFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="ufemissormdfe", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string UfEmissorMDFe {
+            get { return _UfEmissorMDFe; }
+            set { OnPropertyChanging("UfEmissorMDFe", _UfEmissorMDFe, value); _UfEmissorMDFe = value; OnPropertyChanged("UfEmissorMDFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="numerolotemdfe", TipoSql="int8", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int64)]
+        public global::System.Nullable<long> NumeroLoteMDFe {
+            get { return _NumeroLoteMDFe; }
+            set { OnPropertyChanging("NumeroLoteMDFe", _NumeroLoteMDFe, value); _NumeroLoteMDFe = value; OnPropertyChanged("NumeroLoteMDFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="situacaomdfe", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> SituacaoMDFe {
+            get { return _SituacaoMDFe; }
+            set { OnPropertyChanging("SituacaoMDFe", _SituacaoMDFe, value); _SituacaoMDFe = value; OnPropertyChanged("SituacaoMDFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="numeroprotocolomdfe", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NumeroProtocoloMDFe {
+            get { return _NumeroProtocoloMDFe; }
+            set { OnPropertyChanging("NumeroProtocoloMDFe", _NumeroProtocoloMDFe, value); _NumeroProtocoloMDFe = value; OnPropertyChanged("NumeroProtocoloMDFe"); }
         }
     }
 }

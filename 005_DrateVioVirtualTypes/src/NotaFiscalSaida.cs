@@ -37,6 +37,28 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _NotaFiscalSaidaImpressaAutomatica;
         
+        private string _ChaveAcessoNFe;
+        
+        private global::System.Nullable<int> _AmbienteEmissaoNFe;
+        
+        private string _UfEmissorNFe;
+        
+        private global::System.Nullable<long> _NumeroLoteNFe;
+        
+        private global::System.Nullable<int> _SituacaoNFe;
+        
+        private string _CnpjCpfCodigo;
+        
+        private string _NaturezaOperacao;
+        
+        private string _CnpjCpfDestinatario;
+        
+        private string _NomeDestinatario;
+        
+        private global::System.Nullable<decimal> _ValorTotal;
+        
+        private string _NumeroProtocoloNFe;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -114,6 +136,72 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> NotaFiscalSaidaImpressaAutomatica {
             get { return _NotaFiscalSaidaImpressaAutomatica; }
             set { OnPropertyChanging("NotaFiscalSaidaImpressaAutomatica", _NotaFiscalSaidaImpressaAutomatica, value); _NotaFiscalSaidaImpressaAutomatica = value; OnPropertyChanged("NotaFiscalSaidaImpressaAutomatica"); }
+        }
+
+        [AtributoCampo(NomeCampo="chaveacessonfe", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string ChaveAcessoNFe {
+            get { return _ChaveAcessoNFe; }
+            set { OnPropertyChanging("ChaveAcessoNFe", _ChaveAcessoNFe, value); _ChaveAcessoNFe = value; OnPropertyChanged("ChaveAcessoNFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="ambienteemissaonfe", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> AmbienteEmissaoNFe {
+            get { return _AmbienteEmissaoNFe; }
+            set { OnPropertyChanging("AmbienteEmissaoNFe", _AmbienteEmissaoNFe, value); _AmbienteEmissaoNFe = value; OnPropertyChanged("AmbienteEmissaoNFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="ufemissornfe", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string UfEmissorNFe {
+            get { return _UfEmissorNFe; }
+            set { OnPropertyChanging("UfEmissorNFe", _UfEmissorNFe, value); _UfEmissorNFe = value; OnPropertyChanged("UfEmissorNFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="numerolotenfe", TipoSql="int8", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int64)]
+        public global::System.Nullable<long> NumeroLoteNFe {
+            get { return _NumeroLoteNFe; }
+            set { OnPropertyChanging("NumeroLoteNFe", _NumeroLoteNFe, value); _NumeroLoteNFe = value; OnPropertyChanged("NumeroLoteNFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="situacaonfe", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> SituacaoNFe {
+            get { return _SituacaoNFe; }
+            set { OnPropertyChanging("SituacaoNFe", _SituacaoNFe, value); _SituacaoNFe = value; OnPropertyChanged("SituacaoNFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="cnpjcpfcodigo", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string CnpjCpfCodigo {
+            get { return _CnpjCpfCodigo; }
+            set { OnPropertyChanging("CnpjCpfCodigo", _CnpjCpfCodigo, value); _CnpjCpfCodigo = value; OnPropertyChanged("CnpjCpfCodigo"); }
+        }
+
+        [AtributoCampo(NomeCampo="numeroprotocolonfe", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NumeroProtocoloNFe {
+            get { return _NumeroProtocoloNFe; }
+            set { OnPropertyChanging("NumeroProtocoloNFe", _NumeroProtocoloNFe, value); _NumeroProtocoloNFe = value; OnPropertyChanged("NumeroProtocoloNFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="naturezaoperacao", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NaturezaOperacao {
+            get { return _NaturezaOperacao; }
+            set { OnPropertyChanging("NaturezaOperacao", _NaturezaOperacao, value); _NaturezaOperacao = value; OnPropertyChanged("NaturezaOperacao"); }
+        }
+
+        [AtributoCampo(NomeCampo="cnpjcpfdestinatario", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string CnpjCpfDestinatario {
+            get { return _CnpjCpfDestinatario; }
+            set { OnPropertyChanging("CnpjCpfDestinatario", _CnpjCpfDestinatario, value); _CnpjCpfDestinatario = value; OnPropertyChanged("CnpjCpfDestinatario"); }
+        }
+
+        [AtributoCampo(NomeCampo="nomedestinatario", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NomeDestinatario {
+            get { return _NomeDestinatario; }
+            set { OnPropertyChanging("NomeDestinatario", _NomeDestinatario, value); _NomeDestinatario = value; OnPropertyChanged("NomeDestinatario"); }
+        }
+
+        [AtributoCampo(NomeCampo="valortotal", TipoSql="numeric", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Decimal)]
+        public global::System.Nullable<decimal> ValorTotal {
+            get { return _ValorTotal; }
+            set { OnPropertyChanging("ValorTotal", _ValorTotal, value); _ValorTotal = value; OnPropertyChanged("ValorTotal"); }
         }
     }
 }

@@ -4,8 +4,8 @@ namespace DrateVio.Virtual.Types {
     
     
     /// <summary>
-    /// Service of a virtual contingency server (public.servicovirtualcontingencia_servico),
-    /// keyed by codigo, tipodocumento and servicodocumentoeletronico.
+    /// A web service of a virtual contingency service (public.servicovirtualcontingencia_servico),
+    /// keyed by codigo, tipodocumento and servicodocumentoeletronico: its addresses by environment.
     /// </summary>
     [global::System.Serializable()]
     public class ServicoVirtualContingencia_Servico : BaseTypes {
@@ -16,8 +16,12 @@ namespace DrateVio.Virtual.Types {
         
         private int _ServicoDocumentoEletronico;
         
+        private string _URLWebServiceDocumentoEletronicoProducao;
+        
+        private string _URLWebServiceDocumentoEletronicoHomologacao;
+        
 
-        [AtributoCampo(NomeCampo="codigo", TipoSql="varchar", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        [AtributoCampo(NomeCampo="codigo", TipoSql="varchar", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
         public string Codigo {
             get { return _Codigo; }
             set { OnPropertyChanging("Codigo", _Codigo, value); _Codigo = value; OnPropertyChanged("Codigo"); }
@@ -33,6 +37,18 @@ namespace DrateVio.Virtual.Types {
         public int ServicoDocumentoEletronico {
             get { return _ServicoDocumentoEletronico; }
             set { OnPropertyChanging("ServicoDocumentoEletronico", _ServicoDocumentoEletronico, value); _ServicoDocumentoEletronico = value; OnPropertyChanged("ServicoDocumentoEletronico"); }
+        }
+
+        [AtributoCampo(NomeCampo="urlwebservicedocumentoeletronicoproducao", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string URLWebServiceDocumentoEletronicoProducao {
+            get { return _URLWebServiceDocumentoEletronicoProducao; }
+            set { OnPropertyChanging("URLWebServiceDocumentoEletronicoProducao", _URLWebServiceDocumentoEletronicoProducao, value); _URLWebServiceDocumentoEletronicoProducao = value; OnPropertyChanged("URLWebServiceDocumentoEletronicoProducao"); }
+        }
+
+        [AtributoCampo(NomeCampo="urlwebservicedocumentoeletronicohomologacao", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string URLWebServiceDocumentoEletronicoHomologacao {
+            get { return _URLWebServiceDocumentoEletronicoHomologacao; }
+            set { OnPropertyChanging("URLWebServiceDocumentoEletronicoHomologacao", _URLWebServiceDocumentoEletronicoHomologacao, value); _URLWebServiceDocumentoEletronicoHomologacao = value; OnPropertyChanged("URLWebServiceDocumentoEletronicoHomologacao"); }
         }
     }
 }

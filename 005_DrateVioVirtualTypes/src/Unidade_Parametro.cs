@@ -40,6 +40,14 @@ namespace DrateVio.Virtual.Types {
         
         private string _NomeFormulario1;
         
+        private global::System.Nullable<int> _DiferenciadorNumeroPadrao;
+        
+        private int _ContingenciaDocumentoEletronico;
+        
+        private global::System.Nullable<int> _ModalidadeContingencia;
+        
+        private global::System.Nullable<int> _EmitirDocumentoEletronico;
+        
         private int _OrientacaoPapel1;
         
 
@@ -137,6 +145,30 @@ namespace DrateVio.Virtual.Types {
         public int OrientacaoPapel1 {
             get { return _OrientacaoPapel1; }
             set { OnPropertyChanging("OrientacaoPapel1", _OrientacaoPapel1, value); _OrientacaoPapel1 = value; OnPropertyChanged("OrientacaoPapel1"); }
+        }
+
+        [AtributoCampo(NomeCampo="diferenciadornumeropadrao", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> DiferenciadorNumeroPadrao {
+            get { return _DiferenciadorNumeroPadrao; }
+            set { OnPropertyChanging("DiferenciadorNumeroPadrao", _DiferenciadorNumeroPadrao, value); _DiferenciadorNumeroPadrao = value; OnPropertyChanged("DiferenciadorNumeroPadrao"); }
+        }
+
+        [AtributoCampo(NomeCampo="contingenciadocumentoeletronico", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int ContingenciaDocumentoEletronico {
+            get { return _ContingenciaDocumentoEletronico; }
+            set { OnPropertyChanging("ContingenciaDocumentoEletronico", _ContingenciaDocumentoEletronico, value); _ContingenciaDocumentoEletronico = value; OnPropertyChanged("ContingenciaDocumentoEletronico"); }
+        }
+
+        [AtributoCampo(NomeCampo="modalidadecontingencia", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> ModalidadeContingencia {
+            get { return _ModalidadeContingencia; }
+            set { OnPropertyChanging("ModalidadeContingencia", _ModalidadeContingencia, value); _ModalidadeContingencia = value; OnPropertyChanged("ModalidadeContingencia"); }
+        }
+
+        [AtributoCampo(NomeCampo="emitirdocumentoeletronico", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> EmitirDocumentoEletronico {
+            get { return _EmitirDocumentoEletronico; }
+            set { OnPropertyChanging("EmitirDocumentoEletronico", _EmitirDocumentoEletronico, value); _EmitirDocumentoEletronico = value; OnPropertyChanged("EmitirDocumentoEletronico"); }
         }
     }
 }

@@ -12,5 +12,11 @@ namespace DrateVio.Virtual.BLL
         {
             get { return PelvivioConnectionBase.LoadFromConfigOrDefault(PelvivioConnectionBase.DefaultConnectionName, "Log"); }
         }
+
+        /// <summary>The database server's date and time.</summary>
+        public static System.DateTime DataHoraServidor(PelvivioConnection pConexao)
+        {
+            return (System.DateTime)pConexao.ExecuteScalar("SELECT localtimestamp");
+        }
     }
 }

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using DrateVio.Virtual.OpenAccess;
+using Columns = DrateVio.Virtual.Types.Enums.Columns;
 
 namespace DrateVio.Virtual.BLL
 {
     /// <summary>Electronic manifests (MDF-e): the automatic print listing and its printed mark.</summary>
-    public class ManifestoEletronico : BaseBLL
+    public class ManifestoEletronico : BaseBLL<ManifestoEletronico, Types.ManifestoEletronico, Columns.ManifestoEletronico>
     {
         public ManifestoEletronico()
         {
@@ -28,6 +29,17 @@ namespace DrateVio.Virtual.BLL
         public void marcaComoImpresso(PelvivioConnection pConexao, int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pSerie, int pNumero)
         {
             new DAL.ManifestoEletronico(pConexao).marcaComoImpresso(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
+        }
+
+        public Types.ManifestoEletronico Select(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pSerie, int pNumero)
+        {
+            return new DAL.ManifestoEletronico(Conexao).Select(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero, Colunas());
+        }
+
+        /// <summary>The MDF-e with the access key.</summary>
+        public Types.ManifestoEletronico SelectByChaveAcesso(string pChaveAcesso)
+        {
+            return new DAL.ManifestoEletronico(Conexao).SelectByChaveAcesso(pChaveAcesso, Colunas());
         }
     }
 }

@@ -1,9 +1,10 @@
 using DrateVio.Virtual.OpenAccess;
+using Columns = DrateVio.Virtual.Types.Enums.Columns;
 
 namespace DrateVio.Virtual.BLL
 {
     /// <summary>The settings of a unit per document type (printers and forms among them).</summary>
-    public class Unidade_Parametro : BaseBLL
+    public class Unidade_Parametro : BaseBLL<Unidade_Parametro, Types.Unidade_Parametro, Columns.Unidade_Parametro>
     {
         public Unidade_Parametro()
         {
@@ -17,6 +18,11 @@ namespace DrateVio.Virtual.BLL
         public Types.Unidade_Parametro porDocumentoImpressao(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pTipoDocumento)
         {
             return new DAL.Unidade_Parametro(Conexao).porDocumentoImpressao(pGrupo, pEmpresa, pFilial, pUnidade, pTipoDocumento);
+        }
+
+        public Types.Unidade_Parametro Select(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pTipoDocumento)
+        {
+            return new DAL.Unidade_Parametro(Conexao).Select(pGrupo, pEmpresa, pFilial, pUnidade, pTipoDocumento, Colunas());
         }
     }
 }

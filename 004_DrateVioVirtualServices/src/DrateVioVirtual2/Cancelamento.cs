@@ -5,6 +5,7 @@ using DrateVio.Virtual.Types.DrateVioVirtual2;
 using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Services.DrateVioVirtual2.NFe;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2
 {
@@ -36,7 +37,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
 
             switch (tipoDocumento)
             {
-                case TipoDocumento.cte:
+                case TipoDocumento.CTe:
                     using (DrateVio.Virtual.Services.DrateVioVirtual2.CTe.RecepcaoEvento recepcaoEventoCTe = new DrateVio.Virtual.Services.DrateVioVirtual2.CTe.RecepcaoEvento(base.Conexao))
                     {
                         retorno = recepcaoEventoCTe.EnviarCancelamento(pGrupo, pEmpresa, pFilial, pUnidade, pCnpjCpfCodigoEmissorDocumento, pDiferenciadorNumero, 
@@ -44,7 +45,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                     }
                     break;
 
-                case TipoDocumento.nfe:
+                case TipoDocumento.NFe:
                     // Only the NFe service receives the web-service access key.
                     using (RecepcaoEvento recepcaoEventoNFe = new RecepcaoEvento(base.Conexao, chaveAcessoWebService))
                     {

@@ -12,6 +12,7 @@ using DrateVio.Virtual.Types.DrateVioVirtual2;
 using DrateVio.Virtual.Types.DrateVioVirtual2.Enums;
 using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.Util;
+using LoteExportacaoEdi = DrateVio.Virtual.Types.LoteExportacaoEdi;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2
 {

@@ -10,6 +10,7 @@ using DrateVio.Virtual.Services.DrateVioVirtual2.CTe.Eventos;
 using DrateVio.Virtual.Services.DrateVioVirtual2.NFe;
 using DrateVio.Virtual.Util;
 using DrateVio.Helpers;
+using DrateVio.Virtual.OpenAccess;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2
 {
@@ -45,7 +46,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                 #region Preenchendo o retorno da Query.
                 switch (vEnumTipoDocumento)
                 {
-                    case Types.Enums.TipoDocumento.Cte:
+                    case Types.Enums.TipoDocumento.CTe:
                         using (var vBLL = new DrateVio.Virtual.BLL.Conhecimento(this.Conexao))
                         {
                             // The arguments passed to Select are all fixed; none comes from the
@@ -54,7 +55,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                         }
                         break;
 
-                    case Types.Enums.TipoDocumento.Nfe:
+                    case Types.Enums.TipoDocumento.NFe:
                         using (var vBLL = new DrateVio.Virtual.BLL.NotaFiscalSaida(this.Conexao))
                         {
                             vRetornoQueryDocumento = vBLL.Select(1, 1, 1, 1, "", 1, 1, 1);
@@ -69,20 +70,20 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
 
                 // Only an Nfe type gets the "nfe" suffix; every other value falls back to "cte",
                 // which is safe because other types already threw in the switch above.
-                var vNomeArquivoXML = String.Format("{0}-{1}.xml", vLogEmailEnviado.IdentificadorDocumento, vLogEmailEnviado.TipoDocumento == (Int32)Types.Enums.TipoDocumento.Nfe ? "nfe" : "cte");
+                var vNomeArquivoXML = String.Format("{0}-{1}.xml", vLogEmailEnviado.IdentificadorDocumento, vLogEmailEnviado.TipoDocumento == (Int32)Types.Enums.TipoDocumento.NFe ? "nfe" : "cte");
                 String vConteudoXmlString = null;
 
                 #region Preenchendo o arquivo XML
                 switch (vEnumTipoDocumento)
                 {
-                    case Types.Enums.TipoDocumento.Cte:
+                    case Types.Enums.TipoDocumento.CTe:
                         using (var vArquivoXml = new Virtual.Services.DrateVioVirtual2.CTe.ArquivoXml(this.Conexao))
                         {
                             vConteudoXmlString = vArquivoXml.ExportXml(vLogEmailEnviado.IdentificadorDocumento);
                         }
                         break;
 
-                    case Types.Enums.TipoDocumento.Nfe:
+                    case Types.Enums.TipoDocumento.NFe:
                         using (var vArquivoXml = new Virtual.Services.DrateVioVirtual2.NFe.ArquivoXml(this.Conexao))
                         {
                             vConteudoXmlString = vArquivoXml.ExportXml(vLogEmailEnviado.IdentificadorDocumento);
@@ -159,7 +160,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
             // a fresh default, and the template path below is built from its empty form name.
             switch (pEnumTipoDocumento)
             {
-                case Types.Enums.TipoDocumento.Cte:
+                case Types.Enums.TipoDocumento.CTe:
                     var vConhecimento_Simples = (DrateVio.Virtual.Types.Conhecimento)pDocumento;
                     vFormularios = vUnidade_Parametro.Select(vConhecimento_Simples.Grupo, vConhecimento_Simples.Empresa, vConhecimento_Simples.Filial, vConhecimento_Simples.Unidade, (Int32)pEnumTipoDocumento);
                     vChaveAcesso = vConhecimento_Simples.ChaveAcessoCTe;
@@ -181,7 +182,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                     vParList.Add(new DrateVio.Virtual.Util.Structs.WebRPT.Param { Nome = "Usuario", Value = Convert.ToString(vConhecimento_Simples.CodigoUsuario) });
                     vParList.Add(new DrateVio.Virtual.Util.Structs.WebRPT.Param { Nome = "DacteImpressa", Value = "Todos" });
                     break;
-                case Types.Enums.TipoDocumento.Nfe:
+                case Types.Enums.TipoDocumento.NFe:
                     var vNfeSaida = (DrateVio.Virtual.Types.NotaFiscalSaida)pDocumento;
                     vFormularios = vUnidade_Parametro.Select(vNfeSaida.Grupo, vNfeSaida.Empresa, vNfeSaida.Filial, vNfeSaida.Unidade, (Int32)pEnumTipoDocumento);
                     vChaveAcesso = vNfeSaida.ChaveAcessoNFe;
@@ -207,7 +208,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
             var vImpList = new List<DrateVio.Virtual.Util.Structs.WebRPT.ImpItem>();
             // For example, an NF-e with number 123 and access key K gives "NF-e_123-K.pdf"; any
             // non-Nfe type is labelled "CT-e".
-            var vNomeArquivoPDF = String.Format("{0}_{1}-{2}.pdf", pEnumTipoDocumento == Virtual.Types.Enums.TipoDocumento.Nfe ? "NF-e" : "CT-e", vNumNota, vChaveAcesso);
+            var vNomeArquivoPDF = String.Format("{0}_{1}-{2}.pdf", pEnumTipoDocumento == Virtual.Types.Enums.TipoDocumento.NFe ? "NF-e" : "CT-e", vNumNota, vChaveAcesso);
             vImpList.Add(new DrateVio.Virtual.Util.Structs.WebRPT.ImpItem { NomePDF = vNomeArquivoPDF, ParamList = vParList });
 
             var vConecaoBD = new DrateVio.Virtual.Util.Structs.WebRPT.ConexaoBD();
@@ -294,7 +295,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
 
                 switch (vTipoDocumento)
                 {
-                    case Types.Enums.TipoDocumento.Cte:
+                    case Types.Enums.TipoDocumento.CTe:
                         using (var vConsultaStatusServico = new DrateVio.Virtual.Services.DrateVioVirtual2.CTe.ConsultaStatusServico(this.Conexao)) 
                         {
                             vRetorno = vConsultaStatusServico.Consultar(pGrupo, pEmpresa, pFilial, pUnidade, pServicoVirtualContingencia);
@@ -327,7 +328,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                         }
                         break;
 
-                    case Types.Enums.TipoDocumento.Nfe:
+                    case Types.Enums.TipoDocumento.NFe:
                         using (var vConsultaStatusServico = new DrateVio.Virtual.Services.DrateVioVirtual2.NFe.ConsultaStatusServico(this.Conexao))
                         {
                             vRetorno = vConsultaStatusServico.Consultar(pGrupo, pEmpresa, pFilial, pUnidade, pServicoVirtualContingencia);

@@ -15,6 +15,8 @@ using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Util;
 using System.Configuration;
 using DrateVio.Virtual.Types.Queries;
+using DocumentoEletronicoLote_Documento = DrateVio.Virtual.BLL.DocumentoEletronicoLote_Documento;
+using DocumentoEletronicoLote = DrateVio.Virtual.BLL.DocumentoEletronicoLote;
 namespace DrateVio.Virtual.Services.DrateVioVirtual2
 {
     /// <summary>

@@ -17,6 +17,8 @@ using DrateVio.Virtual.BLL.DrateVioVirtual2.Validators;
 using DrateVio.Virtual.Services.DrateVioVirtual2.NFe;
 using DocumentoEletronicoLote = DrateVio.Virtual.BLL.DocumentoEletronicoLote;
 using XmlDocumentoEletronicoLote = DrateVio.Virtual.BLL.XmlDocumentoEletronicoLote;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2
 {
@@ -245,7 +247,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                         if (!DocumentoEletronicoLote.LoteEmissaoContingencia(base.Conexao, pGrupo, pEmpresa, pUF, (int)pTipoDocumento, pNumeroLote))
                         {
                             //Inutiliza o Lote
-                            if (pTipoDocumento == TipoDocumento.CTE)
+                            if (pTipoDocumento == TipoDocumento.CTe)
                             {
                                 using (CTe.Inutilizacao inutilizacao = new CTe.Inutilizacao(base.Conexao))
                                 {
@@ -299,7 +301,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                     if (!DocumentoEletronicoLote.LoteEmissaoContingencia(base.Conexao, pGrupo, pEmpresa, pUF, (int)pTipoDocumento, pNumeroLote))
                     {
                         //Inutiliza o Lote
-                        if (pTipoDocumento == TipoDocumento.CTE)
+                        if (pTipoDocumento == TipoDocumento.CTe)
                         {
                             using (CTe.Inutilizacao inutilizacao = new CTe.Inutilizacao(base.Conexao))
                             {

@@ -16,6 +16,9 @@ using System.Text.RegularExpressions;
 using Columns = DrateVio.Virtual.Types.Enums.Columns;
 using ObjetoEnvio = DrateVio.Virtual.Types.DrateVioVirtual2.Enums.ObjetoEnvio;
 using SpecialValues = DrateVio.Virtual.Types.Enums.BancoDados.SpecialValues;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using DocumentoEletronicoLote_Documento = DrateVio.Virtual.BLL.DocumentoEletronicoLote_Documento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2
 {

@@ -11,6 +11,8 @@ using DrateVio.Virtual.Types;
 using DrateVio.Virtual.Types.DrateVioVirtual2;
 using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.Util;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
 namespace DrateVio.Virtual.Services.DrateVioVirtual2
 {
     /// <summary>

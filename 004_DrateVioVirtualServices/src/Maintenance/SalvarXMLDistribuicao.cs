@@ -8,6 +8,7 @@ using DrateVio.Virtual.Util;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Types;
 using DrateVio.Virtual.BLL;
+using eTipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.Maintenance
 {
@@ -77,7 +78,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                         // the setting: 1 takes the sender, 2 takes the recipient,
                                         // and any other value takes the service taker from the
                                         // database record.
-                                        if (objDocLote.TipoDocumento == (int)eTipoDocumento.CONHECIMENTO)
+                                        if (objDocLote.TipoDocumento == (int)eTipoDocumento.Conhecimento)
                                         {
                                             DrateVio.Virtual.BLL.Conhecimento objCTe = new BLL.Conhecimento(conexao);
                                             RetornoExportarXml objRetorno = objCTe.ExportarXmlEmissao(objDocLote.ChaveAcesso).FirstOrDefault();
@@ -145,7 +146,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                         #endregion
 
                                         #region NFe
-                                        else if (objDocLote.TipoDocumento == (int)eTipoDocumento.NFE)
+                                        else if (objDocLote.TipoDocumento == (int)eTipoDocumento.NFe)
                                         {
                                             RetornoExportarXml objRetorno = new BLL.NotaFiscalSaida(conexao).ExportarXmlEmissao(objDocLote.ChaveAcesso).FirstOrDefault();
                                             doc.LoadXml(objRetorno.ConteudoXml);
@@ -176,7 +177,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                             // File name is the access key plus a type suffix, for
                                             // example KEY-cte.xml or KEY-nfe.xml, so each document
                                             // maps to exactly one file.
-                                            string caminhoArquivo = Path.Combine(xmlPath, objDocLote.ChaveAcesso + "-" + (pTipoDocumento == (int)eTipoDocumento.CONHECIMENTO ? "cte" : "nfe") + ".xml");
+                                            string caminhoArquivo = Path.Combine(xmlPath, objDocLote.ChaveAcesso + "-" + (pTipoDocumento == (int)eTipoDocumento.Conhecimento ? "cte" : "nfe") + ".xml");
                                             // Directory creation comes before the save because
                                             // XmlDocument.Save does not create missing folders.
                                             if (!Directory.Exists(xmlPath))
@@ -247,7 +248,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                 {
                     // Here the types are compared by enum, while the emission method compares raw
                     // codes.
-                    if (pTipoDocumento == (int)eTipoDocumento.CONHECIMENTO || pTipoDocumento == (int)eTipoDocumento.NFE)
+                    if (pTipoDocumento == (int)eTipoDocumento.Conhecimento || pTipoDocumento == (int)eTipoDocumento.NFe)
                     {
                         if (!((ws.XMLDistribuicao_Caminho == null) || (ws.XMLDistribuicao_Caminho == "")))
                         {
@@ -258,7 +259,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                 if (objEvento.SituacaoEvento == (int)Types.DocumentoEletronicoEventoRegistrado.eSituacaoEvento.AUTORIZADO)
                                 {
                                     #region CTe
-                                    if (objEvento.TipoDocumento == (int)eTipoDocumento.CONHECIMENTO)
+                                    if (objEvento.TipoDocumento == (int)eTipoDocumento.Conhecimento)
                                     {
                                         DrateVio.Virtual.BLL.Conhecimento objCTe = new BLL.Conhecimento(conexao);
                                         RetornoExportarXml objRetorno = (objCTe.ExportarXmlCancelamento(pChaveAcesso)).FirstOrDefault();
@@ -308,7 +309,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                     #endregion
                                     #region NFe
 
-                                    else if (objEvento.TipoDocumento == (int)eTipoDocumento.NFE)
+                                    else if (objEvento.TipoDocumento == (int)eTipoDocumento.NFe)
                                     {
                                         using (DrateVio.Virtual.BLL.NotaFiscalSaida objNFe = new BLL.NotaFiscalSaida(conexao))
                                         {

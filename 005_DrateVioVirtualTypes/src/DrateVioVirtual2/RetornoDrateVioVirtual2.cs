@@ -1,3 +1,6 @@
+using System;
+using DrateVio.Virtual.Types.DrateVioVirtual2.Enums;
+
 namespace DrateVio.Virtual.Types.DrateVioVirtual2
 {
     /// <summary>
@@ -6,14 +9,18 @@ namespace DrateVio.Virtual.Types.DrateVioVirtual2
     /// </summary>
     public class RetornoDrateVioVirtual2
     {
+        public RetornoDrateVioVirtual2()
+        {
+        }
+
         /// <param name="pTipoDocumento">Code of the document type of the batch (tipodocumento).</param>
         public RetornoDrateVioVirtual2(int pTipoDocumento)
         {
-            TipoDocumento = pTipoDocumento;
+            TipoDocumento = (Types.Enums.TipoDocumento)pTipoDocumento;
         }
 
-        /// <summary>Code of the document type of the batch, as given to the constructor.</summary>
-        public int TipoDocumento { get; private set; }
+        /// <summary>The document type of the batch.</summary>
+        public Types.Enums.TipoDocumento TipoDocumento { get; set; }
 
         public int Grupo { get; set; }
 
@@ -25,15 +32,26 @@ namespace DrateVio.Virtual.Types.DrateVioVirtual2
 
         public global::DrateVio.Virtual.Types.Enums.Ambiente AmbienteEmissao { get; set; }
 
-        /// <summary>Processing status code, as the database routine returns it; set with SetSituacaoProcessamento.</summary>
-        public int SituacaoProcessamento { get; private set; }
+        public SituacaoProcessamento SituacaoProcessamento { get; set; }
 
         public string Mensagem { get; set; }
+
+        /// <summary>
+        /// The receipt the lot had before SEFAZ answered that it was processed under another one,
+        /// when that happened (0 otherwise): the caller then queries the lot again.
+        /// </summary>
+        public long NumeroReciboEntregaOriginal { get; set; }
 
         /// <summary>Records the processing status code returned by the database.</summary>
         public void SetSituacaoProcessamento(int pSituacao)
         {
-            SituacaoProcessamento = pSituacao;
+            SituacaoProcessamento = (SituacaoProcessamento)pSituacao;
+        }
+
+        /// <summary>The message, followed by what the exception says (and its inner ones).</summary>
+        public void SetMensagem(string pMensagem, Exception pErro)
+        {
+            Mensagem = RetornoDrateVioVirtual2Simples.Descreve(pMensagem, pErro);
         }
     }
 }

@@ -6,6 +6,9 @@ namespace DrateVio.Virtual.Types.Enums
     /// </summary>
     public enum Ambiente
     {
+        /// <summary>Not known yet (not loaded from any setting).</summary>
+        Indefinido = 0,
+
         /// <summary>Production.</summary>
         Producao = 1,
 

@@ -22,5 +22,30 @@ namespace DrateVio.Virtual.Types.Enums
         /// code of the project states the number.
         /// </summary>
         CTENormalCte = 57,
+
+        /// <summary>No document type (an event argument that names none).</summary>
+        Nenhum = 0,
+
+        /// <summary>
+        /// The electronic documents, by the code of their document (CT-e 6, NF-e 12, MDF-e 142,
+        /// as documentoeletronicolote.tipodocumento stores them), events registered for them (143)
+        /// and the recipient's manifestation (144). The other names of each stand for the same code.
+        /// </summary>
+        CTe = Conhecimento,
+        NFe = 12,
+        MDFe = 142,
+        EventoAN = 143,
+        MDe = 144,
+        ConhecimentoEletronico = CTe,
+        Conhecimento_de_Transporte_Eletronico = CTe,
+        NotaFiscalEletronica = NFe,
+        NotaFiscalEletronicaSaida = NFe,
+        Nota_fiscal_eletronica = NFe,
+        ManifestoEletronico = MDFe,
+        ManifestoEletronicoDocumentoFiscal = MDFe,
+        RegistroEvento = EventoAN,
+        DrateVioVirtual2_MDe = EventoAN,
+        ManifestacaoDestinatario = MDe,
+        NF_e_de_consulta_Manifestacao_do_Destinatario = MDe,
     }
 }

@@ -14,6 +14,8 @@ using DrateVio.Virtual.Services;
 using DrateVio.Virtual.Util;
 using DrateVio.Virtual.Util.Helpers;
 using RecepcaoEventoWS = DrateVio.Virtual.Services.WS.NFe.RecepcaoEvento.RecepcaoEvento;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.CCe
 {

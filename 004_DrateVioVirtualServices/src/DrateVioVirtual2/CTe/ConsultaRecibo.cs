@@ -12,6 +12,8 @@ using DrateVio.Virtual.BLL.DrateVioVirtual2.CTe;
 using DrateVio.Virtual.Util.Helpers;
 using DrateVio.Virtual.Services.WS.CTe.RetRecepcao;
 using System.Text.RegularExpressions;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.CTe
 {

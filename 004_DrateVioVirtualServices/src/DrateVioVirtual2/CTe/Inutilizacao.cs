@@ -11,6 +11,8 @@ using DrateVio.Virtual.Services.WS.CTe.Inutilizacao;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.BLL;
 using DrateVio.Virtual.BLL.DrateVioVirtual2.CTe;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.CTe
 {

@@ -12,6 +12,8 @@ using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.Util.Helpers;
 using DrateVio.Virtual.Services.WS.CTe.RecepcaoLote;
 using DrateVio.Virtual.Types.Parametros;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.CTe
 {

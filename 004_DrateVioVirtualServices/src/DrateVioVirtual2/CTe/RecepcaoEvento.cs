@@ -11,6 +11,8 @@ using DrateVio.Virtual.Services.WS.CTe.RecepcaoEvento;
 using DrateVio.Virtual.Util.Helpers;
 using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.Types.Parametros;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.CTe
 {

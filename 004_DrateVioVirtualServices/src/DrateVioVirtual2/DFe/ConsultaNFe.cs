@@ -10,6 +10,8 @@ using DrateVio.Virtual.Util.Helpers;
 using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.DFe
 {

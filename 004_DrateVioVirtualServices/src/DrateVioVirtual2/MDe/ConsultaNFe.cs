@@ -14,6 +14,11 @@ using DrateVio.Virtual.Types.DrateVioVirtual2;
 using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.Util;
 using DrateVio.Virtual.Util.Helpers;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
+using Filial_Parametro = DrateVio.Virtual.BLL.Filial_Parametro;
+using ManifestacaoDestinatario = DrateVio.Virtual.BLL.ManifestacaoDestinatario;
+using LoteExportacaoEdi = DrateVio.Virtual.Types.LoteExportacaoEdi;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.MDe
 {

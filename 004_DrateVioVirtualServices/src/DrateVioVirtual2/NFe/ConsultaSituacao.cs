@@ -8,6 +8,8 @@ using DrateVio.Virtual.Services.WS.NFe.Consulta4;
 using DrateVio.Virtual.Types;
 using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.Util.Helpers;
+using ServicoDocumentoEletronico = DrateVio.Virtual.Types.Enums.ServicoDocumentoEletronico;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.DrateVioVirtual2.NFe
 {

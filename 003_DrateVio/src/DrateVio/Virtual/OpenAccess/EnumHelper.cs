@@ -76,6 +76,16 @@ namespace DrateVio.Virtual.OpenAccess
                 : pEnum.ToString();
         }
 
+        /// <summary>
+        /// The text that stands for the member in XML: its XmlEnum name, else its number (an
+        /// environment is written as its tpAmb code, 1 or 2).
+        /// </summary>
+        public static string GetXmlEnumValue(this Enum pEnum)
+        {
+            System.Xml.Serialization.XmlEnumAttribute xml = Atributo<System.Xml.Serialization.XmlEnumAttribute>(pEnum);
+            return xml != null ? xml.Name : Convert.ToInt64(pEnum, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+        }
+
         /// <summary>The Description of the member, or its name when it has none.</summary>
         public static string DescriptionOf(this Enum pEnum)
         {

@@ -14,6 +14,7 @@ namespace DrateVio.Virtual.OpenAccess
     {
         private PgSqlConnection connection;
         private PgSqlTransaction transaction;
+        private int aninhadas;
         private LogProvider logFile;
 
         /// <summary>A connection on the "default" entry of the config file, logging under "Log".</summary>
@@ -75,8 +76,18 @@ namespace DrateVio.Virtual.OpenAccess
 
         #region Transaction
 
+        /// <summary>
+        /// Opens the connection's transaction, or, when one is open, a transaction nested in it (a
+        /// savepoint): its commit then keeps its work for the outer transaction and its rollback
+        /// undoes only its own work.
+        /// </summary>
         public void BeginTransaction()
         {
+            if (transaction != null)
+            {
+                ExecuteNonQuery("SAVEPOINT aninhada" + (++aninhadas));
+                return;
+            }
             Open();
             transaction = connection.BeginTransaction();
         }
@@ -85,6 +96,11 @@ namespace DrateVio.Virtual.OpenAccess
         {
             if (transaction == null)
                 throw new InvalidOperationException("No transaction is open on this connection.");
+            if (aninhadas > 0)
+            {
+                ExecuteNonQuery("RELEASE SAVEPOINT aninhada" + (aninhadas--));
+                return;
+            }
             try
             {
                 transaction.Commit();
@@ -95,11 +111,17 @@ namespace DrateVio.Virtual.OpenAccess
             }
         }
 
-        /// <summary>Rolls back the open transaction; does nothing when none is open.</summary>
+        /// <summary>Rolls back the open (innermost) transaction; does nothing when none is open.</summary>
         public void RollbackTransaction()
         {
             if (transaction == null)
                 return;
+            if (aninhadas > 0)
+            {
+                ExecuteNonQuery("ROLLBACK TO SAVEPOINT aninhada" + aninhadas);
+                ExecuteNonQuery("RELEASE SAVEPOINT aninhada" + (aninhadas--));
+                return;
+            }
             try
             {
                 transaction.Rollback();

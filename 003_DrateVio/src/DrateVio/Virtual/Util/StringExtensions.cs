@@ -1,0 +1,16 @@
+namespace DrateVio.Virtual.Util
+{
+    /// <summary>String helpers used as extension methods (e.g. the two-digit year of a voiding: ano.ToString().Right(2)).</summary>
+    public static class StringExtensions
+    {
+        /// <summary>The last <paramref name="tamanho"/> characters; the whole text when it is shorter; null for null.</summary>
+        public static string Right(this string valor, int tamanho)
+        {
+            if (valor == null || tamanho >= valor.Length)
+            {
+                return valor;
+            }
+            return tamanho <= 0 ? "" : valor.Substring(valor.Length - tamanho);
+        }
+    }
+}

@@ -1,0 +1,68 @@
+// Client of the SEFAZ CT-e service CteInutilizacao (voiding of number ranges, layouts 2.00/3.00).
+namespace DrateVio.Virtual.Services.WS.CTe.Inutilizacao {
+    using System.Web.Services;
+    using System.Web.Services.Description;
+    using System.Web.Services.Protocols;
+    using System.Xml;
+    using System.Xml.Serialization;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [WebServiceBindingAttribute(Name="CteInutilizacaoSoap12", Namespace="http://www.portalfiscal.inf.br/cte/wsdl/CteInutilizacao")]
+    public class CteInutilizacao : SoapHttpClientProtocol {
+
+        private cteCabecMsg cteCabecMsgValueField;
+
+        public CteInutilizacao() {
+            this.SoapVersion = SoapProtocolVersion.Soap12;
+        }
+
+        public cteCabecMsg cteCabecMsgValue {
+            get {
+                return this.cteCabecMsgValueField;
+            }
+            set {
+                this.cteCabecMsgValueField = value;
+            }
+        }
+
+        [SoapHeaderAttribute("cteCabecMsgValue", Direction=SoapHeaderDirection.InOut)]
+        [SoapDocumentMethodAttribute("http://www.portalfiscal.inf.br/cte/wsdl/CteInutilizacao/cteInutilizacaoCT", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Bare)]
+        [return: XmlElementAttribute(Namespace="http://www.portalfiscal.inf.br/cte/wsdl/CteInutilizacao")]
+        public XmlNode cteInutilizacaoCT([XmlElementAttribute(Namespace="http://www.portalfiscal.inf.br/cte/wsdl/CteInutilizacao")] XmlNode cteDadosMsg) {
+            object[] results = this.Invoke("cteInutilizacaoCT", new object[] {
+                        cteDadosMsg});
+            return ((XmlNode)(results[0]));
+        }
+    }
+
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace="http://www.portalfiscal.inf.br/cte/wsdl/CteInutilizacao")]
+    [XmlRootAttribute(Namespace="http://www.portalfiscal.inf.br/cte/wsdl/CteInutilizacao", IsNullable=false)]
+    public class cteCabecMsg : SoapHeader {
+
+        private string cUFField;
+
+        private string versaoDadosField;
+
+        public string cUF {
+            get {
+                return this.cUFField;
+            }
+            set {
+                this.cUFField = value;
+            }
+        }
+
+        public string versaoDados {
+            get {
+                return this.versaoDadosField;
+            }
+            set {
+                this.versaoDadosField = value;
+            }
+        }
+    }
+}

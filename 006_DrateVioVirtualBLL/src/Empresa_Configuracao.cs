@@ -1,0 +1,22 @@
+using DrateVio.Virtual.OpenAccess;
+using Columns = DrateVio.Virtual.Types.Enums.Columns;
+
+namespace DrateVio.Virtual.BLL
+{
+    /// <summary>The companies' settings (public.empresa_configuracao).</summary>
+    public class Empresa_Configuracao : BaseBLL<Empresa_Configuracao, Types.Empresa_Configuracao, Columns.Empresa_Configuracao>
+    {
+        public Empresa_Configuracao()
+        {
+        }
+
+        public Empresa_Configuracao(PelvivioConnection pConexao) : base(pConexao)
+        {
+        }
+
+        public Types.Empresa_Configuracao Select(int pGrupo, int pEmpresa)
+        {
+            return new DAL.Empresa_Configuracao(Conexao).Select(pGrupo, pEmpresa, Colunas());
+        }
+    }
+}
