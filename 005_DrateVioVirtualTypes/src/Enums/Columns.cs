@@ -136,6 +136,7 @@ namespace DrateVio.Virtual.Types.Enums
         public enum NotaFiscalSaida
         {
             AmbienteEmissaoNFe = 1,
+            [AtributoEnum(Valor = "chaveacessonfe")]
             ChaveAcesso = 2,
             Empresa = 3,
             Filial = 4,
