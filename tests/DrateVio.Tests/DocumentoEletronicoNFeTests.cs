@@ -58,24 +58,14 @@ namespace DrateVio.Tests
             return numeros;
         }
 
-        private static long NovoLote()
-        {
-            return NovoNumero();
-        }
-
         /// <summary>Sends and queries a lot of one NF-e; its access key once authorised.</summary>
         private static string Autorizada(PelvivioConnection c)
         {
-            long lote = NovoLote();
+            long lote = NovoNumero();
             Lote(c, lote, "Cliente Um");
             new Envio(c, "").EnviarLote(Grupo, 1, "SP", 12, lote);
             new Consulta(c, "").ConsultarRecibo(Grupo, 1, "SP", 12, lote);
             return (string)c.ExecuteScalar("SELECT chaveacesso FROM documentoeletronicolote_documento WHERE grupo = @p0 AND numerolote = @p1 AND situacao = 3", Grupo, lote);
-        }
-
-        private static object Valor(PelvivioConnection c, string pSql, params object[] pParametros)
-        {
-            return c.ExecuteScalar(pSql, pParametros);
         }
 
         [Fact]
@@ -90,20 +80,20 @@ namespace DrateVio.Tests
                                   " WHERE codigoservico = 7 AND nomeparametro IN ('XMLDistribuicao_Salvar', 'XMLDistribuicao_Caminho')", pasta);
                 try
                 {
-                    long lote = NovoLote();
+                    long lote = NovoNumero();
                     int[] numeros = Lote(c, lote, "Cliente Um", "Cliente Dois");
 
                     RetornoDrateVioVirtual2 envio = new Envio(c, "").EnviarLote(Grupo, 1, "SP", 12, lote);
-                    object recibo = Valor(c, "SELECT numeroreciboentrega FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote);
+                    object recibo = c.ExecuteScalar("SELECT numeroreciboentrega FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote);
                     RetornoDrateVioVirtual2 consulta = new Consulta(c, "").ConsultarRecibo(Grupo, 1, "SP", 12, lote);
 
                     Assert.True(envio.SituacaoProcessamento == SituacaoProcessamento.Processada, envio.Mensagem);
                     Assert.IsType<long>(recibo);
                     Assert.True(consulta.SituacaoProcessamento == SituacaoProcessamento.Processada, consulta.Mensagem);
-                    Assert.Equal(3, Valor(c, "SELECT situacao FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
+                    Assert.Equal(3, c.ExecuteScalar("SELECT situacao FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
                     foreach (int numero in numeros)
                     {
-                        string chave = (string)Valor(c, "SELECT chaveacessonfe FROM notafiscalsaida WHERE grupo = @p0 AND numero = @p1 AND situacaonfe = 3 AND numeroprotocolonfe IS NOT NULL", Grupo, numero);
+                        string chave = (string)c.ExecuteScalar("SELECT chaveacessonfe FROM notafiscalsaida WHERE grupo = @p0 AND numero = @p1 AND situacaonfe = 3 AND numeroprotocolonfe IS NOT NULL", Grupo, numero);
                         Assert.Matches("^3526\\d{2}" + Emissor + "55001" + numero.ToString("000000000") + "1\\d{9}$", chave);
                         string xml = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(System.IO.Path.Combine(pasta, "NFe", "98765432000198"), chave + "*").Single());
                         Assert.Contains("<protNFe", xml);
@@ -152,7 +142,7 @@ namespace DrateVio.Tests
                 Assert.Contains(chave, protocolo);
                 Assert.True(sincronizada.Sucesso, sincronizada.DescricaoRetorno);
                 Assert.True(eventos.Sucesso, eventos.DescricaoRetorno);
-                Assert.Equal(3, Valor(c, "SELECT situacaonfe FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave));
+                Assert.Equal(3, c.ExecuteScalar("SELECT situacaonfe FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave));
             }
         }
 
@@ -163,17 +153,19 @@ namespace DrateVio.Tests
             {
                 Empresa(c);
                 string chave = Autorizada(c);
-                int numero = (int)Valor(c, "SELECT numero FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave);
+                int numero = (int)c.ExecuteScalar("SELECT numero FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave);
 
                 RetornoDrateVioVirtual2Simples cancelamento = new Cancelamento(c, "", Grupo, 1).DocumentoEletronico(12, Grupo, 1, 1, 1, Emissor, 1, 1, numero, 5, "Cancelada a pedido do cliente");
                 string situacao = new Consulta(c, "").ConsultarSituacao(chave);
                 string exportada = new DrateVio.Virtual.Services.DrateVioVirtual2.NFe.ArquivoXml(c).ExportXmlCancelamento(chave);
+                string distribuida = new DrateVio.Virtual.Services.DrateVioVirtual2.NFe.ArquivoXml(c).DistribuicaoCancelamento(Grupo, 1, 1, 1, Emissor, 1, 1, numero);
 
                 Assert.True(cancelamento.Sucesso, cancelamento.DescricaoRetorno);
                 Assert.Contains("<cStat>101</cStat>", situacao);
-                Assert.Equal(7, Valor(c, "SELECT situacaonfe FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave));
+                Assert.Equal(7, c.ExecuteScalar("SELECT situacaonfe FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave));
                 Assert.Contains("<procEventoNFe", exportada);
                 Assert.Contains("<tpEvento>110111</tpEvento>", exportada);
+                Assert.Equal(exportada, distribuida);
             }
         }
 
@@ -184,16 +176,12 @@ namespace DrateVio.Tests
             {
                 Empresa(c);
                 string chave = Autorizada(c);
-                int numero = (int)Valor(c, "SELECT numero FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave);
-                var arquivo = new DrateVio.Virtual.Services.DrateVioVirtual2.NFe.ArquivoXml(c);
 
-                string xml = arquivo.ExportXml(chave);
-                string semCancelamento = arquivo.DistribuicaoCancelamento(Grupo, 1, 1, 1, Emissor, 1, 1, numero);
+                string xml = new DrateVio.Virtual.Services.DrateVioVirtual2.NFe.ArquivoXml(c).ExportXml(chave);
 
                 Assert.StartsWith("<nfeProc", xml);
                 Assert.Contains("Id=\"NFe" + chave + "\"", xml);
                 Assert.Contains("<protNFe", xml);
-                Assert.Equal("", semCancelamento ?? "");
             }
         }
 
@@ -233,16 +221,16 @@ namespace DrateVio.Tests
             using (PelvivioConnection c = new PelvivioConnection())
             {
                 Empresa(c);
-                long lote = NovoLote();
+                long lote = NovoNumero();
                 int numero = Lote(c, lote, new string[] { null })[0];
 
                 RetornoDrateVioVirtual2 envio = new Envio(c, "").EnviarLote(Grupo, 1, "SP", 12, lote);
 
                 Assert.Equal(SituacaoProcessamento.ErroEnvio, envio.SituacaoProcessamento);
                 Assert.Contains("xNome", envio.Mensagem);
-                Assert.Equal(5, Valor(c, "SELECT situacao FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
-                Assert.Equal(DBNull.Value, Valor(c, "SELECT numeroreciboentrega FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
-                string anulacao = (string)Valor(c, "SELECT xmlretorno FROM xmldocumentoeletronicoinutilizacao WHERE grupo = @p0 AND xmlenvio LIKE '%<nNFIni>' || @p1 || '</nNFIni>%'", Grupo, numero.ToString());
+                Assert.Equal(5, c.ExecuteScalar("SELECT situacao FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
+                Assert.Equal(DBNull.Value, c.ExecuteScalar("SELECT numeroreciboentrega FROM documentoeletronicolote WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
+                string anulacao = (string)c.ExecuteScalar("SELECT xmlretorno FROM xmldocumentoeletronicoinutilizacao WHERE grupo = @p0 AND xmlenvio LIKE '%<nNFIni>' || @p1 || '</nNFIni>%'", Grupo, numero.ToString());
                 Assert.Contains("<cStat>102</cStat>", anulacao);
             }
         }
@@ -253,7 +241,7 @@ namespace DrateVio.Tests
             using (PelvivioConnection c = new PelvivioConnection())
             {
                 Empresa(c);
-                long lote = NovoLote();
+                long lote = NovoNumero();
                 int numero = Lote(c, lote, "Cliente Um")[0];
                 new Inutilizacao(c, "").InutilizarFaixa(12, Grupo, 1, 1, 1, 1, 5, DateTime.Today.Year, numero, numero, "Numeracao pulada pelo sistema");
 
@@ -262,9 +250,9 @@ namespace DrateVio.Tests
 
                 Assert.Equal(SituacaoProcessamento.ProcessadoComErros, consulta.SituacaoProcessamento);
                 Assert.Contains("206", consulta.Mensagem);
-                Assert.Equal(5, Valor(c, "SELECT situacao FROM documentoeletronicolote_documento WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
-                Assert.Equal(206, Valor(c, "SELECT codigostatus FROM documentoeletronicolote_documento WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
-                Assert.Equal(5, Valor(c, "SELECT situacaonfe FROM notafiscalsaida WHERE grupo = @p0 AND numero = @p1", Grupo, numero));
+                Assert.Equal(5, c.ExecuteScalar("SELECT situacao FROM documentoeletronicolote_documento WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
+                Assert.Equal(206, c.ExecuteScalar("SELECT codigostatus FROM documentoeletronicolote_documento WHERE grupo = @p0 AND numerolote = @p1", Grupo, lote));
+                Assert.Equal(5, c.ExecuteScalar("SELECT situacaonfe FROM notafiscalsaida WHERE grupo = @p0 AND numero = @p1", Grupo, numero));
             }
         }
 
@@ -274,7 +262,7 @@ namespace DrateVio.Tests
             const string svc = "http://127.0.0.1:8080/Sefaz/SVC-AN/NFe/NFeAutorizacao4.asmx";
             using (PelvivioConnection c = new PelvivioConnection())
             {
-                long lote = NovoLote();
+                long lote = NovoNumero();
                 Lote(c, lote, "Cliente Um");
                 c.ExecuteNonQuery("DELETE FROM documentoeletronicocontingencia WHERE grupo = @p0", Grupo);
                 c.ExecuteNonQuery("INSERT INTO documentoeletronicocontingencia (grupo, empresa, filial, tipodocumento, dtinicio, servicovirtualcontingencia) VALUES (@p0, 1, 1, 12, now() - interval '1 hour', 'SVC-AN')", Grupo);

@@ -6,7 +6,6 @@ using System.Xml;
 namespace DrateVio.Virtual.BLL.DrateVioVirtual2
 {
     using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
-    using TipoEventoDocumentoEletronico = DrateVio.Virtual.Types.Enums.TipoEventoDocumentoEletronico;
 
     /// <summary>
     /// What the SEFAZ messages of the electronic documents share: their namespace, the access key

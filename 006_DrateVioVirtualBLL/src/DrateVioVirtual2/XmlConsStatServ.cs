@@ -5,7 +5,6 @@ using DrateVio.Virtual.Types.DrateVioVirtual2;
 namespace DrateVio.Virtual.BLL.DrateVioVirtual2
 {
     using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
-    using TipoEventoDocumentoEletronico = DrateVio.Virtual.Types.Enums.TipoEventoDocumentoEletronico;
 
     /// <summary>
     /// The query of the status of SEFAZ's services of the configuration's document type:

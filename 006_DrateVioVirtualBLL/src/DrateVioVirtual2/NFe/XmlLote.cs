@@ -8,7 +8,6 @@ using DrateVio.Virtual.Types.DrateVioVirtual2;
 namespace DrateVio.Virtual.BLL.DrateVioVirtual2.NFe
 {
     using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
-    using TipoEventoDocumentoEletronico = DrateVio.Virtual.Types.Enums.TipoEventoDocumentoEletronico;
 
     /// <summary>
     /// The lot of NF-e (enviNFe 4.00) of a documentoeletronicolote, each NF-e made from its invoice
