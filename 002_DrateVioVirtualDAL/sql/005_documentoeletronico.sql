@@ -17,6 +17,30 @@ ALTER TABLE public.notafiscalsaida ADD COLUMN IF NOT EXISTS cnpjcpfdestinatario 
 ALTER TABLE public.notafiscalsaida ADD COLUMN IF NOT EXISTS nomedestinatario varchar;
 ALTER TABLE public.notafiscalsaida ADD COLUMN IF NOT EXISTS valortotal numeric(15,2);
 
+-- The electronic side of the freight bills (document type 6: sender, recipient and the other
+-- parties by CNPJ/CPF) and of the trip manifests (142: the states where the trip starts and ends).
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS chaveacessocte varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS ambienteemissaocte int;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS ufemissorcte varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS numerolotecte bigint;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS situacaocte int;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS numeroprotocolocte varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS tomadorservico int;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS cnpjcpfcodigotomadorservico varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS remetente varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS destinatario varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS expedidor varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS recebedor varchar;
+ALTER TABLE public.conhecimento ADD COLUMN IF NOT EXISTS consignatario varchar;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS chaveacessomdfe varchar;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS ambienteemissaomdfe int;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS ufemissormdfe varchar;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS numerolotemdfe bigint;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS situacaomdfe int;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS numeroprotocolomdfe varchar;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS ufinicio varchar;
+ALTER TABLE public.manifestoeletronico ADD COLUMN IF NOT EXISTS uffim varchar;
+
 -- The unit's issuing setup: contingency 1 normal, 2 SVC (with modality 1); emitirdocumentoeletronico
 -- 1 issues in production, else homologation.
 ALTER TABLE public.unidade_parametro ADD COLUMN IF NOT EXISTS diferenciadornumeropadrao int;
@@ -344,13 +368,16 @@ DECLARE
     sigla  text := CASE ptipodocumento WHEN 6 THEN 'CTe' WHEN 12 THEN 'NFe' WHEN 142 THEN 'MDFe' END;
     ns     text[] := ARRAY[ARRAY['d', 'http://www.portalfiscal.inf.br/' || lower(sigla)]];
     raiz   text;
+    -- The event as sent and SEFAZ's answer to it: evento and retEvento of NF-e, eventoCTe and
+    -- retEventoCTe of CT-e, eventoMDFe and retEventoMDFe of MDF-e.
+    evento text := 'evento' || CASE WHEN sigla = 'NFe' THEN '' ELSE sigla END;
 BEGIN
     IF pfinalidade = 1 THEN
         raiz := lower(sigla) || 'Proc';
         RETURN QUERY
         SELECT d.chaveacesso, CASE WHEN pformato = 'PROC'
                    THEN '<' || raiz || ' xmlns="' || ns[1][2] || '" versao="'
-                        || (xpath('//d:inf' || sigla || '/@versao', d.xmldocumento::xml, ns))[1]::text || '">'
+                        || (xpath('/*/*[1]/@versao', d.xmldocumento::xml))[1]::text || '">'
                         || d.xmldocumento || d.xmlprotocolo || '</' || raiz || '>'
                    ELSE d.xmldocumento END
           FROM public.documentoeletronicolote_documento d
@@ -361,10 +388,10 @@ BEGIN
         RETURN QUERY
         SELECT c.chaveacesso, CASE WHEN pformato = 'PROC'
                    THEN '<' || raiz || ' xmlns="' || ns[1][2] || '" versao="'
-                        || (xpath('//d:evento/@versao', c.xmlenvio::xml, ns))[1]::text || '">'
-                        || (xpath('//d:evento', c.xmlenvio::xml, ns))[1]::text
-                        || (xpath('//d:retEvento', c.xmlretorno::xml, ns))[1]::text || '</' || raiz || '>'
-                   ELSE (xpath('//d:evento', c.xmlenvio::xml, ns))[1]::text END
+                        || (xpath('//d:' || evento || '/@versao', c.xmlenvio::xml, ns))[1]::text || '">'
+                        || (xpath('//d:' || evento, c.xmlenvio::xml, ns))[1]::text
+                        || (xpath('//d:retE' || substr(evento, 2), c.xmlretorno::xml, ns))[1]::text || '</' || raiz || '>'
+                   ELSE (xpath('//d:' || evento, c.xmlenvio::xml, ns))[1]::text END
           FROM public.xmldocumentoeletronicocancelamento c
          WHERE c.chaveacesso = ANY (string_to_array(pchaves, ','));
     END IF;
@@ -383,14 +410,35 @@ INSERT INTO public.estado (pais, sigla, descricao, codigoibge) VALUES
     ('BRA', 'GO', 'Goias', 52), ('BRA', 'DF', 'Distrito Federal', 53)
 ON CONFLICT DO NOTHING;
 
--- Every state's NF-e 4.00 services (Types.Enums.ServicoDocumentoEletronico) at the SEFAZ stand-in
--- that start-web.sh serves on this machine, in production and homologation.
+-- Every state's SEFAZ services (Types.Enums.ServicoDocumentoEletronico) of NF-e 4.00, CT-e 3.00
+-- and MDF-e 3.00 at the SEFAZ stand-in that start-web.sh serves on this machine, in production
+-- and homologation.
 INSERT INTO public.estado_parametrodocumentoeletronico
     (pais, sigla, tipodocumento, servicodocumentoeletronico, urlwebservicedocumentoeletronicoproducao,
      urlwebservicedocumentoeletronicohomologacao, versaolayout)
-SELECT e.pais, e.sigla, 12, s.servico, 'http://127.0.0.1:8080/Sefaz/NFe/' || s.asmx,
-       'http://127.0.0.1:8080/Sefaz/NFe/' || s.asmx, '4.00'
+SELECT e.pais, e.sigla, s.tipodocumento, s.servico, 'http://127.0.0.1:8080/Sefaz/' || s.asmx,
+       'http://127.0.0.1:8080/Sefaz/' || s.asmx, s.versao
   FROM public.estado e,
-       (VALUES (1, 'NFeAutorizacao4.asmx'), (3, 'NFeRetAutorizacao4.asmx'), (5, 'NFeConsultaProtocolo4.asmx'),
-               (7, 'NFeStatusServico4.asmx'), (9, 'NFeInutilizacao4.asmx'), (11, 'NFeRecepcaoEvento4.asmx')) s (servico, asmx)
+       (VALUES (12, 1, 'NFe/NFeAutorizacao4.asmx', '4.00'), (12, 3, 'NFe/NFeRetAutorizacao4.asmx', '4.00'),
+               (12, 5, 'NFe/NFeConsultaProtocolo4.asmx', '4.00'), (12, 7, 'NFe/NFeStatusServico4.asmx', '4.00'),
+               (12, 9, 'NFe/NFeInutilizacao4.asmx', '4.00'), (12, 11, 'NFe/NFeRecepcaoEvento4.asmx', '4.00'),
+               (6, 15, 'CTe/CteRecepcao.asmx', '3.00'), (6, 17, 'CTe/CteRetRecepcao.asmx', '3.00'),
+               (6, 19, 'CTe/CteConsulta.asmx', '3.00'), (6, 21, 'CTe/CteInutilizacao.asmx', '3.00'),
+               (6, 23, 'CTe/CteRecepcaoEvento.asmx', '3.00'), (6, 25, 'CTe/CteStatusServico.asmx', '3.00'),
+               (142, 27, 'MDFe/MDFeRecepcao.asmx', '3.00'), (142, 29, 'MDFe/MDFeRetRecepcao.asmx', '3.00'),
+               (142, 31, 'MDFe/MDFeConsulta.asmx', '3.00'), (142, 33, 'MDFe/MDFeRecepcaoEvento.asmx', '3.00'))
+       s (tipodocumento, servico, asmx, versao)
+ON CONFLICT DO NOTHING;
+
+-- The virtual contingency services (SVC-AN and SVC-RS for NF-e, SVC-SP and SVC-RS for CT-e) at the
+-- same stand-in, under their own paths.
+INSERT INTO public.servicovirtualcontingencia_servico
+    (codigo, tipodocumento, servicodocumentoeletronico, urlwebservicedocumentoeletronicoproducao,
+     urlwebservicedocumentoeletronicohomologacao)
+SELECT v.codigo, s.tipodocumento, s.servicodocumentoeletronico,
+       replace(s.urlwebservicedocumentoeletronicohomologacao, '/Sefaz/', '/Sefaz/' || v.codigo || '/'),
+       replace(s.urlwebservicedocumentoeletronicohomologacao, '/Sefaz/', '/Sefaz/' || v.codigo || '/')
+  FROM public.estado_parametrodocumentoeletronico s,
+       (VALUES ('SVC-AN', 12), ('SVC-RS', 12), ('SVC-SP', 6), ('SVC-RS', 6)) v (codigo, tipodocumento)
+ WHERE s.pais = 'BRA' AND s.sigla = 'SP' AND s.tipodocumento = v.tipodocumento
 ON CONFLICT DO NOTHING;

@@ -44,6 +44,10 @@ namespace DrateVio.Virtual.Types {
         
         private string _NumeroProtocoloMDFe;
         
+        private string _UfInicio;
+        
+        private string _UfFim;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -145,6 +149,18 @@ namespace DrateVio.Virtual.Types {
         public string NumeroProtocoloMDFe {
             get { return _NumeroProtocoloMDFe; }
             set { OnPropertyChanging("NumeroProtocoloMDFe", _NumeroProtocoloMDFe, value); _NumeroProtocoloMDFe = value; OnPropertyChanged("NumeroProtocoloMDFe"); }
+        }
+
+        [AtributoCampo(NomeCampo="ufinicio", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string UfInicio {
+            get { return _UfInicio; }
+            set { OnPropertyChanging("UfInicio", _UfInicio, value); _UfInicio = value; OnPropertyChanged("UfInicio"); }
+        }
+
+        [AtributoCampo(NomeCampo="uffim", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string UfFim {
+            get { return _UfFim; }
+            set { OnPropertyChanging("UfFim", _UfFim, value); _UfFim = value; OnPropertyChanged("UfFim"); }
         }
     }
 }

@@ -16,44 +16,55 @@ namespace DrateVio.Tests
     public class DocumentoEletronicoNFeTests
     {
         private const int Grupo = 72;
-        private const string Emissor = "12345678000195";
+        internal const string Emissor = "12345678000195";
 
         /// <summary>Numbers this run has not used before (the stand-in keeps what it authorised).</summary>
         private static int proximoNumero = (int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 90000000) * 10;
 
-        private static int NovoNumero()
+        internal static int NovoNumero()
         {
             return System.Threading.Interlocked.Increment(ref proximoNumero);
         }
 
-        /// <summary>The test company, its branch, unit and certificate (contingency as given).</summary>
-        internal static void Empresa(PelvivioConnection c, int pContingencia = 1)
+        /// <summary>The test company of the group, its branch in SP, and its unit issuing the type in homologation (contingency as given).</summary>
+        internal static void Empresa(PelvivioConnection c, int pGrupo, int pTipoDocumento, int pContingencia = 1)
         {
-            c.ExecuteNonQuery("INSERT INTO empresa_configuracao (grupo, empresa, numeroserialcertificadodigital) VALUES (@p0, 1, '44524154') ON CONFLICT DO NOTHING", Grupo);
-            c.ExecuteNonQuery("INSERT INTO filial (grupo, empresa, codigo, descricao, cnpj, uf) VALUES (@p0, 1, 1, 'Filial de teste', @p1, 'SP') ON CONFLICT DO NOTHING", Grupo, Emissor);
-            c.ExecuteNonQuery("DELETE FROM unidade_parametro WHERE grupo = @p0", Grupo);
+            c.ExecuteNonQuery("INSERT INTO empresa_configuracao (grupo, empresa, numeroserialcertificadodigital) VALUES (@p0, 1, '44524154') ON CONFLICT DO NOTHING", pGrupo);
+            c.ExecuteNonQuery("INSERT INTO filial (grupo, empresa, codigo, descricao, cnpj, uf) VALUES (@p0, 1, 1, 'Filial de teste', @p1, 'SP') ON CONFLICT DO NOTHING", pGrupo, Emissor);
+            c.ExecuteNonQuery("DELETE FROM unidade_parametro WHERE grupo = @p0 AND tipodocumento = @p1", pGrupo, pTipoDocumento);
             c.ExecuteNonQuery("INSERT INTO unidade_parametro (grupo, empresa, filial, unidade, tipodocumento, diferenciadornumeropadrao, contingenciadocumentoeletronico, modalidadecontingencia, emitirdocumentoeletronico)" +
-                              " VALUES (@p0, 1, 1, 1, 12, 1, @p1, 1, 2)", Grupo, pContingencia);
+                              " VALUES (@p0, 1, 1, 1, @p1, 1, @p2, 1, 2)", pGrupo, pTipoDocumento, pContingencia);
+        }
+
+        private static void Empresa(PelvivioConnection c, int pContingencia = 1)
+        {
+            Empresa(c, Grupo, 12, pContingencia);
+        }
+
+        /// <summary>A lot of the type waiting to be sent from unit 1 (contingency as given), with a document of each number.</summary>
+        internal static void Lote(PelvivioConnection c, int pGrupo, int pTipoDocumento, long pLote, int pContingencia, params int[] pNumeros)
+        {
+            c.ExecuteNonQuery("INSERT INTO documentoeletronicolote (grupo, empresa, uf, tipodocumento, numerolote, filial, unidade, situacao, ambienteemissao, contingencia, modalidadecontingencia)" +
+                              " VALUES (@p0, 1, 'SP', @p1, @p2, 1, 1, 1, 2, @p3, 1)", pGrupo, pTipoDocumento, pLote, pContingencia);
+            for (int i = 0; i < pNumeros.Length; i++)
+                c.ExecuteNonQuery("INSERT INTO documentoeletronicolote_documento (grupo, empresa, uf, tipodocumento, numerolote, sequencia, filialdocumento, unidadedocumento, cnpjcpfcodigoemissordocumento," +
+                                  " diferenciadornumerodocumento, seriedocumento, numerosequenciadocumento, situacao) VALUES (@p0, 1, 'SP', @p1, @p2, @p3, 1, 1, @p4, 1, 1, @p5, 1)",
+                                  pGrupo, pTipoDocumento, pLote, i + 1, pTipoDocumento == 12 ? Emissor : null, pNumeros[i]);
         }
 
         /// <summary>A lot of NF-e waiting to be sent, one invoice per recipient name (null for none); the invoices' numbers.</summary>
-        internal static int[] Lote(PelvivioConnection c, long pLote, params string[] pDestinatarios)
+        private static int[] Lote(PelvivioConnection c, long pLote, params string[] pDestinatarios)
         {
-            c.ExecuteNonQuery("INSERT INTO documentoeletronicolote (grupo, empresa, uf, tipodocumento, numerolote, filial, unidade, situacao, ambienteemissao, contingencia)" +
-                              " VALUES (@p0, 1, 'SP', 12, @p1, 1, 1, 1, 2, 1)", Grupo, pLote);
-            int[] numeros = new int[pDestinatarios.Length];
-            for (int i = 0; i < pDestinatarios.Length; i++)
+            int[] numeros = pDestinatarios.Select(d => NovoNumero()).ToArray();
+            Lote(c, Grupo, 12, pLote, 1, numeros);
+            for (int i = 0; i < numeros.Length; i++)
             {
-                numeros[i] = NovoNumero();
                 c.ExecuteNonQuery("INSERT INTO notafiscalsaida (grupo, empresa, filial, unidade, cnpjcpfcodigoemissor, diferenciadornumero, serie, numero, codigousuario, emissaoeletronica, dtemissao," +
                                   " naturezaoperacao, cnpjcpfdestinatario, nomedestinatario, valortotal, ufemissornfe, ambienteemissaonfe, numerolotenfe, cnpjcpfcodigo)" +
                                   " VALUES (@p0, 1, 1, 1, @p1, 1, 1, @p2, 5, 1, now(), 'Venda de mercadoria', '98765432000198', @p3, 150.00, 'SP', 2, @p4, '98765432000198')",
                                   Grupo, Emissor, numeros[i], pDestinatarios[i], pLote);
                 c.ExecuteNonQuery("INSERT INTO notafiscalsaida_item (grupo, empresa, filial, unidade, cnpjcpfcodigoemissor, diferenciadornumero, serie, numero, item, codigoproduto, descricao, ncm, cfop, unidademedida, quantidade, valorunitario, valortotal)" +
                                   " VALUES (@p0, 1, 1, 1, @p1, 1, 1, @p2, 1, 'P01', 'Caixa de papelao', '48191000', '5102', 'UN', 3, 50.00, 150.00)", Grupo, Emissor, numeros[i]);
-                c.ExecuteNonQuery("INSERT INTO documentoeletronicolote_documento (grupo, empresa, uf, tipodocumento, numerolote, sequencia, filialdocumento, unidadedocumento, cnpjcpfcodigoemissordocumento," +
-                                  " diferenciadornumerodocumento, seriedocumento, numerosequenciadocumento, situacao) VALUES (@p0, 1, 'SP', 12, @p1, @p2, 1, 1, @p3, 1, 1, @p4, 1)",
-                                  Grupo, pLote, i + 1, Emissor, numeros[i]);
             }
             return numeros;
         }
@@ -266,8 +277,6 @@ namespace DrateVio.Tests
                 Lote(c, lote, "Cliente Um");
                 c.ExecuteNonQuery("DELETE FROM documentoeletronicocontingencia WHERE grupo = @p0", Grupo);
                 c.ExecuteNonQuery("INSERT INTO documentoeletronicocontingencia (grupo, empresa, filial, tipodocumento, dtinicio, servicovirtualcontingencia) VALUES (@p0, 1, 1, 12, now() - interval '1 hour', 'SVC-AN')", Grupo);
-                c.ExecuteNonQuery("INSERT INTO servicovirtualcontingencia_servico (codigo, tipodocumento, servicodocumentoeletronico, urlwebservicedocumentoeletronicoproducao, urlwebservicedocumentoeletronicohomologacao)" +
-                                  " VALUES ('SVC-AN', 12, 1, @p0, @p0) ON CONFLICT DO NOTHING", svc);
 
                 Empresa(c, 1);
                 Configuracao normal = new Configuracao(c);

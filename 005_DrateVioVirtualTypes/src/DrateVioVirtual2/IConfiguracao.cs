@@ -34,5 +34,8 @@ namespace DrateVio.Virtual.Types.DrateVioVirtual2
 
         /// <summary>The CNPJ of the issuing branch.</summary>
         string CnpjEmissor { get; set; }
+
+        /// <summary>Whether the lot is one of events, read as the lot of its document type.</summary>
+        bool RegistroEvento { get; set; }
     }
 }

@@ -38,6 +38,13 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
             {
                 case Types.Enums.TipoDocumento.NFe:
                     return new NFe.XmlLote(pConexao, pConfiguracao);
+                case Types.Enums.TipoDocumento.CTe:
+                    return new CTe.XmlLote(pConexao, pConfiguracao);
+                case Types.Enums.TipoDocumento.MDFe:
+                    // An MDF-e's event goes as a lot of its own, read as the lot of the event's document type.
+                    if (pConfiguracao.RegistroEvento)
+                        return new XmlEventoDocumento(pConexao, pConfiguracao);
+                    return new MDFe.XmlLote(pConexao, pConfiguracao);
                 default:
                     throw NaoHomologado("lote", pConfiguracao);
             }
@@ -59,6 +66,9 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
             {
                 case Types.Enums.TipoDocumento.NFe:
                     return new NFe.XmlEvento(pConexao, pConfiguracao);
+                case Types.Enums.TipoDocumento.CTe:
+                case Types.Enums.TipoDocumento.MDFe:
+                    return new XmlEventoDocumento(pConexao, pConfiguracao);
                 default:
                     throw NaoHomologado("evento", pConfiguracao);
             }

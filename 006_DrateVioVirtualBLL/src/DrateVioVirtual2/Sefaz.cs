@@ -46,6 +46,30 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
             return chave + DigitoVerificador(chave);
         }
 
+        /// <summary>
+        /// The form of issue (tpEmis) of a lot's documents: 1 normal; a lot issued under a virtual
+        /// contingency service (SVC) takes the code of the service of its period (SVC-AN 6, SVC-RS 7,
+        /// SVC-SP 8).
+        /// </summary>
+        public static int TipoEmissao(DrateVio.Virtual.OpenAccess.PelvivioConnection pConexao, TipoDocumento pTipoDocumento, int pGrupo, int pEmpresa, string pUF, long pNumeroLote)
+        {
+            Types.DocumentoEletronicoLote lote = new DocumentoEletronicoLote(pConexao).Select(pGrupo, pEmpresa, pUF, (int)pTipoDocumento, pNumeroLote);
+            if (lote.ContingenciaDocumentoEletronico != (int)Types.Enums.ContingenciaDocumentoEletronico.SERVICO_VIRTUAL_CONTINGENCIA ||
+                lote.ModalidadeContingencia != (int)Types.Enums.ModalidadeContingenciaDocumento.SVC)
+                return 1;
+            switch (new DocumentoEletronicoContingencia(pConexao).Select(pGrupo, pEmpresa, lote.Filial, (int)pTipoDocumento, lote.DtInc).ServicoVirtualContingencia)
+            {
+                case "SVC-AN":
+                    return 6;
+                case "SVC-RS":
+                    return 7;
+                case "SVC-SP":
+                    return 8;
+                default:
+                    return 1;
+            }
+        }
+
         /// <summary>The modulo 11 check digit of the key's first 43 digits (weights 2 to 9 from the right).</summary>
         public static int DigitoVerificador(string pChave43)
         {

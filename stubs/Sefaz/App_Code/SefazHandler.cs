@@ -1,14 +1,23 @@
-// Stand-in for SEFAZ's NF-e 4.00 web services (the tax authority's NFeAutorizacao4, NFeRetAutorizacao4,
-// NFeConsultaProtocolo4, NFeStatusServico4, NFeInutilizacao4 and NFeRecepcaoEvento4 .asmx services), which
-// cannot be had here. This is the one IHttpHandler of the application (Web.config maps every *.asmx to it):
-// it takes what the project's SOAP 1.2 proxies (004_DrateVioVirtualServices/src/WS/NFe/*4/) send, as SEFAZ's
-// services do: POST, Content-Type application/soap+xml with the action as its parameter, the body one
-// <nfeDadosMsg xmlns="http://www.portalfiscal.inf.br/nfe/wsdl/{service}"> holding the document (or
-// <nfeDadosMsgZip> with its compressed Base64 text). It routes by the action (or, without one, by the
-// namespace of the body element), hands the document to SefazNFe and answers with the result document
-// inside <nfeResultMsg xmlns="{same namespace}"> in a SOAP 1.2 envelope. A request that is no such SOAP
-// message gets a SOAP Fault, as SEFAZ's servers answer it. GET {service}.asmx?wsdl gives the service's WSDL.
+// Stand-in for SEFAZ's web services of NF-e 4.00 (NFeAutorizacao4, NFeRetAutorizacao4, NFeConsultaProtocolo4,
+// NFeStatusServico4, NFeInutilizacao4, NFeRecepcaoEvento4), CT-e 3.00 (CteRecepcao, CteRetRecepcao, CteConsulta,
+// CteStatusServico, CteInutilizacao, CteRecepcaoEvento) and MDF-e 3.00 (MDFeRecepcao, MDFeRetRecepcao, MDFeConsulta,
+// MDFeRecepcaoEvento), the tax authority's .asmx services, which cannot be had here. This is the one IHttpHandler
+// of the application (Web.config maps every *.asmx to it). The address names the service and its authoriser:
+//   /Sefaz/NFe/{service}.asmx, /Sefaz/CTe/{service}.asmx, /Sefaz/MDFe/{service}.asmx     the state's SEFAZ
+//   /Sefaz/SVC-AN/NFe/..., /Sefaz/SVC-RS/NFe/...                                            NF-e virtual contingency
+//   /Sefaz/SVC-SP/CTe/..., /Sefaz/SVC-RS/CTe/...                                            CT-e virtual contingency
+// It takes what the project's SOAP 1.2 proxies (004_DrateVioVirtualServices/src/WS/NFe/*4/, WS/CTe/**, WS/MDFe/**)
+// send, as SEFAZ's services do: POST, Content-Type application/soap+xml with the action as its parameter, the body
+// one <nfeDadosMsg>/<cteDadosMsg>/<mdfeDadosMsg xmlns="http://www.portalfiscal.inf.br/{nfe|cte|mdfe}/wsdl/{service}">
+// holding the document (or <nfeDadosMsgZip> with its compressed Base64 text), and for CT-e and MDF-e the SOAP header
+// <cteCabecMsg>/<mdfeCabecMsg> (cUF, versaoDados) in the same namespace. It routes by the action (or, without one, by
+// the body element), hands the document to SefazNFe, SefazCTe or SefazMDFe and answers with the result document in a
+// SOAP 1.2 envelope: inside <nfeResultMsg> (NF-e 4.00) or <{operation}Result> (CT-e, MDF-e: cteRecepcaoLoteResult,
+// mdfeConsultaMDFResult, ...) of the same namespace, with the call's header echoed for CT-e and MDF-e. A request that
+// is no such SOAP message gets a SOAP Fault, and an address that names no service HTTP 404, as SEFAZ's servers answer
+// them. GET {service}.asmx?wsdl gives the service's WSDL, GET {service}.asmx a page naming it.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Web;
@@ -17,21 +26,103 @@ using System.Xml.Linq;
 
 namespace DrateVio.Stubs.Sefaz
 {
+    /// <summary>A family of services: one layout (NF-e, CT-e, MDF-e), its folder in the address and its SOAP names.</summary>
+    public class SefazFamilia
+    {
+        /// <summary>The folder of the address (NFe, CTe, MDFe).</summary>
+        public string Pasta;
+        /// <summary>The layout, for texts (NF-e 4.00).</summary>
+        public string Descricao;
+        /// <summary>Start of the binding namespaces, the service's name completes it.</summary>
+        public string WsdlBase;
+        /// <summary>The request element (nfeDadosMsg, cteDadosMsg, mdfeDadosMsg).</summary>
+        public string Dados;
+        /// <summary>The request element of the compressed operations (nfeDadosMsgZip), or null.</summary>
+        public string DadosZip;
+        /// <summary>The SOAP header element (cteCabecMsg, mdfeCabecMsg), or null when the layout has none.</summary>
+        public string Cabecalho;
+        /// <summary>The response element of every operation (nfeResultMsg), or null for {operation}Result.</summary>
+        public string Resultado;
+        /// <summary>The virtual contingency services that also serve the family.</summary>
+        public string[] Svcs;
+        /// <summary>Each service: its name (the .asmx file name, the end of the namespace) and its operations.</summary>
+        public string[][] Servicos;
+
+        public string Namespace(string[] servico)
+        {
+            return WsdlBase + servico[0];
+        }
+
+        public string ElementoResultado(string operacao)
+        {
+            return Resultado ?? operacao + "Result";
+        }
+
+        public string ElementoDados(string operacao)
+        {
+            return DadosZip != null && operacao.EndsWith("Zip", StringComparison.Ordinal) ? DadosZip : Dados;
+        }
+
+        public string[] Servico(string nome)
+        {
+            foreach (string[] servico in Servicos)
+            {
+                if (string.Equals(servico[0], nome, StringComparison.OrdinalIgnoreCase))
+                {
+                    return servico;
+                }
+            }
+            return null;
+        }
+    }
+
     public class SefazHandler : IHttpHandler
     {
         public const string Soap12 = "http://www.w3.org/2003/05/soap-envelope";
         public const string Soap11 = "http://schemas.xmlsoap.org/soap/envelope/";
-        public const string WsdlBase = "http://www.portalfiscal.inf.br/nfe/wsdl/";
 
-        /// <summary>The services: name (also the .asmx file name and the last part of the binding namespace) and operations.</summary>
-        private static readonly string[][] servicos =
+        public static readonly SefazFamilia[] Familias =
         {
-            new[] { "NFeAutorizacao4", "nfeAutorizacaoLote", "nfeAutorizacaoLoteZip" },
-            new[] { "NFeRetAutorizacao4", "nfeRetAutorizacaoLote" },
-            new[] { "NFeConsultaProtocolo4", "nfeConsultaNF" },
-            new[] { "NFeStatusServico4", "nfeStatusServicoNF" },
-            new[] { "NFeInutilizacao4", "nfeInutilizacaoNF" },
-            new[] { "NFeRecepcaoEvento4", "nfeRecepcaoEvento" },
+            new SefazFamilia
+            {
+                Pasta = "NFe", Descricao = "NF-e 4.00", WsdlBase = "http://www.portalfiscal.inf.br/nfe/wsdl/",
+                Dados = "nfeDadosMsg", DadosZip = "nfeDadosMsgZip", Resultado = "nfeResultMsg", Svcs = new[] { "SVC-AN", "SVC-RS" },
+                Servicos = new[]
+                {
+                    new[] { "NFeAutorizacao4", "nfeAutorizacaoLote", "nfeAutorizacaoLoteZip" },
+                    new[] { "NFeRetAutorizacao4", "nfeRetAutorizacaoLote" },
+                    new[] { "NFeConsultaProtocolo4", "nfeConsultaNF" },
+                    new[] { "NFeStatusServico4", "nfeStatusServicoNF" },
+                    new[] { "NFeInutilizacao4", "nfeInutilizacaoNF" },
+                    new[] { "NFeRecepcaoEvento4", "nfeRecepcaoEvento" },
+                },
+            },
+            new SefazFamilia
+            {
+                Pasta = "CTe", Descricao = "CT-e 3.00", WsdlBase = "http://www.portalfiscal.inf.br/cte/wsdl/",
+                Dados = "cteDadosMsg", Cabecalho = "cteCabecMsg", Svcs = new[] { "SVC-SP", "SVC-RS" },
+                Servicos = new[]
+                {
+                    new[] { "CteRecepcao", "cteRecepcaoLote" },
+                    new[] { "CteRetRecepcao", "cteRetRecepcao" },
+                    new[] { "CteConsulta", "cteConsultaCT" },
+                    new[] { "CteStatusServico", "cteStatusServicoCT" },
+                    new[] { "CteInutilizacao", "cteInutilizacaoCT" },
+                    new[] { "CteRecepcaoEvento", "cteRecepcaoEvento" },
+                },
+            },
+            new SefazFamilia
+            {
+                Pasta = "MDFe", Descricao = "MDF-e 3.00", WsdlBase = "http://www.portalfiscal.inf.br/mdfe/wsdl/",
+                Dados = "mdfeDadosMsg", Cabecalho = "mdfeCabecMsg", Svcs = new string[0],
+                Servicos = new[]
+                {
+                    new[] { "MDFeRecepcao", "mdfeRecepcaoLote" },
+                    new[] { "MDFeRetRecepcao", "mdfeRetRecepcao" },
+                    new[] { "MDFeConsulta", "mdfeConsultaMDF" },
+                    new[] { "MDFeRecepcaoEvento", "mdfeRecepcaoEvento" },
+                },
+            },
         };
 
         public bool IsReusable
@@ -43,17 +134,26 @@ namespace DrateVio.Stubs.Sefaz
         {
             HttpRequest pedido = contexto.Request;
             HttpResponse resposta = contexto.Response;
-            string[] servicoDaUrl = Servico(Path.GetFileNameWithoutExtension(pedido.FilePath));
+
+            SefazFamilia familia;
+            string[] servico;
+            string svc;
+            bool conhecido = Endereco(pedido.AppRelativeCurrentExecutionFilePath, out familia, out servico, out svc);
 
             if (pedido.HttpMethod == "GET" || pedido.HttpMethod == "HEAD")
             {
-                Pagina(pedido, resposta, servicoDaUrl);
+                Pagina(pedido, resposta, conhecido ? familia : null, servico, svc);
                 return;
             }
             if (pedido.HttpMethod != "POST")
             {
                 resposta.StatusCode = 405;
                 resposta.AppendHeader("Allow", "GET, POST");
+                return;
+            }
+            if (!conhecido)
+            {
+                Pagina(pedido, resposta, null, null, null);
                 return;
             }
 
@@ -90,43 +190,101 @@ namespace DrateVio.Stubs.Sefaz
             XmlElement mensagem = SefazValidacao.PrimeiroElemento(body);
             if (mensagem == null)
             {
-                Falha(resposta, soap, true, "O envelope SOAP nao tem Body com a mensagem (nfeDadosMsg)");
+                Falha(resposta, soap, true, "O envelope SOAP nao tem Body com a mensagem (" + familia.Dados + ")");
                 return;
             }
 
-            string acao = Acao(pedido, soap);
-            string[] servico;
             string operacao;
-            string erro = Rotear(acao, mensagem, servicoDaUrl, out servico, out operacao);
+            string erro = Rotear(Acao(pedido, soap), mensagem, familia, servico, out operacao);
             if (erro != null)
             {
                 Falha(resposta, soap, true, erro);
                 return;
             }
 
+            string ns = familia.Namespace(servico);
+            SefazChamada chamada = new SefazChamada(svc);
+            if (familia.Cabecalho != null)
+            {
+                XmlElement cabecalho = SefazValidacao.Filho(SefazValidacao.Filho(raiz, "Header", soap), familia.Cabecalho, ns);
+                chamada.Cabecalho = cabecalho != null;
+                XmlElement cUF = SefazValidacao.Filho(cabecalho, "cUF", ns);
+                XmlElement versaoDados = SefazValidacao.Filho(cabecalho, "versaoDados", ns);
+                chamada.CabecalhoCUF = cUF == null ? null : cUF.InnerText;
+                chamada.CabecalhoVersao = versaoDados == null ? null : versaoDados.InnerText;
+            }
+
             XElement resultado;
             try
             {
-                resultado = SefazNFe.Atender(servico[0], operacao, mensagem, corpo.Length);
+                switch (familia.Pasta)
+                {
+                    case "NFe":
+                        resultado = SefazNFe.Atender(servico[0], operacao, mensagem, corpo.Length, chamada);
+                        break;
+                    case "CTe":
+                        resultado = SefazCTe.Atender(servico[0], mensagem, corpo.Length, chamada);
+                        break;
+                    default:
+                        resultado = SefazMDFe.Atender(servico[0], mensagem, corpo.Length, chamada);
+                        break;
+                }
             }
             catch (Exception ex)
             {
                 Falha(resposta, soap, false, "Erro nao catalogado (" + servico[0] + "/" + operacao + "): " + ex);
                 return;
             }
-            Responder(resposta, soap, WsdlBase + servico[0], resultado);
+            Responder(resposta, soap, ns, familia, operacao, chamada, resultado);
         }
 
-        private static string[] Servico(string nome)
+        /// <summary>
+        /// The family, service and authoriser that an address (~/[SVC-xx/]{NFe|CTe|MDFe}/{service}.asmx)
+        /// names; false when it names none.
+        /// </summary>
+        private static bool Endereco(string caminho, out SefazFamilia familia, out string[] servico, out string svc)
         {
-            foreach (string[] servico in servicos)
+            familia = null;
+            servico = null;
+            svc = null;
+            string[] partes = (caminho ?? "").TrimStart('~').Trim('/').Split('/');
+            if (partes.Length < 2 || partes.Length > 3)
             {
-                if (string.Equals(servico[0], nome, StringComparison.OrdinalIgnoreCase))
+                return false;
+            }
+            string pasta = partes[partes.Length - 2];
+            foreach (SefazFamilia f in Familias)
+            {
+                if (string.Equals(f.Pasta, pasta, StringComparison.OrdinalIgnoreCase))
                 {
-                    return servico;
+                    familia = f;
                 }
             }
-            return null;
+            if (familia == null)
+            {
+                return false;
+            }
+            if (partes.Length == 3)
+            {
+                foreach (string s in familia.Svcs)
+                {
+                    if (string.Equals(s, partes[0], StringComparison.OrdinalIgnoreCase))
+                    {
+                        svc = s;
+                    }
+                }
+                if (svc == null)
+                {
+                    return false;
+                }
+            }
+            string arquivo = partes[partes.Length - 1];
+            if (!arquivo.EndsWith(".asmx", StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
+            servico = familia.Servico(arquivo.Substring(0, arquivo.Length - 5));
+            return servico != null;
         }
 
         /// <summary>The SOAP action: the action parameter of the content type (SOAP 1.2) or the SOAPAction header (1.1).</summary>
@@ -145,60 +303,70 @@ namespace DrateVio.Stubs.Sefaz
             return soapAction == null ? null : soapAction.Trim().Trim('"');
         }
 
-        /// <summary>Finds the service and operation of a request; answers null, or what is wrong.</summary>
-        private static string Rotear(string acao, XmlElement mensagem, string[] servicoDaUrl, out string[] servico, out string operacao)
+        /// <summary>The operation of a request to the service of the address; answers null, or what is wrong.</summary>
+        private static string Rotear(string acao, XmlElement mensagem, SefazFamilia familia, string[] servico, out string operacao)
         {
-            servico = null;
             operacao = null;
+            string ns = familia.Namespace(servico);
             if (!string.IsNullOrEmpty(acao))
             {
-                foreach (string[] s in servicos)
+                for (int i = 1; i < servico.Length; i++)
                 {
-                    for (int i = 1; i < s.Length; i++)
+                    if (acao == ns + "/" + servico[i])
                     {
-                        if (acao == WsdlBase + s[0] + "/" + s[i])
-                        {
-                            servico = s;
-                            operacao = s[i];
-                        }
+                        operacao = servico[i];
                     }
                 }
-                if (servico == null)
+                if (operacao == null)
                 {
-                    return "Acao SOAP desconhecida: " + acao;
+                    return "O servico " + servico[0] + " (" + familia.Descricao + ") nao reconhece a acao SOAP " + acao;
                 }
             }
             else
             {
-                if (mensagem.NamespaceURI.StartsWith(WsdlBase, StringComparison.Ordinal))
+                operacao = servico[1];
+                for (int i = 1; i < servico.Length; i++)
                 {
-                    servico = Servico(mensagem.NamespaceURI.Substring(WsdlBase.Length));
+                    if (familia.ElementoDados(servico[i]) == mensagem.LocalName)
+                    {
+                        operacao = servico[i];
+                        break;
+                    }
                 }
-                if (servico == null)
-                {
-                    servico = servicoDaUrl;
-                }
-                if (servico == null)
-                {
-                    return "Servico desconhecido: sem acao SOAP e com a mensagem no namespace " + mensagem.NamespaceURI;
-                }
-                operacao = mensagem.LocalName == "nfeDadosMsgZip" && servico.Length > 2 ? servico[2] : servico[1];
             }
 
-            string esperado = operacao.EndsWith("Zip", StringComparison.Ordinal) ? "nfeDadosMsgZip" : "nfeDadosMsg";
-            if (mensagem.LocalName != esperado || mensagem.NamespaceURI != WsdlBase + servico[0])
+            string esperado = familia.ElementoDados(operacao);
+            if (mensagem.LocalName != esperado || mensagem.NamespaceURI != ns)
             {
-                return "A operacao " + operacao + " espera o elemento " + esperado + " {" + WsdlBase + servico[0] + "} no Body, nao "
+                return "A operacao " + operacao + " espera o elemento " + esperado + " {" + ns + "} no Body, nao "
                     + mensagem.LocalName + " {" + mensagem.NamespaceURI + "}";
             }
             return null;
         }
 
-        private static void Responder(HttpResponse resposta, string soap, string ns, XElement resultado)
+        private static void Responder(HttpResponse resposta, string soap, string ns, SefazFamilia familia, string operacao, SefazChamada chamada, XElement resultado)
         {
-            byte[] bytes = Envelope(soap, delegate (XmlWriter escritor)
+            Action<XmlWriter> cabecalho = null;
+            if (familia.Cabecalho != null && chamada.Cabecalho)
             {
-                escritor.WriteStartElement("nfeResultMsg", ns);
+                // SEFAZ answers with the header of the call.
+                cabecalho = delegate (XmlWriter escritor)
+                {
+                    escritor.WriteStartElement(familia.Cabecalho, ns);
+                    if (chamada.CabecalhoCUF != null)
+                    {
+                        escritor.WriteElementString("cUF", ns, chamada.CabecalhoCUF);
+                    }
+                    if (chamada.CabecalhoVersao != null)
+                    {
+                        escritor.WriteElementString("versaoDados", ns, chamada.CabecalhoVersao);
+                    }
+                    escritor.WriteEndElement();
+                };
+            }
+            byte[] bytes = Envelope(soap, cabecalho, delegate (XmlWriter escritor)
+            {
+                escritor.WriteStartElement(familia.ElementoResultado(operacao), ns);
                 resultado.WriteTo(escritor);
                 escritor.WriteEndElement();
             });
@@ -208,7 +376,7 @@ namespace DrateVio.Stubs.Sefaz
         /// <summary>A SOAP Fault: Sender (the request is wrong, HTTP 400 in SOAP 1.2) or Receiver (HTTP 500).</summary>
         private static void Falha(HttpResponse resposta, string soap, bool remetente, string texto)
         {
-            byte[] bytes = Envelope(soap, delegate (XmlWriter escritor)
+            byte[] bytes = Envelope(soap, null, delegate (XmlWriter escritor)
             {
                 escritor.WriteStartElement("soap", "Fault", soap);
                 if (soap == Soap12)
@@ -233,7 +401,7 @@ namespace DrateVio.Stubs.Sefaz
             Enviar(resposta, soap == Soap12 && remetente ? 400 : 500, soap, bytes);
         }
 
-        private static byte[] Envelope(string soap, Action<XmlWriter> conteudo)
+        private static byte[] Envelope(string soap, Action<XmlWriter> cabecalho, Action<XmlWriter> conteudo)
         {
             using (MemoryStream memoria = new MemoryStream())
             {
@@ -243,6 +411,12 @@ namespace DrateVio.Stubs.Sefaz
                     escritor.WriteStartElement("soap", "Envelope", soap);
                     escritor.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
                     escritor.WriteAttributeString("xmlns", "xsd", null, "http://www.w3.org/2001/XMLSchema");
+                    if (cabecalho != null)
+                    {
+                        escritor.WriteStartElement("soap", "Header", soap);
+                        cabecalho(escritor);
+                        escritor.WriteEndElement();
+                    }
                     escritor.WriteStartElement("soap", "Body", soap);
                     conteudo(escritor);
                     escritor.WriteEndElement();
@@ -263,7 +437,7 @@ namespace DrateVio.Stubs.Sefaz
 
         // ---- GET: the WSDL, or a page naming the service ----
 
-        private static void Pagina(HttpRequest pedido, HttpResponse resposta, string[] servico)
+        private static void Pagina(HttpRequest pedido, HttpResponse resposta, SefazFamilia familia, string[] servico, string svc)
         {
             // The address as the client wrote it: the Host header's name, the port the request came to.
             UriBuilder endereco = new UriBuilder(pedido.Url);
@@ -274,28 +448,51 @@ namespace DrateVio.Stubs.Sefaz
             }
             string url = endereco.Uri.GetLeftPart(UriPartial.Path);
             bool wsdl = pedido.Url.Query.Equals("?wsdl", StringComparison.OrdinalIgnoreCase);
-            if (servico == null)
+            if (familia == null)
             {
                 resposta.StatusCode = 404;
                 resposta.ContentType = "text/plain";
                 resposta.Charset = "utf-8";
-                StringBuilder lista = new StringBuilder("Servico desconhecido. Servicos NF-e 4.00 deste endereco:\n");
-                foreach (string[] s in servicos)
+                // The application's root address: what precedes the path inside it.
+                string app = pedido.ApplicationPath.TrimEnd('/') + "/";
+                string raiz = url.Substring(0, Math.Max(0, url.IndexOf(app, StringComparison.OrdinalIgnoreCase))) + app;
+                StringBuilder lista = new StringBuilder("Servico desconhecido. Servicos deste endereco:\n");
+                foreach (SefazFamilia f in Familias)
                 {
-                    lista.Append("  ").Append(url.Substring(0, url.LastIndexOf('/') + 1)).Append(s[0]).Append(".asmx\n");
+                    List<string> prefixos = new List<string> { "" };
+                    foreach (string s in f.Svcs)
+                    {
+                        prefixos.Add(s + "/");
+                    }
+                    foreach (string prefixo in prefixos)
+                    {
+                        foreach (string[] s in f.Servicos)
+                        {
+                            lista.Append("  ").Append(raiz).Append(prefixo).Append(f.Pasta).Append('/').Append(s[0]).Append(".asmx (")
+                                .Append(f.Descricao).Append(", ").Append(prefixo.Length == 0 ? "SEFAZ" : prefixo.TrimEnd('/')).Append(")\n");
+                        }
+                    }
                 }
                 resposta.Write(lista.ToString());
                 return;
             }
+            string ns = familia.Namespace(servico);
+            string autorizador = svc ?? "SEFAZ";
             if (!wsdl)
             {
                 resposta.ContentType = "text/plain";
                 resposta.Charset = "utf-8";
                 StringBuilder texto = new StringBuilder();
-                texto.Append(servico[0]).Append(" (SEFAZ NF-e 4.00, stand-in): SOAP 1.2, namespace ").Append(WsdlBase).Append(servico[0]).Append('\n');
+                texto.Append(servico[0]).Append(" (").Append(autorizador).Append(' ').Append(familia.Descricao).Append(", stand-in): SOAP 1.2, namespace ").Append(ns).Append('\n');
                 for (int i = 1; i < servico.Length; i++)
                 {
-                    texto.Append("  operacao ").Append(servico[i]).Append(", acao ").Append(WsdlBase).Append(servico[0]).Append('/').Append(servico[i]).Append('\n');
+                    texto.Append("  operacao ").Append(servico[i]).Append(", acao ").Append(ns).Append('/').Append(servico[i])
+                        .Append(", mensagem ").Append(familia.ElementoDados(servico[i])).Append(", resposta ").Append(familia.ElementoResultado(servico[i]));
+                    if (familia.Cabecalho != null)
+                    {
+                        texto.Append(", cabecalho ").Append(familia.Cabecalho).Append(" (cUF, versaoDados)");
+                    }
+                    texto.Append('\n');
                 }
                 texto.Append("WSDL: ").Append(url).Append("?wsdl\n");
                 resposta.Write(texto.ToString());
@@ -305,41 +502,80 @@ namespace DrateVio.Stubs.Sefaz
             XNamespace w = "http://schemas.xmlsoap.org/wsdl/";
             XNamespace s12 = "http://schemas.xmlsoap.org/wsdl/soap12/";
             XNamespace xs = "http://www.w3.org/2001/XMLSchema";
-            XNamespace tns = WsdlBase + servico[0];
-            XElement schema = new XElement(xs + "schema", new XAttribute("elementFormDefault", "qualified"), new XAttribute("targetNamespace", tns.NamespaceName),
-                new XElement(xs + "element", new XAttribute("name", "nfeDadosMsg"),
-                    new XElement(xs + "complexType", new XAttribute("mixed", "true"),
-                        new XElement(xs + "sequence", new XElement(xs + "any"))) ),
-                new XElement(xs + "element", new XAttribute("name", "nfeResultMsg"),
-                    new XElement(xs + "complexType", new XAttribute("mixed", "true"),
-                        new XElement(xs + "sequence", new XElement(xs + "any")))));
-            if (servico.Length > 2)
+            XNamespace tns = ns;
+            List<string> elementos = new List<string>();
+            XElement schema = new XElement(xs + "schema", new XAttribute("elementFormDefault", "qualified"), new XAttribute("targetNamespace", tns.NamespaceName));
+            Action<string> xmlMisto = delegate (string nome)
             {
-                schema.Add(new XElement(xs + "element", new XAttribute("name", "nfeDadosMsgZip"), new XAttribute("type", "xs:string")));
+                if (!elementos.Contains(nome))
+                {
+                    elementos.Add(nome);
+                    schema.Add(new XElement(xs + "element", new XAttribute("name", nome),
+                        new XElement(xs + "complexType", new XAttribute("mixed", "true"),
+                            new XElement(xs + "sequence", new XElement(xs + "any")))));
+                }
+            };
+            for (int i = 1; i < servico.Length; i++)
+            {
+                string entrada = familia.ElementoDados(servico[i]);
+                if (entrada == familia.DadosZip)
+                {
+                    if (!elementos.Contains(entrada))
+                    {
+                        elementos.Add(entrada);
+                        schema.Add(new XElement(xs + "element", new XAttribute("name", entrada), new XAttribute("type", "xs:string")));
+                    }
+                }
+                else
+                {
+                    xmlMisto(entrada);
+                }
+                xmlMisto(familia.ElementoResultado(servico[i]));
+            }
+            if (familia.Cabecalho != null)
+            {
+                schema.Add(new XElement(xs + "element", new XAttribute("name", familia.Cabecalho), new XAttribute("type", "tns:" + familia.Cabecalho)),
+                    new XElement(xs + "complexType", new XAttribute("name", familia.Cabecalho),
+                        new XElement(xs + "sequence",
+                            new XElement(xs + "element", new XAttribute("minOccurs", "0"), new XAttribute("maxOccurs", "1"), new XAttribute("name", "cUF"), new XAttribute("type", "xs:string")),
+                            new XElement(xs + "element", new XAttribute("minOccurs", "0"), new XAttribute("maxOccurs", "1"), new XAttribute("name", "versaoDados"), new XAttribute("type", "xs:string"))),
+                        new XElement(xs + "anyAttribute")));
             }
             XElement definicoes = new XElement(w + "definitions",
                 new XAttribute(XNamespace.Xmlns + "wsdl", w.NamespaceName), new XAttribute(XNamespace.Xmlns + "soap12", s12.NamespaceName),
                 new XAttribute(XNamespace.Xmlns + "xs", xs.NamespaceName), new XAttribute(XNamespace.Xmlns + "tns", tns.NamespaceName),
                 new XAttribute("targetNamespace", tns.NamespaceName),
                 new XElement(w + "types", schema));
+            if (familia.Cabecalho != null)
+            {
+                definicoes.Add(new XElement(w + "message", new XAttribute("name", familia.Cabecalho),
+                    new XElement(w + "part", new XAttribute("name", familia.Cabecalho), new XAttribute("element", "tns:" + familia.Cabecalho))));
+            }
             XElement portType = new XElement(w + "portType", new XAttribute("name", servico[0] + "Soap12"));
             XElement binding = new XElement(w + "binding", new XAttribute("name", servico[0] + "Soap12"), new XAttribute("type", "tns:" + servico[0] + "Soap12"),
                 new XElement(s12 + "binding", new XAttribute("transport", "http://schemas.xmlsoap.org/soap/http")));
             for (int i = 1; i < servico.Length; i++)
             {
                 string op = servico[i];
-                string entrada = op.EndsWith("Zip", StringComparison.Ordinal) ? "nfeDadosMsgZip" : "nfeDadosMsg";
+                string entrada = familia.ElementoDados(op);
+                string saida = familia.ElementoResultado(op);
                 definicoes.Add(new XElement(w + "message", new XAttribute("name", op + "Soap12In"),
                     new XElement(w + "part", new XAttribute("name", entrada), new XAttribute("element", "tns:" + entrada))));
                 definicoes.Add(new XElement(w + "message", new XAttribute("name", op + "Soap12Out"),
-                    new XElement(w + "part", new XAttribute("name", op + "Result"), new XAttribute("element", "tns:nfeResultMsg"))));
+                    new XElement(w + "part", new XAttribute("name", op + "Result"), new XAttribute("element", "tns:" + saida))));
                 portType.Add(new XElement(w + "operation", new XAttribute("name", op),
                     new XElement(w + "input", new XAttribute("message", "tns:" + op + "Soap12In")),
                     new XElement(w + "output", new XAttribute("message", "tns:" + op + "Soap12Out"))));
+                XElement corpoEntrada = new XElement(w + "input", new XElement(s12 + "body", new XAttribute("use", "literal")));
+                XElement corpoSaida = new XElement(w + "output", new XElement(s12 + "body", new XAttribute("use", "literal")));
+                if (familia.Cabecalho != null)
+                {
+                    corpoEntrada.Add(new XElement(s12 + "header", new XAttribute("message", "tns:" + familia.Cabecalho), new XAttribute("part", familia.Cabecalho), new XAttribute("use", "literal")));
+                    corpoSaida.Add(new XElement(s12 + "header", new XAttribute("message", "tns:" + familia.Cabecalho), new XAttribute("part", familia.Cabecalho), new XAttribute("use", "literal")));
+                }
                 binding.Add(new XElement(w + "operation", new XAttribute("name", op),
                     new XElement(s12 + "operation", new XAttribute("soapAction", tns.NamespaceName + "/" + op), new XAttribute("style", "document")),
-                    new XElement(w + "input", new XElement(s12 + "body", new XAttribute("use", "literal"))),
-                    new XElement(w + "output", new XElement(s12 + "body", new XAttribute("use", "literal")))));
+                    corpoEntrada, corpoSaida));
             }
             definicoes.Add(portType, binding,
                 new XElement(w + "service", new XAttribute("name", servico[0]),

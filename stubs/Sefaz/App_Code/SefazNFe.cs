@@ -7,7 +7,10 @@
 //   NFeStatusServico4      consStatServ -> retConsStatServ 107
 //   NFeInutilizacao4       inutNFe      -> retInutNFe      102 / 563 / 256 / 241 / ...
 //   NFeRecepcaoEvento4     envEvento    -> retEnvEvento    128 + retEvento 135 / 573 / 222 / 217 / ...
-// Texts are SEFAZ's, without accents, as the national environment writes them.
+// Texts are SEFAZ's, without accents, as the national environment writes them. The same services answer under
+// the virtual contingency addresses (/SVC-AN/NFe/, /SVC-RS/NFe/) from the same records; verAplic names the
+// authoriser that served the call (SEFAZ_STANDIN_4.00, SVC-AN_STANDIN_4.00, SVC-RS_STANDIN_4.00) and so does the
+// type digit of the receipts and protocols it issues (SefazChamada).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -24,7 +27,21 @@ namespace DrateVio.Stubs.Sefaz
     public static class SefazNFe
     {
         public static readonly XNamespace N = SefazValidacao.Nfe;
-        public const string VerAplic = "SEFAZ_STANDIN_4.00";
+        /// <summary>The call being served (set by Atender for the thread that serves it).</summary>
+        [ThreadStatic]
+        private static SefazChamada chamada;
+
+        /// <summary>verAplic of the answers: the authoriser that served the call, and the layout version.</summary>
+        public static string VerAplic
+        {
+            get { return (chamada ?? new SefazChamada(null)).VerAplic(Versao); }
+        }
+
+        /// <summary>The type digit of the authoriser in the receipts and protocols it issues.</summary>
+        private static string TipoAutorizador
+        {
+            get { return (chamada ?? new SefazChamada(null)).TipoAutorizador; }
+        }
         public const string Versao = "4.00";
         public const string VersaoEvento = "1.00";
 
@@ -36,7 +53,20 @@ namespace DrateVio.Stubs.Sefaz
         /// (nfeDadosMsg with the document, or nfeDadosMsgZip with its compressed text); the result is the
         /// document that goes inside nfeResultMsg.
         /// </summary>
-        public static XElement Atender(string servico, string operacao, XmlElement mensagem, int tamanho)
+        public static XElement Atender(string servico, string operacao, XmlElement mensagem, int tamanho, SefazChamada pChamada)
+        {
+            chamada = pChamada;
+            try
+            {
+                return Atender(servico, operacao, mensagem, tamanho);
+            }
+            finally
+            {
+                chamada = null;
+            }
+        }
+
+        private static XElement Atender(string servico, string operacao, XmlElement mensagem, int tamanho)
         {
             XmlDocument documento = null;
             if (operacao == "nfeAutorizacaoLoteZip")
@@ -231,7 +261,7 @@ namespace DrateVio.Stubs.Sefaz
             string ufLote = SefazValidacao.Uf(cUF) ? cUF : "91";
             return SefazRegistros.Travado(delegate
             {
-                string nRec = SefazRegistros.NovoRecibo(tpAmb, ufLote);
+                string nRec = SefazRegistros.NovoRecibo(tpAmb, ufLote, TipoAutorizador);
                 List<XElement> protocolos = new List<XElement>();
                 foreach (XmlElement nfe in nfes)
                 {
@@ -378,7 +408,7 @@ namespace DrateVio.Stubs.Sefaz
                 }
             }
 
-            string nProt = SefazRegistros.NovoProtocolo(tpAmb, cUF);
+            string nProt = SefazRegistros.NovoProtocolo(tpAmb, cUF, TipoAutorizador);
             XElement protNFe = ProtNFe(tpAmb, chNFe, dhRecbto, nProt, assinada.DigVal, 100, "Autorizado o uso da NF-e");
             XElement nfeComoAssinada = XElement.Parse(nfe.OuterXml, LoadOptions.PreserveWhitespace);
             SefazRegistros.Gravar(SefazRegistros.ArquivoNFe(tpAmb, chNFe), new XElement("registro",
@@ -706,7 +736,7 @@ namespace DrateVio.Stubs.Sefaz
                     }
                 }
 
-                string nProt = SefazRegistros.NovoProtocolo(tpAmb, cUF);
+                string nProt = SefazRegistros.NovoProtocolo(tpAmb, cUF, TipoAutorizador);
                 XElement retInutNFe = resposta(102, "Inutilizacao de numero homologado", nProt);
                 SefazRegistros.Gravar(SefazRegistros.ArquivoInutilizacao(tpAmb, id), new XElement("registro",
                     new XAttribute("Id", id), new XAttribute("nProt", nProt), new XAttribute("dhRecbto", dhRecbto),
@@ -932,7 +962,7 @@ namespace DrateVio.Stubs.Sefaz
                 }
             }
 
-            string nProt = SefazRegistros.NovoProtocolo(tpAmb, chave.Substring(0, 2));
+            string nProt = SefazRegistros.NovoProtocolo(tpAmb, chave.Substring(0, 2), TipoAutorizador);
             XElement retEvento = RetEvento(tpAmb, orgao, 135, "Evento registrado e vinculado a NF-e", chave, tipo, xEvento, seq, dh, nProt);
             SefazRegistros.Gravar(Path.Combine(SefazRegistros.PastaEventos(tpAmb, chave), tipo + "-" + seq.PadLeft(2, '0') + ".xml"),
                 new XElement("registro",

@@ -1,12 +1,19 @@
-// Stand-in for SEFAZ's NF-e 4.00 web services: the records that SEFAZ keeps of what it was sent
-// (the "base de dados da SEFAZ"). Everything is a file under App_Data/ of the application, one folder
-// per environment (tpAmb1 = producao, tpAmb2 = homologacao, as SEFAZ runs them apart):
-//   contadores/nRec.txt, nProt.txt      the last receipt and protocol sequence numbers
+// Stand-in for SEFAZ's NF-e 4.00, CT-e 3.00 and MDF-e 3.00 web services: the records that SEFAZ keeps of
+// what it was sent (the "base de dados da SEFAZ"). Everything is a file under App_Data/ of the application,
+// one folder per environment (tpAmb1 = producao, tpAmb2 = homologacao, as SEFAZ runs them apart):
+//   contadores/nRec.txt, nProt.txt      the last receipt and protocol sequence numbers (of every layout)
+//   numeracao/{cUF}{CNPJ}{mod}{serie}{n}.txt   the key that used a number (duplicates, voiding; mod 55, 57, 58)
+// NF-e:
 //   lotes/{nRec}.xml                    a lot it received: its protNFe, one per NF-e, in the lot's order
 //   nfe/{chNFe}.xml                     an authorised NF-e: nfeProc (the NFe as signed + its protNFe)
-//   numeracao/{cUF}{CNPJ}{mod}{serie}{nNF}.txt   the key that used a number (duplicates, voiding)
 //   inutilizacoes/{Id}.xml              a voided range: procInutNFe (inutNFe as signed + retInutNFe)
 //   eventos/{chNFe}/{tpEvento}-{nSeq}.xml  a registered event: procEventoNFe (evento + retEvento)
+// CT-e and MDF-e, each under its folder CTe/ or MDFe/:
+//   lotes/{nRec}.xml                    a lot it received: its protCTe / protMDFe, in the lot's order
+//   documentos/{chave}.xml              an authorised document: cteProc / mdfeProc (as signed + its protocol)
+//   inutilizacoes/{Id}.xml              a voided CT-e range: procInutCTe (inutCTe as signed + retInutCTe)
+//   eventos/{chave}/{tpEvento}-{nSeq}.xml  a registered event: procEventoCTe / procEventoMDFe
+// Every authoriser (the state's SEFAZ and the SVC) keeps its records here, as SEFAZ synchronises them.
 // Writers and readers take one lock: a monitor inside the process and a lock on App_Data/.trava between
 // processes (the host on 8080 and a test host may serve the same folder).
 using System;
@@ -103,7 +110,13 @@ namespace DrateVio.Stubs.Sefaz
         /// </summary>
         public static string NovoRecibo(string tpAmb, string cUF)
         {
-            return Dois(cUF) + "1" + Proximo(tpAmb, "nRec").ToString("D12", CultureInfo.InvariantCulture);
+            return NovoRecibo(tpAmb, cUF, "1");
+        }
+
+        /// <summary>A new receipt number of the authoriser of type <paramref name="tipoAutorizador"/> (SefazChamada.TipoAutorizador).</summary>
+        public static string NovoRecibo(string tpAmb, string cUF, string tipoAutorizador)
+        {
+            return Dois(cUF) + tipoAutorizador + Proximo(tpAmb, "nRec").ToString("D12", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -112,7 +125,13 @@ namespace DrateVio.Stubs.Sefaz
         /// </summary>
         public static string NovoProtocolo(string tpAmb, string cUF)
         {
-            return "1" + Dois(cUF) + DateTime.Now.ToString("yy", CultureInfo.InvariantCulture)
+            return NovoProtocolo(tpAmb, cUF, "1");
+        }
+
+        /// <summary>A new protocol number of the authoriser of type <paramref name="tipoAutorizador"/> (SefazChamada.TipoAutorizador).</summary>
+        public static string NovoProtocolo(string tpAmb, string cUF, string tipoAutorizador)
+        {
+            return tipoAutorizador + Dois(cUF) + DateTime.Now.ToString("yy", CultureInfo.InvariantCulture)
                 + Proximo(tpAmb, "nProt").ToString("D10", CultureInfo.InvariantCulture);
         }
 
@@ -202,8 +221,12 @@ namespace DrateVio.Stubs.Sefaz
         /// <summary>The registered events of a key (their registro elements), in the order of their protocols.</summary>
         public static List<XElement> Eventos(string tpAmb, string chNFe)
         {
+            return EventosDaPasta(Path.Combine(Path.Combine(Path.Combine(Raiz, "tpAmb" + tpAmb), "eventos"), chNFe));
+        }
+
+        private static List<XElement> EventosDaPasta(string pasta)
+        {
             List<XElement> eventos = new List<XElement>();
-            string pasta = Path.Combine(Path.Combine(Path.Combine(Raiz, "tpAmb" + tpAmb), "eventos"), chNFe);
             if (!Directory.Exists(pasta))
             {
                 return eventos;
@@ -237,13 +260,75 @@ namespace DrateVio.Stubs.Sefaz
             return faixas;
         }
 
+        // ---- the records of CT-e and MDF-e (modelo: the folder CTe or MDFe) ----
+
+        /// <summary>The folder <paramref name="pasta"/> of layout <paramref name="modelo"/> in environment <paramref name="tpAmb"/>, created if missing.</summary>
+        public static string Pasta(string tpAmb, string modelo, string pasta)
+        {
+            return Pasta(tpAmb, Path.Combine(modelo, pasta));
+        }
+
+        public static string ArquivoLote(string tpAmb, string modelo, string nRec)
+        {
+            return Path.Combine(Pasta(tpAmb, modelo, "lotes"), nRec + ".xml");
+        }
+
+        public static string ArquivoDocumento(string tpAmb, string modelo, string chave)
+        {
+            return Path.Combine(Pasta(tpAmb, modelo, "documentos"), chave + ".xml");
+        }
+
+        public static string ArquivoInutilizacao(string tpAmb, string modelo, string id)
+        {
+            return Path.Combine(Pasta(tpAmb, modelo, "inutilizacoes"), id + ".xml");
+        }
+
+        public static string PastaEventos(string tpAmb, string modelo, string chave)
+        {
+            return Pasta(tpAmb, modelo, Path.Combine("eventos", chave));
+        }
+
+        /// <summary>The registered events of a CT-e or MDF-e key (their registro elements), in the order of their protocols.</summary>
+        public static List<XElement> Eventos(string tpAmb, string modelo, string chave)
+        {
+            return EventosDaPasta(Path.Combine(Path.Combine(Path.Combine(Path.Combine(Raiz, "tpAmb" + tpAmb), modelo), "eventos"), chave));
+        }
+
+        /// <summary>
+        /// The voided CT-e ranges of cUF + CNPJ + mod + serie: each as {nCTIni, nCTFin, Id}, read from the file
+        /// names ("ID" + cUF + CNPJ + mod + serie + nCTIni + nCTFin: the Id of the CT-e 3.00 layout has no year).
+        /// </summary>
+        public static List<string[]> FaixasInutilizadas(string tpAmb, string modelo, string cUF, string cnpj, string mod, string serie3)
+        {
+            List<string[]> faixas = new List<string[]>();
+            foreach (string arquivo in Arquivos(tpAmb, Path.Combine(modelo, "inutilizacoes"), "ID" + cUF + cnpj + mod + serie3 + "*.xml"))
+            {
+                string id = Path.GetFileNameWithoutExtension(arquivo);
+                if (id.Length == 41)
+                {
+                    faixas.Add(new[] { id.Substring(23, 9), id.Substring(32, 9), id });
+                }
+            }
+            return faixas;
+        }
+
         /// <summary>
         /// Average time (seconds, rounded up, at least 1) that the lots of the last five minutes took to
         /// be processed: the tMed that SEFAZ reports.
         /// </summary>
         public static int TempoMedio(string tpAmb)
         {
-            string pasta = Path.Combine(Path.Combine(Raiz, "tpAmb" + tpAmb), "lotes");
+            return TempoMedioDaPasta(Path.Combine(Path.Combine(Raiz, "tpAmb" + tpAmb), "lotes"));
+        }
+
+        /// <summary>The tMed of the lots of one layout (CTe, MDFe).</summary>
+        public static int TempoMedio(string tpAmb, string modelo)
+        {
+            return TempoMedioDaPasta(Path.Combine(Path.Combine(Path.Combine(Raiz, "tpAmb" + tpAmb), modelo), "lotes"));
+        }
+
+        private static int TempoMedioDaPasta(string pasta)
+        {
             if (!Directory.Exists(pasta))
             {
                 return 1;

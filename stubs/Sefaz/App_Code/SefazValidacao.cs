@@ -1,9 +1,11 @@
-// Stand-in for SEFAZ's NF-e 4.00 web services: the checks SEFAZ makes of what it receives, as its
-// manual (Manual de Orientacao do Contribuinte) describes them: the XML-DSig signature of the signed
-// documents (NFe, inutNFe, evento: SignedXml.CheckSignature with the certificate of the KeyInfo, in the
-// profile of the project: one Reference to "#Id", enveloped + C14N transforms, SHA1 digest, RSA-SHA1),
-// the check digit (modulo 11) of an access key, the CNPJ check digits, the IBGE state codes, and the
-// reading helpers of the layouts (every element in http://www.portalfiscal.inf.br/nfe).
+// Stand-in for SEFAZ's NF-e 4.00, CT-e 3.00 and MDF-e 3.00 web services: the checks SEFAZ makes of what
+// it receives, as its manuals (Manual de Orientacao do Contribuinte) describe them: the XML-DSig signature
+// of the signed documents (NFe, inutNFe, evento, CTe, inutCTe, eventoCTe, MDFe, eventoMDFe:
+// SignedXml.CheckSignature with the certificate of the KeyInfo, in the profile of the projects: one
+// Reference to "#Id", enveloped + C14N transforms, SHA1 digest, RSA-SHA1), the check digit (modulo 11) of
+// an access key, the CNPJ and CPF check digits, the IBGE state codes and state abbreviations, the date
+// forms of the layouts, namespace prefixes, and the reading helpers of the layouts (every element in
+// http://www.portalfiscal.inf.br/nfe, .../cte or .../mdfe).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,16 +30,28 @@ namespace DrateVio.Stubs.Sefaz
     public static class SefazValidacao
     {
         public const string Nfe = "http://www.portalfiscal.inf.br/nfe";
+        public const string Cte = "http://www.portalfiscal.inf.br/cte";
+        public const string Mdfe = "http://www.portalfiscal.inf.br/mdfe";
         public const string Ds = "http://www.w3.org/2000/09/xmldsig#";
 
         private static readonly HashSet<string> ufs = new HashSet<string>(new[] {
             "11", "12", "13", "14", "15", "16", "17", "21", "22", "23", "24", "25", "26", "27", "28", "29",
             "31", "32", "33", "35", "41", "42", "43", "50", "51", "52", "53" });
 
+        private static readonly HashSet<string> siglas = new HashSet<string>(new[] {
+            "AC", "AL", "AM", "AP", "BA", "CE", "DF", "ES", "GO", "MA", "MG", "MS", "MT", "PA", "PB", "PE",
+            "PI", "PR", "RJ", "RN", "RO", "RR", "RS", "SC", "SE", "SP", "TO", "EX" });
+
         /// <summary>An IBGE state code (TCodUfIBGE).</summary>
         public static bool Uf(string cUF)
         {
             return cUF != null && ufs.Contains(cUF);
+        }
+
+        /// <summary>A state abbreviation, or EX for abroad (TUf).</summary>
+        public static bool SiglaUf(string uf)
+        {
+            return uf != null && siglas.Contains(uf);
         }
 
         public static bool Digitos(string valor, int minimo, int maximo)
@@ -71,12 +85,17 @@ namespace DrateVio.Stubs.Sefaz
 
         public static List<XmlElement> Filhos(XmlElement pai, string nome)
         {
+            return Filhos(pai, nome, Nfe);
+        }
+
+        public static List<XmlElement> Filhos(XmlElement pai, string nome, string ns)
+        {
             List<XmlElement> filhos = new List<XmlElement>();
             if (pai != null)
             {
                 foreach (XmlNode no in pai.ChildNodes)
                 {
-                    if (no.NodeType == XmlNodeType.Element && no.LocalName == nome && no.NamespaceURI == Nfe)
+                    if (no.NodeType == XmlNodeType.Element && no.LocalName == nome && no.NamespaceURI == ns)
                     {
                         filhos.Add((XmlElement)no);
                     }
@@ -88,19 +107,51 @@ namespace DrateVio.Stubs.Sefaz
         /// <summary>The text of the child element <paramref name="nome"/>, or null when it is missing.</summary>
         public static string Texto(XmlElement pai, string nome)
         {
-            XmlElement filho = Filho(pai, nome);
+            return Texto(pai, nome, Nfe);
+        }
+
+        public static string Texto(XmlElement pai, string nome, string ns)
+        {
+            XmlElement filho = Filho(pai, nome, ns);
             return filho == null ? null : filho.InnerText;
         }
 
         /// <summary>The text of the first element named <paramref name="nome"/> anywhere in the document.</summary>
         public static string PrimeiroTexto(XmlDocument documento, string nome)
         {
+            return PrimeiroTexto(documento, nome, Nfe);
+        }
+
+        public static string PrimeiroTexto(XmlDocument documento, string nome, string ns)
+        {
             if (documento == null)
             {
                 return null;
             }
-            XmlNodeList nos = documento.GetElementsByTagName(nome, Nfe);
+            XmlNodeList nos = documento.GetElementsByTagName(nome, ns);
             return nos.Count == 0 ? null : nos[0].InnerText;
+        }
+
+        /// <summary>The name of the first element at or under <paramref name="no"/> written with a namespace prefix, or null.</summary>
+        public static string Prefixado(XmlNode no)
+        {
+            if (no == null)
+            {
+                return null;
+            }
+            if (no.NodeType == XmlNodeType.Element && no.Prefix.Length > 0)
+            {
+                return no.Name;
+            }
+            foreach (XmlNode filho in no.ChildNodes)
+            {
+                string prefixado = Prefixado(filho);
+                if (prefixado != null)
+                {
+                    return prefixado;
+                }
+            }
+            return null;
         }
 
         public static XmlElement PrimeiroElemento(XmlNode pai)
@@ -122,7 +173,12 @@ namespace DrateVio.Stubs.Sefaz
         /// <summary>The element is <paramref name="nome"/> of the NF-e namespace.</summary>
         public static bool E(XmlElement elemento, string nome)
         {
-            return elemento != null && elemento.LocalName == nome && elemento.NamespaceURI == Nfe;
+            return E(elemento, nome, Nfe);
+        }
+
+        public static bool E(XmlElement elemento, string nome, string ns)
+        {
+            return elemento != null && elemento.LocalName == nome && elemento.NamespaceURI == ns;
         }
 
         // ---- access key, CNPJ ----
@@ -156,6 +212,32 @@ namespace DrateVio.Stubs.Sefaz
             int[] pesos1 = { 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
             int[] pesos2 = { 6, 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
             return DigitoCnpj(cnpj, pesos1) == cnpj[12] - '0' && DigitoCnpj(cnpj, pesos2) == cnpj[13] - '0';
+        }
+
+        public static bool Cpf(string cpf)
+        {
+            if (!Digitos(cpf, 11, 11) || new string(cpf[0], 11) == cpf)
+            {
+                return false;
+            }
+            for (int digito = 9; digito <= 10; digito++)
+            {
+                int soma = 0;
+                for (int i = 0; i < digito; i++)
+                {
+                    soma += (cpf[i] - '0') * (digito + 1 - i);
+                }
+                int resto = soma * 10 % 11;
+                if (resto == 10)
+                {
+                    resto = 0;
+                }
+                if (resto != cpf[digito] - '0')
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         private static int DigitoCnpj(string cnpj, int[] pesos)
@@ -338,6 +420,22 @@ namespace DrateVio.Stubs.Sefaz
         }
 
         // ---- time ----
+
+        /// <summary>A date and time of the layouts (TDateTimeUTC: AAAA-MM-DDThh:mm:ss+hh:mm), read into <paramref name="valor"/>.</summary>
+        public static bool DataHora(string texto, out DateTimeOffset valor)
+        {
+            valor = DateTimeOffset.MinValue;
+            return texto != null && Regex.IsMatch(texto, "^[0-9]{4}-[0-9]{2}-[0-9]{2}T[0-9]{2}:[0-9]{2}:[0-9]{2}[-+][0-9]{2}:[0-9]{2}$")
+                && DateTimeOffset.TryParseExact(texto, "yyyy-MM-dd'T'HH:mm:sszzz", CultureInfo.InvariantCulture, DateTimeStyles.None, out valor);
+        }
+
+        /// <summary>A date of the layouts (TData: AAAA-MM-DD), read into <paramref name="valor"/>.</summary>
+        public static bool Data(string texto, out DateTime valor)
+        {
+            valor = DateTime.MinValue;
+            return texto != null && Regex.IsMatch(texto, "^[0-9]{4}-[0-9]{2}-[0-9]{2}$")
+                && DateTime.TryParseExact(texto, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out valor);
+        }
 
         /// <summary>Now, local time with its offset (the form of dhRecbto, dhRegEvento).</summary>
         public static string Agora()

@@ -43,6 +43,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.NFe
             XmlConsStatServ.Filho(lote, "idLote", pNumeroLote.ToString());
             XmlConsStatServ.Filho(lote, "indSinc", "0");
 
+            int tipoEmissao = Sefaz.TipoEmissao(conexao, Types.Enums.TipoDocumento.NFe, pGrupo, pEmpresa, pUF, pNumeroLote);
             StringBuilder erros = new StringBuilder();
             foreach (Types.DocumentoEletronicoLote_Documento documento in documentos)
             {
@@ -53,14 +54,14 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.NFe
                     erros.AppendLine(string.Format("NF-e {0} série {1} da filial {2} não encontrada.", documento.NumeroSequenciaDocumento, documento.SerieDocumento, documento.FilialDocumento));
                     continue;
                 }
-                AdicionaNFe(lote, documento, nota, erros);
+                AdicionaNFe(lote, documento, nota, tipoEmissao, erros);
             }
             retorno.MensagemErro = erros.ToString();
             retorno.XmlGerado = xml;
             return retorno;
         }
 
-        private void AdicionaNFe(XmlElement pLote, Types.DocumentoEletronicoLote_Documento pDocumento, Types.NotaFiscalSaida pNota, StringBuilder pErros)
+        private void AdicionaNFe(XmlElement pLote, Types.DocumentoEletronicoLote_Documento pDocumento, Types.NotaFiscalSaida pNota, int pTipoEmissao, StringBuilder pErros)
         {
             Types.Filial filial = new DAL.Filial(conexao).Select(pNota.Grupo, pNota.Empresa, pNota.Filial, null);
             List<Types.NotaFiscalSaida_Item> itens = new DAL.NotaFiscalSaida_Item(conexao).SelectItens(pNota.Grupo, pNota.Empresa, pNota.Filial, pNota.Unidade,
@@ -69,7 +70,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.NFe
                 pErros.AppendLine(string.Format("NF-e {0} série {1} não tem itens.", pNota.Numero, pNota.Serie));
             DateTime emissao = pNota.DtEmissao ?? DateTime.Now;
             int codigoNumerico = (int)((pNota.Numero * 7919L + pNota.Serie * 104729L + 10000019L) % 100000000L);
-            string chave = Sefaz.ChaveAcesso(configuracao.CodigoIBGEEstado, emissao, filial.Cnpj, "55", pNota.Serie, pNota.Numero, 1, codigoNumerico);
+            string chave = Sefaz.ChaveAcesso(configuracao.CodigoIBGEEstado, emissao, filial.Cnpj, "55", pNota.Serie, pNota.Numero, pTipoEmissao, codigoNumerico);
 
             XmlElement nfe = XmlConsStatServ.Filho(pLote, "NFe", null);
             XmlElement info = XmlConsStatServ.Filho(nfe, "infNFe", null);
@@ -85,7 +86,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.NFe
             XmlConsStatServ.Filho(ide, "nNF", pNota.Numero.ToString());
             XmlConsStatServ.Filho(ide, "dhEmi", Sefaz.DataHora(emissao));
             XmlConsStatServ.Filho(ide, "tpNF", "1");
-            XmlConsStatServ.Filho(ide, "tpEmis", "1");
+            XmlConsStatServ.Filho(ide, "tpEmis", pTipoEmissao.ToString());
             XmlConsStatServ.Filho(ide, "cDV", chave.Substring(43));
             XmlConsStatServ.Filho(ide, "tpAmb", configuracao.AmbienteEmissao.GetXmlEnumValue());
             XmlConsStatServ.Filho(ide, "finNFe", "1");
