@@ -9,8 +9,11 @@
 #                        CTe/CteRecepcao.asmx, CteRetRecepcao.asmx, CteConsulta.asmx, CteStatusServico.asmx,
 #                        CteInutilizacao.asmx, CteRecepcaoEvento.asmx (CT-e 3.00);
 #                        MDFe/MDFeRecepcao.asmx, MDFeRetRecepcao.asmx, MDFeConsulta.asmx,
-#                        MDFeRecepcaoEvento.asmx (MDF-e 3.00); the same NF-e services under SVC-AN/NFe/ and
-#                        SVC-RS/NFe/, the same CT-e services under SVC-SP/CTe/ and SVC-RS/CTe/ (virtual contingency)
+#                        MDFeRecepcaoEvento.asmx (MDF-e 3.00); NFe/RecepcaoEvento.asmx (pre-4.00 events: cancellation,
+#                        CC-e); AN/NfeConsultaDest.asmx, NfeDownloadNF.asmx, NFeDistribuicaoDFe.asmx, RecepcaoEvento.asmx
+#                        (Ambiente Nacional: the NF-e recipient's query, download, distribution and manifestation);
+#                        the same NF-e services under SVC-AN/NFe/ and SVC-RS/NFe/, the same CT-e services under
+#                        SVC-SP/CTe/ and SVC-RS/CTe/ (virtual contingency)
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
 # listens on 127.0.0.1:8080 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
@@ -28,7 +31,7 @@ vpaths=("/" "/Services/WebRPT" "/Sefaz")
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
 urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/CTe/CteStatusServico.asmx?wsdl"
-      "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl")
+      "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/AN/NFeDistribuicaoDFe.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -123,4 +126,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe}/*.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx); logs in $run/logs"

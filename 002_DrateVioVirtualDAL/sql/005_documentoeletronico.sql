@@ -318,6 +318,56 @@ CREATE TABLE IF NOT EXISTS public.notafiscalsaida_item (
     PRIMARY KEY (grupo, empresa, filial, unidade, cnpjcpfcodigoemissor, diferenciadornumero, serie, numero, item)
 );
 
+-- Per branch and document type: for the recipient's manifestation (type 144) the environment it
+-- uses (1 production, 2 homologation) and whether its queries go on from the highest NSU it
+-- recorded (2) or start over (else).
+CREATE TABLE IF NOT EXISTS public.filial_parametro (
+    grupo                          int NOT NULL,
+    empresa                        int NOT NULL,
+    filial                         int NOT NULL,
+    tipodocumento                  int NOT NULL,
+    emitirmanifestacaodestinatario int,
+    buscardocumentos               int,
+    PRIMARY KEY (grupo, empresa, filial, tipodocumento)
+);
+
+-- The NF-e issued to a branch that SEFAZ listed (tiporegistro resNFe, with its NSU) or that were
+-- downloaded (xmlnfe; procNFe when it came by key alone); usuariodownload marks one to download.
+CREATE TABLE IF NOT EXISTS public.manifestacaodestinatario (
+    sequencia        bigint NOT NULL,
+    chaveacesso      varchar,
+    tiporegistro     varchar,
+    sequencialevento varchar,
+    grupo            int,
+    empresa          int,
+    filial           int,
+    nsu              bigint,
+    cnpjemitente     varchar,
+    nomeemitente     varchar,
+    dtemissao        timestamp,
+    valornfe         numeric(15,2),
+    usuariodownload  int,
+    xmlnfe           text,
+    PRIMARY KEY (sequencia)
+);
+
+-- The e-mails sent about a document (identificadordocumento: its access key), and the files
+-- generated as attachments (the document's XML and its DACTE/DANFE).
+CREATE TABLE IF NOT EXISTS public.logemailenviado (
+    sequencia              int NOT NULL,
+    tipodocumento          int,
+    identificadordocumento varchar,
+    finalidadeemail        int,
+    PRIMARY KEY (sequencia)
+);
+
+CREATE TABLE IF NOT EXISTS public.logemailenviado_anexo (
+    sequencia       bigint NOT NULL,
+    nomearquivo     varchar,
+    conteudoarquivo bytea,
+    PRIMARY KEY (sequencia)
+);
+
 -- Which routine used which outside service (erro 1 when it failed, else 2).
 CREATE TABLE IF NOT EXISTS public.logsistema (
     sequencia    bigserial PRIMARY KEY,
@@ -410,8 +460,10 @@ INSERT INTO public.estado (pais, sigla, descricao, codigoibge) VALUES
     ('BRA', 'GO', 'Goias', 52), ('BRA', 'DF', 'Distrito Federal', 53)
 ON CONFLICT DO NOTHING;
 
--- Every state's SEFAZ services (Types.Enums.ServicoDocumentoEletronico) of NF-e 4.00, CT-e 3.00
--- and MDF-e 3.00 at the SEFAZ stand-in that start-web.sh serves on this machine, in production
+-- Every state's SEFAZ services (Types.Enums.ServicoDocumentoEletronico) of NF-e 4.00 (with the
+-- correction letter's event service 1.00 and the national DF-e distribution 1.01), CT-e 3.00,
+-- MDF-e 3.00 and the recipient's manifestation (144: the national environment's NF-e query 1.01,
+-- download 1.00 and events 1.00) at the SEFAZ stand-in that start-web.sh serves on this machine, in production
 -- and homologation.
 INSERT INTO public.estado_parametrodocumentoeletronico
     (pais, sigla, tipodocumento, servicodocumentoeletronico, urlwebservicedocumentoeletronicoproducao,
@@ -426,7 +478,10 @@ SELECT e.pais, e.sigla, s.tipodocumento, s.servico, 'http://127.0.0.1:8080/Sefaz
                (6, 19, 'CTe/CteConsulta.asmx', '3.00'), (6, 21, 'CTe/CteInutilizacao.asmx', '3.00'),
                (6, 23, 'CTe/CteRecepcaoEvento.asmx', '3.00'), (6, 25, 'CTe/CteStatusServico.asmx', '3.00'),
                (142, 27, 'MDFe/MDFeRecepcao.asmx', '3.00'), (142, 29, 'MDFe/MDFeRetRecepcao.asmx', '3.00'),
-               (142, 31, 'MDFe/MDFeConsulta.asmx', '3.00'), (142, 33, 'MDFe/MDFeRecepcaoEvento.asmx', '3.00'))
+               (142, 31, 'MDFe/MDFeConsulta.asmx', '3.00'), (142, 33, 'MDFe/MDFeRecepcaoEvento.asmx', '3.00'),
+               (12, 43, 'AN/NFeDistribuicaoDFe.asmx', '1.01'), (12, 44, 'NFe/RecepcaoEvento.asmx', '1.00'),
+               (144, 35, 'AN/NfeConsultaDest.asmx', '1.01'), (144, 37, 'AN/NfeDownloadNF.asmx', '1.00'),
+               (144, 39, 'AN/RecepcaoEvento.asmx', '1.00'))
        s (tipodocumento, servico, asmx, versao)
 ON CONFLICT DO NOTHING;
 
@@ -440,5 +495,5 @@ SELECT v.codigo, s.tipodocumento, s.servicodocumentoeletronico,
        replace(s.urlwebservicedocumentoeletronicohomologacao, '/Sefaz/', '/Sefaz/' || v.codigo || '/')
   FROM public.estado_parametrodocumentoeletronico s,
        (VALUES ('SVC-AN', 12), ('SVC-RS', 12), ('SVC-SP', 6), ('SVC-RS', 6)) v (codigo, tipodocumento)
- WHERE s.pais = 'BRA' AND s.sigla = 'SP' AND s.tipodocumento = v.tipodocumento
+ WHERE s.pais = 'BRA' AND s.sigla = 'SP' AND s.tipodocumento = v.tipodocumento AND s.versaolayout IN ('4.00', '3.00')
 ON CONFLICT DO NOTHING;

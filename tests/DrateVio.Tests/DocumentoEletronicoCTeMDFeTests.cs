@@ -22,28 +22,33 @@ namespace DrateVio.Tests
         /// <summary>A lot of CT-e waiting to be sent, one freight bill per sender; their numbers.</summary>
         private static int[] LoteCTe(PelvivioConnection c, long pLote, int pContingencia, params string[] pRemetentes)
         {
+            return LoteCTe(c, Grupo, pLote, pContingencia, pRemetentes);
+        }
+
+        internal static int[] LoteCTe(PelvivioConnection c, int pGrupo, long pLote, int pContingencia, params string[] pRemetentes)
+        {
             int[] numeros = pRemetentes.Select(r => NovoNumero()).ToArray();
-            Lote(c, Grupo, 6, pLote, pContingencia, numeros);
+            Lote(c, pGrupo, 6, pLote, pContingencia, numeros);
             for (int i = 0; i < numeros.Length; i++)
                 c.ExecuteNonQuery("INSERT INTO conhecimento (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, codigousuario, emissaoeletronica, dtemissao," +
                                   " remetente, destinatario, tomadorservico, ufemissorcte, ambienteemissaocte, numerolotecte) VALUES (@p0, 1, 1, 1, 1, 1, @p1, 5, 1, now(), @p2, @p3, 0, 'SP', 2, @p4)",
-                                  Grupo, numeros[i], pRemetentes[i], Destinatario, pLote);
+                                  pGrupo, numeros[i], pRemetentes[i], Destinatario, pLote);
             return numeros;
         }
 
-        private static string Chave(PelvivioConnection c, int pTipoDocumento, long pLote)
+        private static string Chave(PelvivioConnection c, int pTipoDocumento, long pLote, int pGrupo = Grupo)
         {
-            return (string)c.ExecuteScalar("SELECT chaveacesso FROM documentoeletronicolote_documento WHERE grupo = @p0 AND tipodocumento = @p1 AND numerolote = @p2 ORDER BY sequencia LIMIT 1", Grupo, pTipoDocumento, pLote);
+            return (string)c.ExecuteScalar("SELECT chaveacesso FROM documentoeletronicolote_documento WHERE grupo = @p0 AND tipodocumento = @p1 AND numerolote = @p2 ORDER BY sequencia LIMIT 1", pGrupo, pTipoDocumento, pLote);
         }
 
-        /// <summary>Sends and queries a lot of one CT-e; its access key once authorised.</summary>
-        private static string Autorizado(PelvivioConnection c)
+        /// <summary>Sends and queries a lot of one CT-e of the group; its access key once authorised.</summary>
+        internal static string Autorizado(PelvivioConnection c, int pGrupo = Grupo)
         {
             long lote = NovoNumero();
-            LoteCTe(c, lote, 1, Remetente);
-            new Envio(c, "").EnviarLote(Grupo, 1, "SP", 6, lote);
-            new Consulta(c, "").ConsultarRecibo(Grupo, 1, "SP", 6, lote);
-            return Chave(c, 6, lote);
+            LoteCTe(c, pGrupo, lote, 1, Remetente);
+            new Envio(c, "").EnviarLote(pGrupo, 1, "SP", 6, lote);
+            new Consulta(c, "").ConsultarRecibo(pGrupo, 1, "SP", 6, lote);
+            return Chave(c, 6, lote, pGrupo);
         }
 
         [Fact]

@@ -27,10 +27,10 @@ namespace DrateVio.Tests
         }
 
         /// <summary>The test company of the group, its branch in SP, and its unit issuing the type in homologation (contingency as given).</summary>
-        internal static void Empresa(PelvivioConnection c, int pGrupo, int pTipoDocumento, int pContingencia = 1)
+        internal static void Empresa(PelvivioConnection c, int pGrupo, int pTipoDocumento, int pContingencia = 1, string pCnpj = Emissor)
         {
             c.ExecuteNonQuery("INSERT INTO empresa_configuracao (grupo, empresa, numeroserialcertificadodigital) VALUES (@p0, 1, '44524154') ON CONFLICT DO NOTHING", pGrupo);
-            c.ExecuteNonQuery("INSERT INTO filial (grupo, empresa, codigo, descricao, cnpj, uf) VALUES (@p0, 1, 1, 'Filial de teste', @p1, 'SP') ON CONFLICT DO NOTHING", pGrupo, Emissor);
+            c.ExecuteNonQuery("INSERT INTO filial (grupo, empresa, codigo, descricao, cnpj, uf) VALUES (@p0, 1, 1, 'Filial de teste', @p1, 'SP') ON CONFLICT DO NOTHING", pGrupo, pCnpj);
             c.ExecuteNonQuery("DELETE FROM unidade_parametro WHERE grupo = @p0 AND tipodocumento = @p1", pGrupo, pTipoDocumento);
             c.ExecuteNonQuery("INSERT INTO unidade_parametro (grupo, empresa, filial, unidade, tipodocumento, diferenciadornumeropadrao, contingenciadocumentoeletronico, modalidadecontingencia, emitirdocumentoeletronico)" +
                               " VALUES (@p0, 1, 1, 1, @p1, 1, @p2, 1, 2)", pGrupo, pTipoDocumento, pContingencia);
@@ -52,31 +52,36 @@ namespace DrateVio.Tests
                                   pGrupo, pTipoDocumento, pLote, i + 1, pTipoDocumento == 12 ? Emissor : null, pNumeros[i]);
         }
 
-        /// <summary>A lot of NF-e waiting to be sent, one invoice per recipient name (null for none); the invoices' numbers.</summary>
-        private static int[] Lote(PelvivioConnection c, long pLote, params string[] pDestinatarios)
+        /// <summary>A lot of NF-e waiting to be sent, one invoice per recipient name (null for none) to CNPJ 98765432000198; the invoices' numbers.</summary>
+        internal static int[] LoteNFe(PelvivioConnection c, int pGrupo, long pLote, params string[] pDestinatarios)
         {
             int[] numeros = pDestinatarios.Select(d => NovoNumero()).ToArray();
-            Lote(c, Grupo, 12, pLote, 1, numeros);
+            Lote(c, pGrupo, 12, pLote, 1, numeros);
             for (int i = 0; i < numeros.Length; i++)
             {
                 c.ExecuteNonQuery("INSERT INTO notafiscalsaida (grupo, empresa, filial, unidade, cnpjcpfcodigoemissor, diferenciadornumero, serie, numero, codigousuario, emissaoeletronica, dtemissao," +
                                   " naturezaoperacao, cnpjcpfdestinatario, nomedestinatario, valortotal, ufemissornfe, ambienteemissaonfe, numerolotenfe, cnpjcpfcodigo)" +
                                   " VALUES (@p0, 1, 1, 1, @p1, 1, 1, @p2, 5, 1, now(), 'Venda de mercadoria', '98765432000198', @p3, 150.00, 'SP', 2, @p4, '98765432000198')",
-                                  Grupo, Emissor, numeros[i], pDestinatarios[i], pLote);
+                                  pGrupo, Emissor, numeros[i], pDestinatarios[i], pLote);
                 c.ExecuteNonQuery("INSERT INTO notafiscalsaida_item (grupo, empresa, filial, unidade, cnpjcpfcodigoemissor, diferenciadornumero, serie, numero, item, codigoproduto, descricao, ncm, cfop, unidademedida, quantidade, valorunitario, valortotal)" +
-                                  " VALUES (@p0, 1, 1, 1, @p1, 1, 1, @p2, 1, 'P01', 'Caixa de papelao', '48191000', '5102', 'UN', 3, 50.00, 150.00)", Grupo, Emissor, numeros[i]);
+                                  " VALUES (@p0, 1, 1, 1, @p1, 1, 1, @p2, 1, 'P01', 'Caixa de papelao', '48191000', '5102', 'UN', 3, 50.00, 150.00)", pGrupo, Emissor, numeros[i]);
             }
             return numeros;
         }
 
-        /// <summary>Sends and queries a lot of one NF-e; its access key once authorised.</summary>
-        private static string Autorizada(PelvivioConnection c)
+        private static int[] Lote(PelvivioConnection c, long pLote, params string[] pDestinatarios)
+        {
+            return LoteNFe(c, Grupo, pLote, pDestinatarios);
+        }
+
+        /// <summary>Sends and queries a lot of one NF-e of the group; its access key once authorised.</summary>
+        internal static string Autorizada(PelvivioConnection c, int pGrupo = Grupo)
         {
             long lote = NovoNumero();
-            Lote(c, lote, "Cliente Um");
-            new Envio(c, "").EnviarLote(Grupo, 1, "SP", 12, lote);
-            new Consulta(c, "").ConsultarRecibo(Grupo, 1, "SP", 12, lote);
-            return (string)c.ExecuteScalar("SELECT chaveacesso FROM documentoeletronicolote_documento WHERE grupo = @p0 AND numerolote = @p1 AND situacao = 3", Grupo, lote);
+            LoteNFe(c, pGrupo, lote, "Cliente Um");
+            new Envio(c, "").EnviarLote(pGrupo, 1, "SP", 12, lote);
+            new Consulta(c, "").ConsultarRecibo(pGrupo, 1, "SP", 12, lote);
+            return (string)c.ExecuteScalar("SELECT chaveacesso FROM documentoeletronicolote_documento WHERE grupo = @p0 AND numerolote = @p1 AND situacao = 3", pGrupo, lote);
         }
 
         [Fact]

@@ -49,16 +49,14 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                     case Types.Enums.TipoDocumento.CTe:
                         using (var vBLL = new DrateVio.Virtual.BLL.Conhecimento(this.Conexao))
                         {
-                            // The arguments passed to Select are all fixed; none comes from the
-                            // log record being processed.
-                            vRetornoQueryDocumento = vBLL.Select(1, 1, 1, 1, 1, 1, 1);
+                            vRetornoQueryDocumento = vBLL.SelectByChaveAcesso(vLogEmailEnviado.IdentificadorDocumento);
                         }
                         break;
 
                     case Types.Enums.TipoDocumento.NFe:
                         using (var vBLL = new DrateVio.Virtual.BLL.NotaFiscalSaida(this.Conexao))
                         {
-                            vRetornoQueryDocumento = vBLL.Select(1, 1, 1, 1, "", 1, 1, 1);
+                            vRetornoQueryDocumento = vBLL.SelectByChaveAcesso(vLogEmailEnviado.IdentificadorDocumento);
                         }
                         break;
 

@@ -1,19 +1,24 @@
 // Stand-in for SEFAZ's web services of NF-e 4.00 (NFeAutorizacao4, NFeRetAutorizacao4, NFeConsultaProtocolo4,
-// NFeStatusServico4, NFeInutilizacao4, NFeRecepcaoEvento4), CT-e 3.00 (CteRecepcao, CteRetRecepcao, CteConsulta,
-// CteStatusServico, CteInutilizacao, CteRecepcaoEvento) and MDF-e 3.00 (MDFeRecepcao, MDFeRetRecepcao, MDFeConsulta,
-// MDFeRecepcaoEvento), the tax authority's .asmx services, which cannot be had here. This is the one IHttpHandler
-// of the application (Web.config maps every *.asmx to it). The address names the service and its authoriser:
+// NFeStatusServico4, NFeInutilizacao4, NFeRecepcaoEvento4, and the pre-4.00 event service RecepcaoEvento), CT-e 3.00
+// (CteRecepcao, CteRetRecepcao, CteConsulta, CteStatusServico, CteInutilizacao, CteRecepcaoEvento), MDF-e 3.00
+// (MDFeRecepcao, MDFeRetRecepcao, MDFeConsulta, MDFeRecepcaoEvento) and the NF-e recipient's services of the Ambiente
+// Nacional (NfeConsultaDest, NfeDownloadNF, NFeDistribuicaoDFe, RecepcaoEvento), the tax authority's .asmx services,
+// which cannot be had here. This is the one IHttpHandler of the application (Web.config maps every *.asmx to it).
+// The address names the service and its authoriser:
 //   /Sefaz/NFe/{service}.asmx, /Sefaz/CTe/{service}.asmx, /Sefaz/MDFe/{service}.asmx     the state's SEFAZ
+//   /Sefaz/AN/{service}.asmx                                                                the Ambiente Nacional (91)
 //   /Sefaz/SVC-AN/NFe/..., /Sefaz/SVC-RS/NFe/...                                            NF-e virtual contingency
 //   /Sefaz/SVC-SP/CTe/..., /Sefaz/SVC-RS/CTe/...                                            CT-e virtual contingency
-// It takes what the project's SOAP 1.2 proxies (004_DrateVioVirtualServices/src/WS/NFe/*4/, WS/CTe/**, WS/MDFe/**)
-// send, as SEFAZ's services do: POST, Content-Type application/soap+xml with the action as its parameter, the body
-// one <nfeDadosMsg>/<cteDadosMsg>/<mdfeDadosMsg xmlns="http://www.portalfiscal.inf.br/{nfe|cte|mdfe}/wsdl/{service}">
-// holding the document (or <nfeDadosMsgZip> with its compressed Base64 text), and for CT-e and MDF-e the SOAP header
-// <cteCabecMsg>/<mdfeCabecMsg> (cUF, versaoDados) in the same namespace. It routes by the action (or, without one, by
-// the body element), hands the document to SefazNFe, SefazCTe or SefazMDFe and answers with the result document in a
-// SOAP 1.2 envelope: inside <nfeResultMsg> (NF-e 4.00) or <{operation}Result> (CT-e, MDF-e: cteRecepcaoLoteResult,
-// mdfeConsultaMDFResult, ...) of the same namespace, with the call's header echoed for CT-e and MDF-e. A request that
+// It takes what the project's SOAP 1.2 proxies (004_DrateVioVirtualServices/src/WS/NFe/**, WS/DFe/**, WS/CTe/**,
+// WS/MDFe/**) send, as SEFAZ's services do: POST, Content-Type application/soap+xml with the action as its parameter,
+// the body one <nfeDadosMsg>/<cteDadosMsg>/<mdfeDadosMsg xmlns="http://www.portalfiscal.inf.br/{nfe|cte|mdfe}/wsdl/{service}">
+// holding the document (or <nfeDadosMsgZip> with its compressed Base64 text; NFeDistribuicaoDFe, document/literal
+// wrapped, <nfeDistDFeInteresse> around it), and for CT-e, MDF-e and the pre-4.00 NF-e services the SOAP header
+// <cteCabecMsg>/<mdfeCabecMsg>/<nfeCabecMsg> (cUF, versaoDados) in the same namespace. It routes by the action (or,
+// without one, by the body element), hands the document to SefazNFe, SefazAN, SefazCTe or SefazMDFe and answers with
+// the result document in a SOAP 1.2 envelope: inside <nfeResultMsg> (NF-e 4.00) or <{operation}Result> (CT-e, MDF-e,
+// pre-4.00 NF-e: cteRecepcaoLoteResult, nfeConsultaNFDestResult, ...; NFeDistribuicaoDFe inside
+// <nfeDistDFeInteresseResponse>) of the same namespace, with the call's header echoed. A request that
 // is no such SOAP message gets a SOAP Fault, and an address that names no service HTTP 404, as SEFAZ's servers answer
 // them. GET {service}.asmx?wsdl gives the service's WSDL, GET {service}.asmx a page naming it.
 using System;
@@ -53,14 +58,53 @@ namespace DrateVio.Stubs.Sefaz
             return WsdlBase + servico[0];
         }
 
+        /// <summary>
+        /// Services whose SOAP style is not the family's (by service name): the pre-4.00 NF-e services, which carry
+        /// the header nfeCabecMsg and answer in {operation}Result, and the document/literal wrapped NFeDistribuicaoDFe.
+        /// </summary>
+        public Dictionary<string, SefazEstilo> Estilos = new Dictionary<string, SefazEstilo>(StringComparer.OrdinalIgnoreCase);
+
+        private SefazEstilo Estilo(string[] servico)
+        {
+            SefazEstilo estilo;
+            return servico != null && Estilos.TryGetValue(servico[0], out estilo) ? estilo : null;
+        }
+
+        /// <summary>The SOAP header element of the service (nfeCabecMsg, cteCabecMsg, ...), or null when it has none.</summary>
+        public string CabecalhoDe(string[] servico)
+        {
+            SefazEstilo estilo = Estilo(servico);
+            return estilo == null ? Cabecalho : estilo.Cabecalho;
+        }
+
+        /// <summary>Whether the service is document/literal wrapped: {operation} > nfeDadosMsg in, {operation}Response > {operation}Result out.</summary>
+        public bool Envolvido(string[] servico)
+        {
+            SefazEstilo estilo = Estilo(servico);
+            return estilo != null && estilo.Envolvido;
+        }
+
         public string ElementoResultado(string operacao)
         {
             return Resultado ?? operacao + "Result";
         }
 
+        /// <summary>The element that holds the result document (inside {operation}Response when the service is wrapped).</summary>
+        public string ElementoResultado(string[] servico, string operacao)
+        {
+            SefazEstilo estilo = Estilo(servico);
+            return estilo == null ? ElementoResultado(operacao) : estilo.Resultado ?? operacao + "Result";
+        }
+
         public string ElementoDados(string operacao)
         {
             return DadosZip != null && operacao.EndsWith("Zip", StringComparison.Ordinal) ? DadosZip : Dados;
+        }
+
+        /// <summary>The body element of a request: the operation's wrapper when the service is wrapped, else the data element.</summary>
+        public string ElementoDados(string[] servico, string operacao)
+        {
+            return Envolvido(servico) ? operacao : ElementoDados(operacao);
         }
 
         public string[] Servico(string nome)
@@ -74,6 +118,17 @@ namespace DrateVio.Stubs.Sefaz
             }
             return null;
         }
+    }
+
+    /// <summary>The SOAP style of a service that differs from its family's.</summary>
+    public class SefazEstilo
+    {
+        /// <summary>The SOAP header element (nfeCabecMsg), or null when the service has none.</summary>
+        public string Cabecalho;
+        /// <summary>The element holding the result document, or null for {operation}Result.</summary>
+        public string Resultado;
+        /// <summary>Document/literal wrapped (the data element inside an element named as the operation).</summary>
+        public bool Envolvido;
     }
 
     public class SefazHandler : IHttpHandler
@@ -95,6 +150,27 @@ namespace DrateVio.Stubs.Sefaz
                     new[] { "NFeStatusServico4", "nfeStatusServicoNF" },
                     new[] { "NFeInutilizacao4", "nfeInutilizacaoNF" },
                     new[] { "NFeRecepcaoEvento4", "nfeRecepcaoEvento" },
+                    new[] { "RecepcaoEvento", "nfeRecepcaoEvento" },
+                },
+                Estilos =
+                {
+                    { "RecepcaoEvento", new SefazEstilo { Cabecalho = "nfeCabecMsg" } },
+                },
+            },
+            new SefazFamilia
+            {
+                Pasta = "AN", Descricao = "NF-e, Ambiente Nacional", WsdlBase = "http://www.portalfiscal.inf.br/nfe/wsdl/",
+                Dados = "nfeDadosMsg", Cabecalho = "nfeCabecMsg", Svcs = new string[0],
+                Servicos = new[]
+                {
+                    new[] { "NfeConsultaDest", "nfeConsultaNFDest" },
+                    new[] { "NfeDownloadNF", "nfeDownloadNF" },
+                    new[] { "NFeDistribuicaoDFe", "nfeDistDFeInteresse" },
+                    new[] { "RecepcaoEvento", "nfeRecepcaoEvento" },
+                },
+                Estilos =
+                {
+                    { "NFeDistribuicaoDFe", new SefazEstilo { Envolvido = true } },
                 },
             },
             new SefazFamilia
@@ -203,10 +279,17 @@ namespace DrateVio.Stubs.Sefaz
             }
 
             string ns = familia.Namespace(servico);
-            SefazChamada chamada = new SefazChamada(svc);
-            if (familia.Cabecalho != null)
+            if (familia.Envolvido(servico))
             {
-                XmlElement cabecalho = SefazValidacao.Filho(SefazValidacao.Filho(raiz, "Header", soap), familia.Cabecalho, ns);
+                // Wrapped: the data element (nfeDadosMsg) inside the operation's element; without it the service
+                // finds no document and answers with its schema rejection.
+                mensagem = SefazValidacao.Filho(mensagem, familia.Dados, ns) ?? mensagem;
+            }
+            SefazChamada chamada = new SefazChamada(svc);
+            string nomeCabecalho = familia.CabecalhoDe(servico);
+            if (nomeCabecalho != null)
+            {
+                XmlElement cabecalho = SefazValidacao.Filho(SefazValidacao.Filho(raiz, "Header", soap), nomeCabecalho, ns);
                 chamada.Cabecalho = cabecalho != null;
                 XmlElement cUF = SefazValidacao.Filho(cabecalho, "cUF", ns);
                 XmlElement versaoDados = SefazValidacao.Filho(cabecalho, "versaoDados", ns);
@@ -222,6 +305,9 @@ namespace DrateVio.Stubs.Sefaz
                     case "NFe":
                         resultado = SefazNFe.Atender(servico[0], operacao, mensagem, corpo.Length, chamada);
                         break;
+                    case "AN":
+                        resultado = SefazAN.Atender(servico[0], mensagem, corpo.Length, chamada);
+                        break;
                     case "CTe":
                         resultado = SefazCTe.Atender(servico[0], mensagem, corpo.Length, chamada);
                         break;
@@ -235,7 +321,7 @@ namespace DrateVio.Stubs.Sefaz
                 Falha(resposta, soap, false, "Erro nao catalogado (" + servico[0] + "/" + operacao + "): " + ex);
                 return;
             }
-            Responder(resposta, soap, ns, familia, operacao, chamada, resultado);
+            Responder(resposta, soap, ns, familia, servico, operacao, chamada, resultado);
         }
 
         /// <summary>
@@ -327,7 +413,7 @@ namespace DrateVio.Stubs.Sefaz
                 operacao = servico[1];
                 for (int i = 1; i < servico.Length; i++)
                 {
-                    if (familia.ElementoDados(servico[i]) == mensagem.LocalName)
+                    if (familia.ElementoDados(servico, servico[i]) == mensagem.LocalName)
                     {
                         operacao = servico[i];
                         break;
@@ -335,7 +421,7 @@ namespace DrateVio.Stubs.Sefaz
                 }
             }
 
-            string esperado = familia.ElementoDados(operacao);
+            string esperado = familia.ElementoDados(servico, operacao);
             if (mensagem.LocalName != esperado || mensagem.NamespaceURI != ns)
             {
                 return "A operacao " + operacao + " espera o elemento " + esperado + " {" + ns + "} no Body, nao "
@@ -344,15 +430,16 @@ namespace DrateVio.Stubs.Sefaz
             return null;
         }
 
-        private static void Responder(HttpResponse resposta, string soap, string ns, SefazFamilia familia, string operacao, SefazChamada chamada, XElement resultado)
+        private static void Responder(HttpResponse resposta, string soap, string ns, SefazFamilia familia, string[] servico, string operacao, SefazChamada chamada, XElement resultado)
         {
             Action<XmlWriter> cabecalho = null;
-            if (familia.Cabecalho != null && chamada.Cabecalho)
+            string nomeCabecalho = familia.CabecalhoDe(servico);
+            if (nomeCabecalho != null && chamada.Cabecalho)
             {
                 // SEFAZ answers with the header of the call.
                 cabecalho = delegate (XmlWriter escritor)
                 {
-                    escritor.WriteStartElement(familia.Cabecalho, ns);
+                    escritor.WriteStartElement(nomeCabecalho, ns);
                     if (chamada.CabecalhoCUF != null)
                     {
                         escritor.WriteElementString("cUF", ns, chamada.CabecalhoCUF);
@@ -366,9 +453,18 @@ namespace DrateVio.Stubs.Sefaz
             }
             byte[] bytes = Envelope(soap, cabecalho, delegate (XmlWriter escritor)
             {
-                escritor.WriteStartElement(familia.ElementoResultado(operacao), ns);
+                bool envolvido = familia.Envolvido(servico);
+                if (envolvido)
+                {
+                    escritor.WriteStartElement(operacao + "Response", ns);
+                }
+                escritor.WriteStartElement(familia.ElementoResultado(servico, operacao), ns);
                 resultado.WriteTo(escritor);
                 escritor.WriteEndElement();
+                if (envolvido)
+                {
+                    escritor.WriteEndElement();
+                }
             });
             Enviar(resposta, 200, soap, bytes);
         }
@@ -484,13 +580,22 @@ namespace DrateVio.Stubs.Sefaz
                 resposta.Charset = "utf-8";
                 StringBuilder texto = new StringBuilder();
                 texto.Append(servico[0]).Append(" (").Append(autorizador).Append(' ').Append(familia.Descricao).Append(", stand-in): SOAP 1.2, namespace ").Append(ns).Append('\n');
+                string nomeCabecalho = familia.CabecalhoDe(servico);
                 for (int i = 1; i < servico.Length; i++)
                 {
-                    texto.Append("  operacao ").Append(servico[i]).Append(", acao ").Append(ns).Append('/').Append(servico[i])
-                        .Append(", mensagem ").Append(familia.ElementoDados(servico[i])).Append(", resposta ").Append(familia.ElementoResultado(servico[i]));
-                    if (familia.Cabecalho != null)
+                    texto.Append("  operacao ").Append(servico[i]).Append(", acao ").Append(ns).Append('/').Append(servico[i]);
+                    if (familia.Envolvido(servico))
                     {
-                        texto.Append(", cabecalho ").Append(familia.Cabecalho).Append(" (cUF, versaoDados)");
+                        texto.Append(", mensagem ").Append(servico[i]).Append(" > ").Append(familia.Dados)
+                            .Append(", resposta ").Append(servico[i]).Append("Response > ").Append(familia.ElementoResultado(servico, servico[i]));
+                    }
+                    else
+                    {
+                        texto.Append(", mensagem ").Append(familia.ElementoDados(servico[i])).Append(", resposta ").Append(familia.ElementoResultado(servico, servico[i]));
+                    }
+                    if (nomeCabecalho != null)
+                    {
+                        texto.Append(", cabecalho ").Append(nomeCabecalho).Append(" (cUF, versaoDados)");
                     }
                     texto.Append('\n');
                 }
@@ -503,6 +608,8 @@ namespace DrateVio.Stubs.Sefaz
             XNamespace s12 = "http://schemas.xmlsoap.org/wsdl/soap12/";
             XNamespace xs = "http://www.w3.org/2001/XMLSchema";
             XNamespace tns = ns;
+            string cabecalhoWsdl = familia.CabecalhoDe(servico);
+            bool envolvidoWsdl = familia.Envolvido(servico);
             List<string> elementos = new List<string>();
             XElement schema = new XElement(xs + "schema", new XAttribute("elementFormDefault", "qualified"), new XAttribute("targetNamespace", tns.NamespaceName));
             Action<string> xmlMisto = delegate (string nome)
@@ -515,7 +622,21 @@ namespace DrateVio.Stubs.Sefaz
                             new XElement(xs + "sequence", new XElement(xs + "any")))));
                 }
             };
-            for (int i = 1; i < servico.Length; i++)
+            Func<string, XElement> misto = delegate (string nome)
+            {
+                return new XElement(xs + "element", new XAttribute("minOccurs", "0"), new XAttribute("maxOccurs", "1"), new XAttribute("name", nome),
+                    new XElement(xs + "complexType", new XAttribute("mixed", "true"),
+                        new XElement(xs + "sequence", new XElement(xs + "any"))));
+            };
+            for (int i = 1; i < servico.Length && envolvidoWsdl; i++)
+            {
+                // Wrapped: {operation} > nfeDadosMsg in, {operation}Response > {operation}Result out.
+                schema.Add(new XElement(xs + "element", new XAttribute("name", servico[i]),
+                        new XElement(xs + "complexType", new XElement(xs + "sequence", misto(familia.Dados)))),
+                    new XElement(xs + "element", new XAttribute("name", servico[i] + "Response"),
+                        new XElement(xs + "complexType", new XElement(xs + "sequence", misto(familia.ElementoResultado(servico, servico[i]))))));
+            }
+            for (int i = 1; i < servico.Length && !envolvidoWsdl; i++)
             {
                 string entrada = familia.ElementoDados(servico[i]);
                 if (entrada == familia.DadosZip)
@@ -530,12 +651,12 @@ namespace DrateVio.Stubs.Sefaz
                 {
                     xmlMisto(entrada);
                 }
-                xmlMisto(familia.ElementoResultado(servico[i]));
+                xmlMisto(familia.ElementoResultado(servico, servico[i]));
             }
-            if (familia.Cabecalho != null)
+            if (cabecalhoWsdl != null)
             {
-                schema.Add(new XElement(xs + "element", new XAttribute("name", familia.Cabecalho), new XAttribute("type", "tns:" + familia.Cabecalho)),
-                    new XElement(xs + "complexType", new XAttribute("name", familia.Cabecalho),
+                schema.Add(new XElement(xs + "element", new XAttribute("name", cabecalhoWsdl), new XAttribute("type", "tns:" + cabecalhoWsdl)),
+                    new XElement(xs + "complexType", new XAttribute("name", cabecalhoWsdl),
                         new XElement(xs + "sequence",
                             new XElement(xs + "element", new XAttribute("minOccurs", "0"), new XAttribute("maxOccurs", "1"), new XAttribute("name", "cUF"), new XAttribute("type", "xs:string")),
                             new XElement(xs + "element", new XAttribute("minOccurs", "0"), new XAttribute("maxOccurs", "1"), new XAttribute("name", "versaoDados"), new XAttribute("type", "xs:string"))),
@@ -546,10 +667,10 @@ namespace DrateVio.Stubs.Sefaz
                 new XAttribute(XNamespace.Xmlns + "xs", xs.NamespaceName), new XAttribute(XNamespace.Xmlns + "tns", tns.NamespaceName),
                 new XAttribute("targetNamespace", tns.NamespaceName),
                 new XElement(w + "types", schema));
-            if (familia.Cabecalho != null)
+            if (cabecalhoWsdl != null)
             {
-                definicoes.Add(new XElement(w + "message", new XAttribute("name", familia.Cabecalho),
-                    new XElement(w + "part", new XAttribute("name", familia.Cabecalho), new XAttribute("element", "tns:" + familia.Cabecalho))));
+                definicoes.Add(new XElement(w + "message", new XAttribute("name", cabecalhoWsdl),
+                    new XElement(w + "part", new XAttribute("name", cabecalhoWsdl), new XAttribute("element", "tns:" + cabecalhoWsdl))));
             }
             XElement portType = new XElement(w + "portType", new XAttribute("name", servico[0] + "Soap12"));
             XElement binding = new XElement(w + "binding", new XAttribute("name", servico[0] + "Soap12"), new XAttribute("type", "tns:" + servico[0] + "Soap12"),
@@ -557,21 +678,21 @@ namespace DrateVio.Stubs.Sefaz
             for (int i = 1; i < servico.Length; i++)
             {
                 string op = servico[i];
-                string entrada = familia.ElementoDados(op);
-                string saida = familia.ElementoResultado(op);
+                string entrada = envolvidoWsdl ? op : familia.ElementoDados(op);
+                string saida = envolvidoWsdl ? op + "Response" : familia.ElementoResultado(servico, op);
                 definicoes.Add(new XElement(w + "message", new XAttribute("name", op + "Soap12In"),
-                    new XElement(w + "part", new XAttribute("name", entrada), new XAttribute("element", "tns:" + entrada))));
+                    new XElement(w + "part", new XAttribute("name", envolvidoWsdl ? "parameters" : entrada), new XAttribute("element", "tns:" + entrada))));
                 definicoes.Add(new XElement(w + "message", new XAttribute("name", op + "Soap12Out"),
-                    new XElement(w + "part", new XAttribute("name", op + "Result"), new XAttribute("element", "tns:" + saida))));
+                    new XElement(w + "part", new XAttribute("name", envolvidoWsdl ? "parameters" : op + "Result"), new XAttribute("element", "tns:" + saida))));
                 portType.Add(new XElement(w + "operation", new XAttribute("name", op),
                     new XElement(w + "input", new XAttribute("message", "tns:" + op + "Soap12In")),
                     new XElement(w + "output", new XAttribute("message", "tns:" + op + "Soap12Out"))));
                 XElement corpoEntrada = new XElement(w + "input", new XElement(s12 + "body", new XAttribute("use", "literal")));
                 XElement corpoSaida = new XElement(w + "output", new XElement(s12 + "body", new XAttribute("use", "literal")));
-                if (familia.Cabecalho != null)
+                if (cabecalhoWsdl != null)
                 {
-                    corpoEntrada.Add(new XElement(s12 + "header", new XAttribute("message", "tns:" + familia.Cabecalho), new XAttribute("part", familia.Cabecalho), new XAttribute("use", "literal")));
-                    corpoSaida.Add(new XElement(s12 + "header", new XAttribute("message", "tns:" + familia.Cabecalho), new XAttribute("part", familia.Cabecalho), new XAttribute("use", "literal")));
+                    corpoEntrada.Add(new XElement(s12 + "header", new XAttribute("message", "tns:" + cabecalhoWsdl), new XAttribute("part", cabecalhoWsdl), new XAttribute("use", "literal")));
+                    corpoSaida.Add(new XElement(s12 + "header", new XAttribute("message", "tns:" + cabecalhoWsdl), new XAttribute("part", cabecalhoWsdl), new XAttribute("use", "literal")));
                 }
                 binding.Add(new XElement(w + "operation", new XAttribute("name", op),
                     new XElement(s12 + "operation", new XAttribute("soapAction", tns.NamespaceName + "/" + op), new XAttribute("style", "document")),

@@ -7,6 +7,9 @@
 //   NFeStatusServico4      consStatServ -> retConsStatServ 107
 //   NFeInutilizacao4       inutNFe      -> retInutNFe      102 / 563 / 256 / 241 / ...
 //   NFeRecepcaoEvento4     envEvento    -> retEnvEvento    128 + retEvento 135 / 573 / 222 / 217 / ...
+// The event logic (RecepcaoEvento, ProcessarEvento) takes the event types of its service (SefazServicoEventoNFe):
+// NFeRecepcaoEvento4 the emitter's cancellation and correction letter; the pre-4.00 RecepcaoEvento at the state
+// and at the Ambiente Nacional (the recipient's manifestation) hand their lots here too (SefazRecepcaoEvento).
 // Texts are SEFAZ's, without accents, as the national environment writes them. The same services answer under
 // the virtual contingency addresses (/SVC-AN/NFe/, /SVC-RS/NFe/) from the same records; verAplic names the
 // authoriser that served the call (SEFAZ_STANDIN_4.00, SVC-AN_STANDIN_4.00, SVC-RS_STANDIN_4.00) and so does the
@@ -17,6 +20,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -34,7 +38,11 @@ namespace DrateVio.Stubs.Sefaz
         /// <summary>verAplic of the answers: the authoriser that served the call, and the layout version.</summary>
         public static string VerAplic
         {
-            get { return (chamada ?? new SefazChamada(null)).VerAplic(Versao); }
+            get
+            {
+                SefazChamada c = chamada ?? new SefazChamada(null);
+                return c.VerAplic(c.VersaoServico ?? Versao);
+            }
         }
 
         /// <summary>The type digit of the authoriser in the receipts and protocols it issues.</summary>
@@ -112,7 +120,9 @@ namespace DrateVio.Stubs.Sefaz
                 case "NFeInutilizacao4":
                     return Inutilizacao(documento);
                 case "NFeRecepcaoEvento4":
-                    return RecepcaoEvento(documento);
+                    return RecepcaoEvento(documento, EventosNFe4);
+                case "RecepcaoEvento":
+                    return SefazRecepcaoEvento.Atender(documento, chamada);
             }
             throw new ArgumentException("Servico desconhecido: " + servico);
         }
@@ -747,8 +757,51 @@ namespace DrateVio.Stubs.Sefaz
         }
 
         // =====================================================================================
-        // NFeRecepcaoEvento4: envEvento -> retEnvEvento
+        // NFeRecepcaoEvento4 (and the pre-4.00 RecepcaoEvento, SefazRecepcaoEvento): envEvento -> retEnvEvento
         // =====================================================================================
+
+        /// <summary>The cancellation (110111): nProt of the NF-e and xJust; only the emitter, nSeqEvento 1.</summary>
+        public static readonly SefazTipoEventoNFe Cancelamento = new SefazTipoEventoNFe
+        {
+            TpEvento = "110111", DescEvento = new[] { "Cancelamento" }, XEvento = "Cancelamento registrado",
+            SequenciaMaxima = 1, SequenciaTexto = "cancelamento: nSeqEvento 1",
+            EsquemaTexto = "detEvento do cancelamento: versao 1.00, descEvento Cancelamento, nProt de 15 digitos, xJust de 15 a 255 caracteres",
+            Esquema = delegate (XmlElement detEvento)
+            {
+                string xJust = SefazValidacao.Texto(detEvento, "xJust");
+                return SefazValidacao.Digitos(SefazValidacao.Texto(detEvento, "nProt"), 15, 15)
+                    && xJust != null && xJust.Trim().Length >= 15 && xJust.Length <= 255;
+            },
+            Regras = delegate (XmlElement detEvento, XElement registro)
+            {
+                if (SefazValidacao.Texto(detEvento, "nProt") != (string)registro.Attribute("nProt"))
+                {
+                    return SefazDFe.Rejeicao(222, "Rejeicao: Protocolo de Autorizacao de Uso difere do cadastrado");
+                }
+                return null;
+            },
+        };
+
+        /// <summary>The correction letter (110110): xCorrecao and xCondUso; only the emitter, up to 20 in sequence.</summary>
+        public static readonly SefazTipoEventoNFe CartaCorrecao = new SefazTipoEventoNFe
+        {
+            TpEvento = "110110", DescEvento = new[] { "Carta de Correcao", "Carta de Correção" }, XEvento = "Carta de Correcao registrada",
+            SequenciaMaxima = 20, SequenciaTexto = "carta de correcao: ate 20",
+            EsquemaTexto = "detEvento da carta de correcao: versao 1.00, descEvento Carta de Correcao, xCorrecao de 15 a 1000 caracteres, xCondUso",
+            Esquema = delegate (XmlElement detEvento)
+            {
+                string xCorrecao = SefazValidacao.Texto(detEvento, "xCorrecao");
+                return xCorrecao != null && xCorrecao.Trim().Length >= 15 && xCorrecao.Length <= 1000
+                    && SefazValidacao.Texto(detEvento, "xCondUso") != null;
+            },
+        };
+
+        /// <summary>What NFeRecepcaoEvento4 registers: the emitter's cancellation and correction letter.</summary>
+        public static readonly SefazServicoEventoNFe EventosNFe4 = new SefazServicoEventoNFe
+        {
+            Tipos = new[] { Cancelamento, CartaCorrecao },
+            Descricao = "este servico registra 110111 Cancelamento e 110110 Carta de Correcao",
+        };
 
         private static XElement RetEnvEvento(string idLote, string tpAmb, string cOrgao, int cStat, string xMotivo, IEnumerable<XElement> retornos)
         {
@@ -762,7 +815,23 @@ namespace DrateVio.Stubs.Sefaz
                 retornos);
         }
 
-        private static XElement RecepcaoEvento(XmlDocument documento)
+        /// <summary>
+        /// A retEnvEvento that rejects the whole lot (a check of the call, such as the SOAP header), with the
+        /// lot's idLote, tpAmb and cOrgao as far as they can be read.
+        /// </summary>
+        public static XElement RejeitarLoteEvento(XmlDocument documento, int cStat, string xMotivo)
+        {
+            XmlElement envEvento = documento == null ? null : documento.DocumentElement;
+            List<XmlElement> eventos = SefazValidacao.Filhos(envEvento, "evento");
+            XmlElement primeiro = SefazValidacao.Filho(eventos.Count > 0 ? eventos[0] : null, "infEvento");
+            string cOrgao = SefazValidacao.Texto(primeiro, "cOrgao");
+            string idLote = SefazValidacao.Texto(envEvento, "idLote");
+            return RetEnvEvento(SefazValidacao.Digitos(idLote, 1, 15) ? idLote : null, Ambiente(SefazValidacao.Texto(primeiro, "tpAmb"), documento),
+                SefazValidacao.Digitos(cOrgao, 2, 2) ? cOrgao : null, cStat, xMotivo, null);
+        }
+
+        /// <summary>envEvento -> retEnvEvento: each event of the lot checked and, when it can be, registered with the rules of <paramref name="servico"/>.</summary>
+        public static XElement RecepcaoEvento(XmlDocument documento, SefazServicoEventoNFe servico)
         {
             XmlElement envEvento = documento == null ? null : documento.DocumentElement;
             List<XmlElement> eventos = SefazValidacao.Filhos(envEvento, "evento");
@@ -799,14 +868,14 @@ namespace DrateVio.Stubs.Sefaz
                 List<XElement> retornos = new List<XElement>();
                 foreach (XmlElement evento in eventos)
                 {
-                    retornos.Add(ProcessarEvento(evento, tpAmb));
+                    retornos.Add(ProcessarEvento(evento, tpAmb, servico));
                 }
                 return RetEnvEvento(idLote, tpAmb, cOrgao, 128, "Lote de Evento Processado", retornos);
             });
         }
 
         private static XElement RetEvento(string tpAmb, string cOrgao, int cStat, string xMotivo, string chNFe, string tpEvento,
-            string xEvento, string nSeqEvento, string dhRegEvento, string nProt)
+            string xEvento, string nSeqEvento, XElement destinatario, string dhRegEvento, string nProt)
         {
             return E("retEvento", new XAttribute("versao", VersaoEvento),
                 E("infEvento", nProt == null ? null : new XAttribute("Id", "ID" + nProt),
@@ -819,12 +888,24 @@ namespace DrateVio.Stubs.Sefaz
                     Opcional("tpEvento", tpEvento),
                     Opcional("xEvento", xEvento),
                     Opcional("nSeqEvento", nSeqEvento),
+                    destinatario,
                     E("dhRegEvento", dhRegEvento),
                     Opcional("nProt", nProt)));
         }
 
-        /// <summary>Checks one event and, when it can be registered, records it (cancellation, CC-e).</summary>
-        private static XElement ProcessarEvento(XmlElement evento, string tpAmbLote)
+        /// <summary>The recipient of an authorised NF-e (its registro): dest/CNPJ or dest/CPF, or null when it has neither.</summary>
+        public static XElement Destinatario(XElement registro)
+        {
+            XElement dest = registro == null ? null : registro.Elements(N + "nfeProc").Elements(N + "NFe").Elements(N + "infNFe").Elements(N + "dest").FirstOrDefault();
+            if (dest == null)
+            {
+                return null;
+            }
+            return dest.Element(N + "CNPJ") ?? dest.Element(N + "CPF");
+        }
+
+        /// <summary>Checks one event and, when it can be registered, records it (the types of <paramref name="servico"/>).</summary>
+        private static XElement ProcessarEvento(XmlElement evento, string tpAmbLote, SefazServicoEventoNFe servico)
         {
             string dh = SefazValidacao.Agora();
             XmlElement infEvento = SefazValidacao.Filho(evento, "infEvento");
@@ -842,12 +923,12 @@ namespace DrateVio.Stubs.Sefaz
             string tipo = SefazValidacao.Digitos(tpEvento, 6, 6) ? tpEvento : null;
             string seq = SefazValidacao.Digitos(nSeqEvento, 1, 2) ? nSeqEvento : null;
             string orgao = SefazValidacao.Digitos(cOrgao, 2, 2) ? cOrgao : null;
-            string xEvento = tipo == "110111" ? "Cancelamento registrado" : tipo == "110110" ? "Carta de Correcao registrada" : null;
+            SefazTipoEventoNFe tipoEvento = servico.Tipo(tipo);
             const string falha = "Rejeicao: Falha no schema XML";
 
             Func<int, string, XElement> rejeicao = delegate (int cStat, string xMotivo)
             {
-                return RetEvento(tpAmbLote, orgao, cStat, xMotivo, chave, tipo, null, seq, dh, null);
+                return RetEvento(tpAmbLote, orgao, cStat, xMotivo, chave, tipo, null, seq, null, dh, null);
             };
 
             if (evento.GetAttribute("versao") != VersaoEvento)
@@ -893,41 +974,26 @@ namespace DrateVio.Stubs.Sefaz
             {
                 return rejeicao(236, "Rejeicao: Chave de Acesso com digito verificador invalido");
             }
-            if (xEvento == null)
+            string orgaoEsperado = servico.Orgao == null ? null : servico.Orgao(chave);
+            if (orgaoEsperado != null && orgao != orgaoEsperado)
             {
-                return rejeicao(491, "Rejeicao: O tpEvento informado invalido [este servico registra 110111 Cancelamento e 110110 Carta de Correcao]");
+                return rejeicao(250, "Rejeicao: UF diverge da UF autorizadora [cOrgao " + orgao + "; este servico recebe eventos do orgao " + orgaoEsperado + "]");
+            }
+            if (tipoEvento == null)
+            {
+                return rejeicao(491, "Rejeicao: O tpEvento informado invalido [" + servico.Descricao + "]");
             }
             string descEvento = SefazValidacao.Texto(detEvento, "descEvento");
-            if (tipo == "110111")
+            if (detEvento.GetAttribute("versao") != VersaoEvento || Array.IndexOf(tipoEvento.DescEvento, descEvento) < 0 || !tipoEvento.Esquema(detEvento))
             {
-                string nProtDet = SefazValidacao.Texto(detEvento, "nProt");
-                string xJust = SefazValidacao.Texto(detEvento, "xJust");
-                if (detEvento.GetAttribute("versao") != VersaoEvento || descEvento != "Cancelamento" || !SefazValidacao.Digitos(nProtDet, 15, 15)
-                    || xJust == null || xJust.Trim().Length < 15 || xJust.Length > 255)
-                {
-                    return rejeicao(493, "Rejeicao: Evento nao atende o Schema XML especifico [detEvento do cancelamento: versao 1.00, descEvento Cancelamento, nProt de 15 digitos, xJust de 15 a 255 caracteres]");
-                }
-                if (seq != "1")
-                {
-                    return rejeicao(594, "Rejeicao: O numero de sequencia do evento informado e maior que o permitido [cancelamento: nSeqEvento 1]");
-                }
+                return rejeicao(493, "Rejeicao: Evento nao atende o Schema XML especifico [" + tipoEvento.EsquemaTexto + "]");
             }
-            else
+            if (int.Parse(seq, CultureInfo.InvariantCulture) > tipoEvento.SequenciaMaxima)
             {
-                string xCorrecao = SefazValidacao.Texto(detEvento, "xCorrecao");
-                if (detEvento.GetAttribute("versao") != VersaoEvento || (descEvento != "Carta de Correcao" && descEvento != "Carta de Correção")
-                    || xCorrecao == null || xCorrecao.Trim().Length < 15 || xCorrecao.Length > 1000
-                    || SefazValidacao.Texto(detEvento, "xCondUso") == null)
-                {
-                    return rejeicao(493, "Rejeicao: Evento nao atende o Schema XML especifico [detEvento da carta de correcao: versao 1.00, descEvento Carta de Correcao, xCorrecao de 15 a 1000 caracteres, xCondUso]");
-                }
-                if (int.Parse(seq, CultureInfo.InvariantCulture) > 20)
-                {
-                    return rejeicao(594, "Rejeicao: O numero de sequencia do evento informado e maior que o permitido [carta de correcao: ate 20]");
-                }
+                return rejeicao(594, "Rejeicao: O numero de sequencia do evento informado e maior que o permitido [" + tipoEvento.SequenciaTexto + "]");
             }
             string autor = cnpj ?? "000" + cpf;
-            if (autor != chave.Substring(6, 14))
+            if (!tipoEvento.DoDestinatario && autor != chave.Substring(6, 14))
             {
                 return rejeicao(574, "Rejeicao: O autor do evento diverge do emissor da NF-e");
             }
@@ -937,6 +1003,15 @@ namespace DrateVio.Stubs.Sefaz
             if (registro == null)
             {
                 return rejeicao(217, "Rejeicao: NF-e nao consta na base de dados da SEFAZ");
+            }
+            XElement destinatario = Destinatario(registro);
+            if (tipoEvento.DoDestinatario)
+            {
+                string documentoAutor = cnpj != null ? "CNPJ" + cnpj : "CPF" + cpf;
+                if (destinatario == null || documentoAutor != destinatario.Name.LocalName + destinatario.Value)
+                {
+                    return rejeicao(575, "Rejeicao: O autor do evento diverge do destinatario da NF-e");
+                }
             }
             List<XElement> anteriores = SefazRegistros.Eventos(tpAmb, chave);
             foreach (XElement anterior in anteriores)
@@ -953,24 +1028,68 @@ namespace DrateVio.Stubs.Sefaz
                     return rejeicao(580, "Rejeicao: O evento exige uma NF-e autorizada [NF-e cancelada]");
                 }
             }
-            if (tipo == "110111")
+            if (tipoEvento.Regras != null)
             {
-                string nProtNFe = (string)registro.Attribute("nProt");
-                if (SefazValidacao.Texto(detEvento, "nProt") != nProtNFe)
+                Verificacao regra = tipoEvento.Regras(detEvento, registro);
+                if (regra != null && !regra.Ok)
                 {
-                    return rejeicao(222, "Rejeicao: Protocolo de Autorizacao de Uso difere do cadastrado");
+                    return rejeicao(regra.CStat, regra.XMotivo);
                 }
             }
 
-            string nProt = SefazRegistros.NovoProtocolo(tpAmb, chave.Substring(0, 2), TipoAutorizador);
-            XElement retEvento = RetEvento(tpAmb, orgao, 135, "Evento registrado e vinculado a NF-e", chave, tipo, xEvento, seq, dh, nProt);
+            // The Ambiente Nacional registers with its own code (91); a state with the state of the key.
+            string nProt = SefazRegistros.NovoProtocolo(tpAmb, chamada != null && chamada.Nacional ? "91" : chave.Substring(0, 2), TipoAutorizador);
+            XElement cnpjDest = destinatario == null ? null : E(destinatario.Name.LocalName + "Dest", destinatario.Value);
+            XElement retEvento = RetEvento(tpAmb, orgao, 135, "Evento registrado e vinculado a NF-e", chave, tipo, tipoEvento.XEvento, seq, cnpjDest, dh, nProt);
             SefazRegistros.Gravar(Path.Combine(SefazRegistros.PastaEventos(tpAmb, chave), tipo + "-" + seq.PadLeft(2, '0') + ".xml"),
                 new XElement("registro",
                     new XAttribute("Id", id), new XAttribute("tpEvento", tipo), new XAttribute("nSeqEvento", seq),
-                    new XAttribute("nProt", nProt), new XAttribute("dhRegEvento", dh),
+                    new XAttribute("nProt", nProt), new XAttribute("dhRegEvento", dh), new XAttribute("autor", cnpj ?? cpf),
                     E("procEventoNFe", new XAttribute("versao", VersaoEvento),
                         XElement.Parse(evento.OuterXml, LoadOptions.PreserveWhitespace), retEvento)));
             return retEvento;
+        }
+    }
+
+    /// <summary>An NF-e event type that a service registers: its texts, its author and the rules of its detail.</summary>
+    public class SefazTipoEventoNFe
+    {
+        public string TpEvento;
+        /// <summary>The descEvento the detail must carry (without accents, and as the layout writes it).</summary>
+        public string[] DescEvento;
+        /// <summary>The xEvento SEFAZ answers with.</summary>
+        public string XEvento;
+        /// <summary>The largest nSeqEvento the event takes, and how the rejection 594 names it.</summary>
+        public int SequenciaMaxima = 1;
+        public string SequenciaTexto;
+        /// <summary>The author is the NF-e's recipient (else rejection 575); otherwise its emitter (else 574).</summary>
+        public bool DoDestinatario;
+        /// <summary>Whether detEvento holds what the event's schema asks (besides versao and descEvento); else 493 naming EsquemaTexto.</summary>
+        public Func<XmlElement, bool> Esquema;
+        public string EsquemaTexto;
+        /// <summary>The event's own rules on the authorised NF-e (its registro) after the common ones; null or Ok when they pass.</summary>
+        public Func<XmlElement, XElement, Verificacao> Regras;
+    }
+
+    /// <summary>An event service: the event types it registers and the body that receives them.</summary>
+    public class SefazServicoEventoNFe
+    {
+        public SefazTipoEventoNFe[] Tipos;
+        /// <summary>What the service registers, in the text of the rejection 491.</summary>
+        public string Descricao;
+        /// <summary>The cOrgao the events must name, from the key (else rejection 250); null when not checked.</summary>
+        public Func<string, string> Orgao;
+
+        public SefazTipoEventoNFe Tipo(string tpEvento)
+        {
+            foreach (SefazTipoEventoNFe tipo in Tipos)
+            {
+                if (tipo.TpEvento == tpEvento)
+                {
+                    return tipo;
+                }
+            }
+            return null;
         }
     }
 }

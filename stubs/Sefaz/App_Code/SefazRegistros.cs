@@ -1,4 +1,4 @@
-// Stand-in for SEFAZ's NF-e 4.00, CT-e 3.00 and MDF-e 3.00 web services: the records that SEFAZ keeps of
+// Stand-in for SEFAZ's NF-e 4.00, CT-e 3.00 and MDF-e 3.00 web services (and the Ambiente Nacional's): the records that SEFAZ keeps of
 // what it was sent (the "base de dados da SEFAZ"). Everything is a file under App_Data/ of the application,
 // one folder per environment (tpAmb1 = producao, tpAmb2 = homologacao, as SEFAZ runs them apart):
 //   contadores/nRec.txt, nProt.txt      the last receipt and protocol sequence numbers (of every layout)
@@ -7,7 +7,11 @@
 //   lotes/{nRec}.xml                    a lot it received: its protNFe, one per NF-e, in the lot's order
 //   nfe/{chNFe}.xml                     an authorised NF-e: nfeProc (the NFe as signed + its protNFe)
 //   inutilizacoes/{Id}.xml              a voided range: procInutNFe (inutNFe as signed + retInutNFe)
-//   eventos/{chNFe}/{tpEvento}-{nSeq}.xml  a registered event: procEventoNFe (evento + retEvento)
+//   eventos/{chNFe}/{tpEvento}-{nSeq}.xml  a registered event: procEventoNFe (evento + retEvento), the emitter's
+//                                       and the recipient's manifestation registered by the Ambiente Nacional
+//   distribuicao/D-{CNPJ|CPF}{n}.txt, E-...  the NSU of the Ambiente Nacional (SefazAN): the keys of a recipient's
+//                                       (D) or emitter's (E) NF-e, one a line, NSU = line number; indexadas.txt the
+//                                       keys already given their NSU
 // CT-e and MDF-e, each under its folder CTe/ or MDFe/:
 //   lotes/{nRec}.xml                    a lot it received: its protCTe / protMDFe, in the lot's order
 //   documentos/{chave}.xml              an authorised document: cteProc / mdfeProc (as signed + its protocol)
