@@ -63,6 +63,8 @@ namespace DrateVio.Tests
                                   " WHERE codigoservico = 7 AND nomeparametro IN ('XMLDistribuicao_Salvar', 'XMLDistribuicao_Caminho')", pasta);
                 try
                 {
+                    // The receipt is looked up in the group's lots; a new checkout's stand-in gives its receipts anew.
+                    c.ExecuteNonQuery("UPDATE documentoeletronicolote SET numeroreciboentrega = NULL WHERE grupo = @p0", Grupo);
                     long lote = NovoNumero();
                     int[] numeros = LoteCTe(c, lote, 1, Remetente, Remetente);
 
