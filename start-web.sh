@@ -14,6 +14,9 @@
 #                        (Ambiente Nacional: the NF-e recipient's query, download, distribution and manifestation);
 #                        the same NF-e services under SVC-AN/NFe/ and SVC-RS/NFe/, the same CT-e services under
 #                        SVC-SP/CTe/ and SVC-RS/CTe/ (virtual contingency)
+#   /EFrete           -> stubs/EFrete/                      eFrete stand-in (records in stubs/EFrete/App_Data):
+#                        PefService.asmx, LogonService.asmx, MotoristasService.asmx, ProprietariosService.asmx,
+#                        VeiculosService.asmx
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
 # listens on 127.0.0.1:8080 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
@@ -25,13 +28,14 @@ repo="$(cd "$(dirname "$0")" && pwd)"
 run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
-apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz")
-vpaths=("/" "/Services/WebRPT" "/Sefaz")
-# Applications that get the program's assemblies in bin/ (the SEFAZ stand-in uses the framework's only).
+apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete")
+vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete")
+# Applications that get the program's assemblies in bin/ (the SEFAZ and eFrete stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
 urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/CTe/CteStatusServico.asmx?wsdl"
-      "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/AN/NFeDistribuicaoDFe.asmx?wsdl")
+      "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/AN/NFeDistribuicaoDFe.asmx?wsdl"
+      "http://127.0.0.1:8080/EFrete/PefService.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -126,4 +130,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx); logs in $run/logs"

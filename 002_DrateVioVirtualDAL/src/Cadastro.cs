@@ -20,7 +20,13 @@ namespace DrateVio.Virtual.DAL
         /// </summary>
         public Types.Cadastro SelectFavorecidoPEF(string pCnpjCpf)
         {
-            return Select<Types.Cadastro>(ComandoSql.Where.Format("codigo", "varchar", ComandoSql.OperadorRelacional.Igual, pCnpjCpf));
+            return Select(pCnpjCpf);
+        }
+
+        /// <summary>The party with the code; with no row it comes back new, with HasRow false.</summary>
+        public new Types.Cadastro Select(string pCodigo)
+        {
+            return Select<Types.Cadastro>(ComandoSql.Where.Format("codigo", "varchar", ComandoSql.OperadorRelacional.Igual, pCodigo));
         }
     }
 }

@@ -107,6 +107,12 @@ namespace DrateVio.Virtual.DAL
         /// Marks the payment cancelled with the current local time; dtcancelamento is what
         /// porDocumentoImpressao and marcaComoImpresso use to skip cancelled payments.
         /// </summary>
+        /// <summary>Records that the contract as it stands was sent to its administrator (dttransmissao now).</summary>
+        public void RegistraTransmissao(int pGrupo, int pEmpresa, long pSequenciaPEF)
+        {
+            ExecuteNonQuery("UPDATE pagamentoeletronicofrete SET dttransmissao = now() WHERE grupo = @p0 AND empresa = @p1 AND sequencia = @p2", pGrupo, pEmpresa, pSequenciaPEF);
+        }
+
         public void Cancelar(int pGrupo, int pEmpresa, long pSequenciaPEF, string pSituacaoAdministradora, string pMotivoCancelamento)
         {
             StringBuilder x = new StringBuilder();

@@ -16,6 +16,16 @@ namespace DrateVio.Virtual.Types {
         
         private int _Empresa;
         
+        private int _AmbienteEmissao;
+        
+        private string _NumeroSerialCertificadoDigital;
+        
+        private string _LoginId;
+        
+        private string _LoginUsuario;
+        
+        private string _LoginSenha;
+        
         private string _Versao;
         
 
@@ -47,6 +57,36 @@ namespace DrateVio.Virtual.Types {
         public string Versao {
             get { return _Versao; }
             set { OnPropertyChanging("Versao", _Versao, value); _Versao = value; OnPropertyChanged("Versao"); }
+        }
+
+        [AtributoCampo(NomeCampo="ambienteemissao", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int AmbienteEmissao {
+            get { return _AmbienteEmissao; }
+            set { OnPropertyChanging("AmbienteEmissao", _AmbienteEmissao, value); _AmbienteEmissao = value; OnPropertyChanged("AmbienteEmissao"); }
+        }
+
+        [AtributoCampo(NomeCampo="numeroserialcertificadodigital", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NumeroSerialCertificadoDigital {
+            get { return _NumeroSerialCertificadoDigital; }
+            set { OnPropertyChanging("NumeroSerialCertificadoDigital", _NumeroSerialCertificadoDigital, value); _NumeroSerialCertificadoDigital = value; OnPropertyChanged("NumeroSerialCertificadoDigital"); }
+        }
+
+        [AtributoCampo(NomeCampo="loginid", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string LoginId {
+            get { return _LoginId; }
+            set { OnPropertyChanging("LoginId", _LoginId, value); _LoginId = value; OnPropertyChanged("LoginId"); }
+        }
+
+        [AtributoCampo(NomeCampo="loginusuario", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string LoginUsuario {
+            get { return _LoginUsuario; }
+            set { OnPropertyChanging("LoginUsuario", _LoginUsuario, value); _LoginUsuario = value; OnPropertyChanged("LoginUsuario"); }
+        }
+
+        [AtributoCampo(NomeCampo="loginsenha", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string LoginSenha {
+            get { return _LoginSenha; }
+            set { OnPropertyChanging("LoginSenha", _LoginSenha, value); _LoginSenha = value; OnPropertyChanged("LoginSenha"); }
         }
     }
 }

@@ -31,6 +31,26 @@ namespace DrateVio.Virtual.Types {
         
         private string _CelularSemDdd;
         
+        private string _Endereco;
+        
+        private global::System.Nullable<int> _Numero;
+        
+        private string _Complemento;
+        
+        private string _Bairro;
+        
+        private global::System.Nullable<int> _Cep;
+        
+        private string _DddFax;
+        
+        private string _FaxSemDdd;
+        
+        private string _Email;
+        
+        private global::System.Nullable<System.DateTime> _DtNascimento;
+        
+        private string _NumeroRntrc;
+        
         private string _DddCelular;
 
         [AtributoCampo(NomeCampo="codigo", TipoSql="varchar", TamanhoSql=20, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.String)]
@@ -105,6 +125,66 @@ namespace DrateVio.Virtual.Types {
         public string DddCelular {
             get { return _DddCelular; }
             set { OnPropertyChanging("DddCelular", _DddCelular, value); _DddCelular = value; OnPropertyChanged("DddCelular"); }
+        }
+
+        [AtributoCampo(NomeCampo="endereco", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Endereco {
+            get { return _Endereco; }
+            set { OnPropertyChanging("Endereco", _Endereco, value); _Endereco = value; OnPropertyChanged("Endereco"); }
+        }
+
+        [AtributoCampo(NomeCampo="numero", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> Numero {
+            get { return _Numero; }
+            set { OnPropertyChanging("Numero", _Numero, value); _Numero = value; OnPropertyChanged("Numero"); }
+        }
+
+        [AtributoCampo(NomeCampo="complemento", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Complemento {
+            get { return _Complemento; }
+            set { OnPropertyChanging("Complemento", _Complemento, value); _Complemento = value; OnPropertyChanged("Complemento"); }
+        }
+
+        [AtributoCampo(NomeCampo="bairro", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Bairro {
+            get { return _Bairro; }
+            set { OnPropertyChanging("Bairro", _Bairro, value); _Bairro = value; OnPropertyChanged("Bairro"); }
+        }
+
+        [AtributoCampo(NomeCampo="cep", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> Cep {
+            get { return _Cep; }
+            set { OnPropertyChanging("Cep", _Cep, value); _Cep = value; OnPropertyChanged("Cep"); }
+        }
+
+        [AtributoCampo(NomeCampo="dddfax", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string DddFax {
+            get { return _DddFax; }
+            set { OnPropertyChanging("DddFax", _DddFax, value); _DddFax = value; OnPropertyChanged("DddFax"); }
+        }
+
+        [AtributoCampo(NomeCampo="faxsemddd", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string FaxSemDdd {
+            get { return _FaxSemDdd; }
+            set { OnPropertyChanging("FaxSemDdd", _FaxSemDdd, value); _FaxSemDdd = value; OnPropertyChanged("FaxSemDdd"); }
+        }
+
+        [AtributoCampo(NomeCampo="email", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Email {
+            get { return _Email; }
+            set { OnPropertyChanging("Email", _Email, value); _Email = value; OnPropertyChanged("Email"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtnascimento", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public global::System.Nullable<System.DateTime> DtNascimento {
+            get { return _DtNascimento; }
+            set { OnPropertyChanging("DtNascimento", _DtNascimento, value); _DtNascimento = value; OnPropertyChanged("DtNascimento"); }
+        }
+
+        [AtributoCampo(NomeCampo="numerorntrc", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NumeroRntrc {
+            get { return _NumeroRntrc; }
+            set { OnPropertyChanging("NumeroRntrc", _NumeroRntrc, value); _NumeroRntrc = value; OnPropertyChanged("NumeroRntrc"); }
         }
     }
 }

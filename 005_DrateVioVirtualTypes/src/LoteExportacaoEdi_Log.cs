@@ -20,6 +20,10 @@ namespace DrateVio.Virtual.Types {
         
         private int _SequenciaLog;
         
+        private string _Descricao;
+        
+        private string _Complemento;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -49,6 +53,20 @@ namespace DrateVio.Virtual.Types {
         public string Mensagem {
             get { return _Mensagem; }
             set { OnPropertyChanging("Mensagem", _Mensagem, value); _Mensagem = value; OnPropertyChanged("Mensagem"); }
+        }
+
+        /// <summary>What the export found wrong (a missing datum), without its detail.</summary>
+        [AtributoCampo(NomeCampo="descricao", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Descricao {
+            get { return _Descricao; }
+            set { OnPropertyChanging("Descricao", _Descricao, value); _Descricao = value; OnPropertyChanged("Descricao"); }
+        }
+
+        /// <summary>The detail of the description: which record or value it is about.</summary>
+        [AtributoCampo(NomeCampo="complemento", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Complemento {
+            get { return _Complemento; }
+            set { OnPropertyChanging("Complemento", _Complemento, value); _Complemento = value; OnPropertyChanged("Complemento"); }
         }
     }
 }

@@ -11,6 +11,8 @@ namespace DrateVio.Virtual.Types {
         
         private string _MarcaVeiculo;
         
+        private string _Descricao;
+        
         private string _Codigo;
         
 
@@ -24,6 +26,12 @@ namespace DrateVio.Virtual.Types {
         public string Codigo {
             get { return _Codigo; }
             set { OnPropertyChanging("Codigo", _Codigo, value); _Codigo = value; OnPropertyChanged("Codigo"); }
+        }
+
+        [AtributoCampo(NomeCampo="descricao", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Descricao {
+            get { return _Descricao; }
+            set { OnPropertyChanging("Descricao", _Descricao, value); _Descricao = value; OnPropertyChanged("Descricao"); }
         }
     }
 }

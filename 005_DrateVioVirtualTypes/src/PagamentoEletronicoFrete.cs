@@ -44,6 +44,14 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _PefImpressaAutomatica;
         
+        private int _Viagem;
+        
+        private string _NumeroProtocoloAbertura;
+        
+        private string _NumeroProtocoloEncerramento;
+        
+        private string _NumeroProtocoloCancelamento;
+        
         private global::System.Nullable<int> _Integracao;
         
 
@@ -169,6 +177,30 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> Integracao {
             get { return _Integracao; }
             set { OnPropertyChanging("Integracao", _Integracao, value); _Integracao = value; OnPropertyChanged("Integracao"); }
+        }
+
+        [AtributoCampo(NomeCampo="viagem", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Viagem {
+            get { return _Viagem; }
+            set { OnPropertyChanging("Viagem", _Viagem, value); _Viagem = value; OnPropertyChanged("Viagem"); }
+        }
+
+        [AtributoCampo(NomeCampo="numeroprotocoloabertura", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NumeroProtocoloAbertura {
+            get { return _NumeroProtocoloAbertura; }
+            set { OnPropertyChanging("NumeroProtocoloAbertura", _NumeroProtocoloAbertura, value); _NumeroProtocoloAbertura = value; OnPropertyChanged("NumeroProtocoloAbertura"); }
+        }
+
+        [AtributoCampo(NomeCampo="numeroprotocoloencerramento", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NumeroProtocoloEncerramento {
+            get { return _NumeroProtocoloEncerramento; }
+            set { OnPropertyChanging("NumeroProtocoloEncerramento", _NumeroProtocoloEncerramento, value); _NumeroProtocoloEncerramento = value; OnPropertyChanged("NumeroProtocoloEncerramento"); }
+        }
+
+        [AtributoCampo(NomeCampo="numeroprotocolocancelamento", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string NumeroProtocoloCancelamento {
+            get { return _NumeroProtocoloCancelamento; }
+            set { OnPropertyChanging("NumeroProtocoloCancelamento", _NumeroProtocoloCancelamento, value); _NumeroProtocoloCancelamento = value; OnPropertyChanged("NumeroProtocoloCancelamento"); }
         }
     }
 }

@@ -20,6 +20,12 @@ namespace DrateVio.Virtual.Types {
         
         private int _Operacao;
         
+        private int _AdministradoraPEF;
+        
+        private string _ArquivoEnvio;
+        
+        private string _ArquivoRetorno;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -52,6 +58,24 @@ namespace DrateVio.Virtual.Types {
         public int Operacao {
             get { return _Operacao; }
             set { OnPropertyChanging("Operacao", _Operacao, value); _Operacao = value; OnPropertyChanged("Operacao"); }
+        }
+
+        [AtributoCampo(NomeCampo="administradorapef", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int AdministradoraPEF {
+            get { return _AdministradoraPEF; }
+            set { OnPropertyChanging("AdministradoraPEF", _AdministradoraPEF, value); _AdministradoraPEF = value; OnPropertyChanged("AdministradoraPEF"); }
+        }
+
+        [AtributoCampo(NomeCampo="arquivoenvio", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string ArquivoEnvio {
+            get { return _ArquivoEnvio; }
+            set { OnPropertyChanging("ArquivoEnvio", _ArquivoEnvio, value); _ArquivoEnvio = value; OnPropertyChanged("ArquivoEnvio"); }
+        }
+
+        [AtributoCampo(NomeCampo="arquivoretorno", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string ArquivoRetorno {
+            get { return _ArquivoRetorno; }
+            set { OnPropertyChanging("ArquivoRetorno", _ArquivoRetorno, value); _ArquivoRetorno = value; OnPropertyChanged("ArquivoRetorno"); }
         }
     }
 }

@@ -16,6 +16,10 @@ namespace DrateVio.Virtual.Types {
         
         private long _Sequencia;
         
+        private int _TipoProcessamento;
+        
+        private string _Mensagem;
+        
         private int _SequenciaRetorno;
         
 
@@ -41,6 +45,18 @@ namespace DrateVio.Virtual.Types {
         public int SequenciaRetorno {
             get { return _SequenciaRetorno; }
             set { OnPropertyChanging("SequenciaRetorno", _SequenciaRetorno, value); _SequenciaRetorno = value; OnPropertyChanged("SequenciaRetorno"); }
+        }
+
+        [AtributoCampo(NomeCampo="tipoprocessamento", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int TipoProcessamento {
+            get { return _TipoProcessamento; }
+            set { OnPropertyChanging("TipoProcessamento", _TipoProcessamento, value); _TipoProcessamento = value; OnPropertyChanged("TipoProcessamento"); }
+        }
+
+        [AtributoCampo(NomeCampo="mensagem", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Mensagem {
+            get { return _Mensagem; }
+            set { OnPropertyChanging("Mensagem", _Mensagem, value); _Mensagem = value; OnPropertyChanged("Mensagem"); }
         }
     }
 }

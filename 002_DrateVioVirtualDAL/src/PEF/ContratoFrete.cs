@@ -101,6 +101,94 @@ namespace DrateVio.Virtual.DAL.PEF
 
 
         /// <summary>
+        /// The contract to send to its administrator: its own data (pagamentoeletronicofrete), the
+        /// hiring branch and its head office (branch 1), the parties (cadastro) and the vehicles'
+        /// owners (veiculo), the trip manifests it pays for, and its documents, instalments and
+        /// freight items.
+        /// </summary>
+        public Types.PEF.PEF CarregarDadosGenericos(int pGrupo, int pEmpresa, long pSequenciaPEF)
+        {
+            Types.PEF.PEF pef = new Types.PEF.PEF { Grupo = pGrupo, Empresa = pEmpresa, SequenciaPEF = pSequenciaPEF };
+            string contratado, motorista, destinatario, cnpjContratante;
+            using (DbDataReader lReader = Generico.SelectByQueryString<DbDataReader>(PelvivioConection,
+                "SELECT p.*, f.cnpj AS cnpjfilial, m.cnpj AS cnpjmatriz FROM pagamentoeletronicofrete p" +
+                " JOIN filial f ON f.grupo = p.grupo AND f.empresa = p.empresa AND f.codigo = p.filial" +
+                " LEFT JOIN filial m ON m.grupo = p.grupo AND m.empresa = p.empresa AND m.codigo = 1" +
+                " WHERE p.grupo = @p0 AND p.empresa = @p1 AND p.sequencia = @p2", null, pGrupo, pEmpresa, pSequenciaPEF))
+            {
+                if (!lReader.Read())
+                    throw new Exception("Pagamento Eletrônico de Frete de Sequência " + pSequenciaPEF + " não encontrado.");
+                pef.Administradora = EnumHelper.EnumValueOf<Adiministradora>(Cast.ToInt32(lReader["administradorapef"]));
+                pef.Viagem = Cast.ToInt32(lReader["viagem"]);
+                pef.Agregado = Cast.ToInt32(lReader["agregado"]) == 1;
+                pef.EfreteEmissaoGratuita = Cast.ToInt32(lReader["efreteemissaogratuita"]);
+                cnpjContratante = Cast.ToString(lReader["cnpjfilial"]);
+                pef.CnpjFilialContratante = cnpjContratante;
+                pef.CnpjFilialMatriz = Cast.ToNullableString(lReader["cnpjmatriz"]) ?? cnpjContratante;
+                contratado = Cast.ToNullableString(lReader["cnpjcpfcodigocontratado"]);
+                motorista = Cast.ToNullableString(lReader["cnpjcpfcodigomotorista"]);
+                destinatario = Cast.ToNullableString(lReader["cnpjcpfcodigodestinatario"]);
+                pef.PlacaVeiculo = Cast.ToNullableString(lReader["placaveiculo"]);
+                pef.PlacaCarreta1 = Cast.ToNullableString(lReader["placacarreta1"]);
+                pef.PlacaCarreta2 = Cast.ToNullableString(lReader["placacarreta2"]);
+                pef.PlacaCarreta3 = Cast.ToNullableString(lReader["placacarreta3"]);
+                pef.DtPrevisaoSaida = Cast.ToNullableDateTime(lReader["dtprevisaosaida"]);
+                pef.DtPrevisaoChegada = Cast.ToNullableDateTime(lReader["dtprevisaochegada"]);
+                pef.EnderecoOrigem.CodigoIbgeCidade = Cast.ToNullableInt32(lReader["codigoibgecidadeorigem"]);
+                pef.EnderecoDestino.CodigoIbgeCidade = Cast.ToNullableInt32(lReader["codigoibgecidadedestino"]);
+                pef.PesoTotalCarga = Cast.ToDecimal(lReader["pesototalcarga"]);
+                pef.ValorTotalFrete = Cast.ToDecimal(lReader["valortotalfrete"]);
+                pef.ValorTotalINSS = Cast.ToDecimal(lReader["valortotalinss"]);
+                pef.ValorTotalIRRF = Cast.ToDecimal(lReader["valortotalirrf"]);
+                pef.ValorTotalSestSenat = Cast.ToDecimal(lReader["valortotalsestsenat"]);
+                pef.ValorTotalPedagio = Cast.ToDecimal(lReader["valortotalpedagio"]);
+                pef.ValorTotalTarifaSaque = Cast.ToDecimal(lReader["valortotaltarifasaque"]);
+                pef.ValorTotalTarifaTransferencia = Cast.ToDecimal(lReader["valortotaltarifatransferencia"]);
+                pef.QtdTransacaoTarifaSaque = Cast.ToInt32(lReader["qtdtransacaotarifasaque"]);
+                pef.QtdTransacaoTarifaTransferencia = Cast.ToInt32(lReader["qtdtransacaotarifatransferencia"]);
+                pef.NumeroCIOTAdministradoraPef = Cast.ToNullableString(lReader["numerociot"]);
+            }
+
+            pef.Contratante = CarregarCadastro(cnpjContratante);
+            pef.Contratado = CarregarCadastro(contratado);
+            pef.Motorista = CarregarCadastro(motorista);
+            pef.Destinatario = CarregarCadastro(destinatario);
+            pef.ProprietarioVeiculo = CarregarCadastro(Proprietario(pef.PlacaVeiculo));
+            pef.ProprietarioCarreta1 = CarregarCadastro(Proprietario(pef.PlacaCarreta1));
+            pef.ProprietarioCarreta2 = CarregarCadastro(Proprietario(pef.PlacaCarreta2));
+            pef.ProprietarioCarreta3 = CarregarCadastro(Proprietario(pef.PlacaCarreta3));
+
+            using (DbDataReader lReader = Generico.SelectByQueryString<DbDataReader>(PelvivioConection,
+                "SELECT * FROM pagamentoeletronicofrete_composicao WHERE grupo = @p0 AND empresa = @p1 AND sequencia = @p2 AND tipodocumento = 23 ORDER BY sequenciacomposicao",
+                null, pGrupo, pEmpresa, pSequenciaPEF))
+                while (lReader.Read())
+                    pef.Manifestos.Add(new DUV
+                    {
+                        Grupo = Cast.ToInt32(lReader["grupodocumento"]),
+                        Empresa = Cast.ToInt32(lReader["empresadocumento"]),
+                        Filial = Cast.ToInt32(lReader["filialdocumento"]),
+                        Unidade = Cast.ToInt32(lReader["unidadedocumento"]),
+                        DiferenciadorNumero = Cast.ToInt32(lReader["diferenciadornumerodocumento"]),
+                        Serie = Cast.ToInt32(lReader["seriedocumento"]),
+                        NumeroSequencia = Cast.ToInt32(lReader["numerodocumento"])
+                    });
+
+            CarregarComposicao(pef);
+            CarregarParcelas(pef);
+            CarregarFreteItens(pef);
+            return pef;
+        }
+
+        /// <summary>The owner (CNPJ/CPF) of the vehicle with the plate; null without a plate or an owner.</summary>
+        private string Proprietario(string pPlaca)
+        {
+            if (string.IsNullOrEmpty(pPlaca))
+                return null;
+            object proprietario = PelvivioConection.ExecuteScalar("SELECT proprietario FROM veiculo WHERE placa = @p0", pPlaca);
+            return proprietario == null || proprietario == DBNull.Value ? null : (string)proprietario;
+        }
+
+        /// <summary>
         /// Busca os documentos compostos na PEF
         /// </summary>
         /// <param name="pef">PEF</param>
@@ -328,7 +416,7 @@ namespace DrateVio.Virtual.DAL.PEF
                     informacoes.Agencia = Cast.ToString(lReader["agencia"]);
                     informacoes.DigitoAgencia = Cast.ToString(lReader["digitoagencia"]);
                     informacoes.Conta = Cast.ToString(lReader["conta"]);
-                    informacoes.DigitoConta = Cast.ToString(lReader["digitoagencia"]);
+                    informacoes.DigitoConta = Cast.ToString(lReader["digitoconta"]);
                     informacoes.TipoConta = EnumHelper.EnumValueOf<TipoContaDepositoFrete>(Cast.ToInt32(lReader["tipoconta"]));
                     // AgenciaComDigito and ContaComDigito are filled from the columns
                     // agenciasemdigito and contasemdigito as they stand.

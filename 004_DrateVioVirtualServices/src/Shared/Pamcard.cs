@@ -412,7 +412,7 @@ namespace DrateVio.Virtual.Services.Shared
             DrateVio.Virtual.Services.WS.PEF.GPSPamcaryTransacional.WSTransacional WSPerPam = new DrateVio.Virtual.Services.WS.PEF.GPSPamcaryTransacional.WSTransacional();
             // The URL comes from the PEF operation setting for the configured environment, even
             // when the call is made for vale-pedágio data.
-            WSPerPam.Url = DrateVio.Virtual.BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection,Enums.Adiministradora.GPS_PAMCARY, Configuracao.AmbienteEmissao, Enums.Operacao.PEF);
+            WSPerPam.Url = DrateVio.Virtual.BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection,Types.PEF.Enums.Adiministradora.GPS_PAMCARY, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.PEF);
 
             WSPerPam.ClientCertificates.Add(CertificadoDigital.GetCertificado(Configuracao.SerialCertificadoDigital));
 
@@ -445,7 +445,7 @@ namespace DrateVio.Virtual.Services.Shared
         [Obsolete("Esse método será descontinuado, pois a pamcary está usando um novo tipo de certificado. Para processar o retorno do novo Web Service da Pamcary, utilize o método \"GeraRetornoWSAdm2\".")]
         public RetornoWSAdministradora GeraRetornoWSAdm(ResponseTO responseTo)
         {
-            RetornoWSAdministradora retorno = new RetornoWSAdministradora(Enums.Adiministradora.GPS_PAMCARY);
+            RetornoWSAdministradora retorno = new RetornoWSAdministradora(Types.PEF.Enums.Adiministradora.GPS_PAMCARY);
 
             MensagemRetorno mensagem = new MensagemRetorno();
             retorno.Mensagens.Add(mensagem);
@@ -524,11 +524,11 @@ namespace DrateVio.Virtual.Services.Shared
             // makes Convert.ToInt32 throw.
             if (Convert.ToInt32(mensagem.CodigoErroAdministradora) == 0)
             {
-                mensagem.Tipo = Enums.TipoMensagemRetorno.INFORMACAO;
+                mensagem.Tipo = Types.PEF.Enums.TipoMensagemRetorno.INFORMACAO;
             }
             else
             {
-                mensagem.Tipo = Enums.TipoMensagemRetorno.ERRO;
+                mensagem.Tipo = Types.PEF.Enums.TipoMensagemRetorno.ERRO;
             }
             return retorno;
         }
@@ -536,7 +536,7 @@ namespace DrateVio.Virtual.Services.Shared
 
         public RetornoWSAdministradora GeraRetornoWSAdm2(ExecuteResponse responseTo)
         {
-            RetornoWSAdministradora retorno = new RetornoWSAdministradora(Enums.Adiministradora.GPS_PAMCARY);
+            RetornoWSAdministradora retorno = new RetornoWSAdministradora(Types.PEF.Enums.Adiministradora.GPS_PAMCARY);
 
             MensagemRetorno mensagem = new MensagemRetorno();
             retorno.TagRetorno = null;
@@ -674,11 +674,11 @@ namespace DrateVio.Virtual.Services.Shared
             }
             if (Convert.ToInt32(mensagem.CodigoErroAdministradora) == 0)
             {
-                mensagem.Tipo = Enums.TipoMensagemRetorno.INFORMACAO;
+                mensagem.Tipo = Types.PEF.Enums.TipoMensagemRetorno.INFORMACAO;
             }
             else
             {
-                mensagem.Tipo = Enums.TipoMensagemRetorno.ERRO;
+                mensagem.Tipo = Types.PEF.Enums.TipoMensagemRetorno.ERRO;
             }
             return retorno;
         }

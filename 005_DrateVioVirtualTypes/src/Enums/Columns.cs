@@ -7,7 +7,7 @@ namespace DrateVio.Virtual.Types.Enums
     /// per table: a member names the property of its column (or, with AtributoEnum, the column). The
     /// value 0 stands for all columns.
     /// </summary>
-    public static class Columns
+    public static partial class Columns
     {
         public enum Conhecimento
         {
@@ -143,6 +143,11 @@ namespace DrateVio.Virtual.Types.Enums
             Grupo = 5,
             NumeroLoteNFe = 6,
             UfEmissorNFe = 7,
+        }
+
+        public enum PagamentoEletronicoFrete
+        {
+            Integracao = 1,
         }
 
         public enum ServicoVirtualContingencia_Servico

@@ -61,7 +61,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 _retorno.NumeroCIOT = retornoAdm.NumeroCIOT;
                 // The administrator's instalment status is mapped to the internal status using the
                 // configured layout version.
-                _retorno.CodigoSituacaoDrateVio = (int) Parcela.ObterSituacaoInterna(this.conexao, retornoAdm.StatusParcelaConsultada,
+                _retorno.CodigoSituacaoDrateVio = (int) BLL.PEF.Parcela.ObterSituacaoInterna(this.conexao, retornoAdm.StatusParcelaConsultada,
                     Types.PEF.Enums.Adiministradora.Apisul, this.configuracao.Versao);
                 _retorno.CodigoSituacaoAdministradora = retornoAdm.StatusParcelaConsultada;
                 _retorno.SituacaoEnvio = SituacaoEnvio.Enviado;
@@ -493,7 +493,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         /// <param name="pRequisicao">Requisição a ser serializada</param>
         /// <param name="pAutenticacao">Autenticação usada na requisição</param>
         /// <returns></returns>
-        private static object SerializarSemSenha(object pRequisicao, AdministradoraApisul.Autenticacao pAutenticacao)
+        private static System.Xml.XmlDocument SerializarSemSenha(object pRequisicao, AdministradoraApisul.Autenticacao pAutenticacao)
         {
             // Blanks the password only while the request is serialized, so the stored copy of the
             // sent XML never holds it; the same instance is still attached to the live request, so

@@ -18,6 +18,7 @@ using System.Xml;
 using DbTransTypes = DrateVio.Virtual.Types.PEF.DbTrans;
 using DbTransEnums = DrateVio.Virtual.Types.PEF.DbTrans.Enums;
 using DbTransBLL = DrateVio.Virtual.BLL.PEF.DbTrans.DbTrans;
+using LoteExportacaoEdi = DrateVio.Virtual.Types.LoteExportacaoEdi;
 
 #endregion
 
@@ -145,7 +146,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 // the same one used to send trips.
                 var service = new WS.PEF.DbTrans.Rodocred
                                   {
-                                      Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                      Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                             configuracao.AmbienteEmissao, Operacao.ManterOperacao)
                                   };
 
@@ -226,7 +227,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     // lands in the generic catch and reports an error without calling the service.
                     if (!string.IsNullOrEmpty(mensagem))
                     {
-                        PagamentoEletronicoFrete_Arquivo.Gravar(pelvivioConnection, grupo, empresa, pSequenciaPEF, Adiministradora.DBTRANS, tipoProcessamento, conteudo, null, true);
+                        BLL.PagamentoEletronicoFrete_Arquivo.Gravar(pelvivioConnection, grupo, empresa, pSequenciaPEF, Adiministradora.DBTRANS, tipoProcessamento, conteudo, null, true);
                         throw new Exception(mensagem);
                     }
 
@@ -234,7 +235,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     
                     // The return is processed as ConsultaSituacao, not as inclusion, so the local
                     // contract takes the status the administrator reported for the trip.
-                    ContratoFrete.ProcessarRetornoAdministradora(pelvivioConnection, new ArgumentContainter(grupo, empresa, pSequenciaPEF), TipoProcessamento.ConsultaSituacao, retornoWSAdm, true);
+                    BLL.PEF.ContratoFrete.ProcessarRetornoAdministradora(pelvivioConnection, new ArgumentContainter(grupo, empresa, pSequenciaPEF), TipoProcessamento.ConsultaSituacao, retornoWSAdm, true);
 
                     ret.MensagemCompleta = "Operação Realizada com Sucesso";
                     ret.NumeroCIOT = retornoWSAdm.NumeroCIOT;
@@ -517,7 +518,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             {
                 try
                 {
-                    long nSequenciaPEF = ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
+                    long nSequenciaPEF = BLL.ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
                     ret.SequenciaPEF = nSequenciaPEF;
 
                     AutenticarCliente();
@@ -548,7 +549,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     ret.MensagemCompleta = exc.Message;
                     
                     // REVERTER O STATUS DA PARCELA
-                    Parcela.Desmarcar(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
+                    BLL.PEF.Parcela.Desmarcar(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
                 }
                 catch (Exception exc)
                 {
@@ -556,7 +557,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     ret.MensagemCompleta = exc.Message;
 
                     // REVERTER O STATUS DA PARCELA
-                    Parcela.Desmarcar(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
+                    BLL.PEF.Parcela.Desmarcar(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
                 }
 
                 break;
@@ -585,7 +586,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 {
                     // The PEF sequence is looked up from the instalment before authenticating, so
                     // an instalment that cannot be found fails without contacting the service.
-                    long nSequenciaPEF = ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
+                    long nSequenciaPEF = BLL.ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
                     ret.SequenciaPEF = nSequenciaPEF;
                     
                     AutenticarCliente();
@@ -645,7 +646,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 if (ret.CodigoSituacaoDrateVio >= 0)
                 {
                     // Writes both the internal status and the administrator's raw status.
-                    Parcela.AtualizaSituacao(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequencia, Adiministradora.DBTRANS, ret.CodigoSituacaoDrateVio, ret.CodigoSituacaoAdministradora, null);
+                    BLL.PEF.Parcela.AtualizaSituacao(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequencia, Adiministradora.DBTRANS, ret.CodigoSituacaoDrateVio, ret.CodigoSituacaoAdministradora, null);
                     ret.SituacaoEnvio = SituacaoEnvio.Sucesso;
                 }
             }
@@ -873,7 +874,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.FilialParcela = pFilialParcela.GetValueOrDefault();
                 retorno.UnidadeParcela = pUnidadeParcela.GetValueOrDefault();
                 retorno.SequenciaParcela = pSequenciaParcela.GetValueOrDefault();
-                retorno.SequenciaPEF = ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilialParcela.Value,
+                retorno.SequenciaPEF = BLL.ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilialParcela.Value,
                                                                             pUnidadeParcela.Value, pSequenciaParcela.Value);
             }
 
@@ -896,13 +897,13 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             {
                 // The return is processed before it is validated, so the response is handed to
                 // contract processing even when validation then fails.
-                ContratoFrete.ProcessarRetornoAdministradora(pelvivioConnection, new ArgumentContainter(grupo, empresa, pSequenciaPEF.Value),
+                BLL.PEF.ContratoFrete.ProcessarRetornoAdministradora(pelvivioConnection, new ArgumentContainter(grupo, empresa, pSequenciaPEF.Value),
                                                              pTipoProcessamentoInterno, retornowWSAdmin, true);
             }
 
             // Validation runs after processing. An exception raised here reaches the callers'
             // catches, where GENEXC002 is recognised.
-            ContratoFrete.ValidarRetornoAdministradora(retornowWSAdmin);
+            BLL.PEF.ContratoFrete.ValidarRetornoAdministradora(retornowWSAdmin);
 
             retorno.NumeroCIOT = retornowWSAdmin.NumeroCIOT;
             retorno.IdViagemAdministradora = retornowWSAdmin.IdViagemAdministradora;
@@ -915,12 +916,12 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.CodigoSituacaoAdministradora = retornowWSAdmin.StatusViagemConsultada;
                 // The mapping depends on the configured layout version, so the same administrator
                 // code can map differently in another version.
-                retorno.CodigoSituacaoDrateVio = (int)ContratoFrete.ObterSituacaoInterna(pelvivioConnection, retorno.CodigoSituacaoAdministradora, Adiministradora.DBTRANS, configuracao.Versao);
+                retorno.CodigoSituacaoDrateVio = (int)BLL.PEF.ContratoFrete.ObterSituacaoInterna(pelvivioConnection, retorno.CodigoSituacaoAdministradora, Adiministradora.DBTRANS, configuracao.Versao);
             }
             else if (pTipoProcessamentoInterno == TipoProcessamento.ConsultarStatusPagamento)
             {
                 retorno.CodigoSituacaoAdministradora = retornowWSAdmin.StatusParcelaConsultada;
-                retorno.CodigoSituacaoDrateVio = (int)Parcela.ObterSituacaoInterna(pelvivioConnection, retorno.CodigoSituacaoAdministradora, Adiministradora.DBTRANS, configuracao.Versao);
+                retorno.CodigoSituacaoDrateVio = (int)BLL.PEF.Parcela.ObterSituacaoInterna(pelvivioConnection, retorno.CodigoSituacaoAdministradora, Adiministradora.DBTRANS, configuracao.Versao);
             }
 
             retorno.SituacaoEnvio = SituacaoEnvio.Sucesso;
@@ -991,7 +992,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
 
                 WS.PEF.DbTrans.Rodocred service = new WS.PEF.DbTrans.Rodocred
                                    {
-                                       Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                       Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                 configuracao.AmbienteEmissao, Operacao.ManterOperacao)
                                    };
 
@@ -1037,7 +1038,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
 
                 WS.PEF.DbTrans.ManterTransportadorResponse response = new WS.PEF.DbTrans.Rodocred
                                                  {
-                                                     Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                                     Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                             configuracao.AmbienteEmissao, Operacao.ManterCadastro)
                                                  }.ManterTransportador(request);
 
@@ -1107,7 +1108,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 ManterMotoristaRequest request = Serializacao.DeSerialize<ManterMotoristaRequest>(arquivo);
                 ManterMotoristaResponse response = new WS.PEF.DbTrans.Rodocred
                                                    {
-                                                       Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                                       Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                               configuracao.AmbienteEmissao, Operacao.ManterCadastro)
                                                    }.ManterMotorista(request);
 
@@ -1176,7 +1177,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 ManterVeiculoRequest request = Serializacao.DeSerialize<ManterVeiculoRequest>(arquivo);
                 ManterVeiculoResponse response = new WS.PEF.DbTrans.Rodocred
                                                  {
-                                                     Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                                     Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                             configuracao.AmbienteEmissao, Operacao.ManterCadastro)
                                                  }.ManterVeiculo(request);
 
@@ -1245,7 +1246,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 CancelarViagemRequest request = Serializacao.DeSerialize<CancelarViagemRequest>(arquivo);
                 CancelarViagemResponse response = new WS.PEF.DbTrans.Rodocred
                                                   {
-                                                      Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                                      Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                              configuracao.AmbienteEmissao, Operacao.ManterCadastro)
                                                   }.CancelarViagem(request);
 
@@ -1281,7 +1282,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 RegistrarOperacaoViagemRequest request = Serializacao.DeSerialize<RegistrarOperacaoViagemRequest>(arquivo);
                 RegistrarOperacaoViagemResponse response = new WS.PEF.DbTrans.Rodocred
                                                            {
-                                                               Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                                               Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                                       configuracao.AmbienteEmissao, Operacao.ManterCadastro)
                                                            }.RegistrarOperacaoViagem(request);
 
@@ -1348,7 +1349,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 ManterOperacaoViagemRequest request = Serializacao.DeSerialize<ManterOperacaoViagemRequest>(arquivo);
                 ManterOperacaoViagemResponse response = new WS.PEF.DbTrans.Rodocred
                                                         {
-                                                            Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                                            Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                                    configuracao.AmbienteEmissao, Operacao.ManterCadastro)
                                                         }.ManterOperacaoViagem(request);
 
@@ -1424,7 +1425,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 ConsultarViagensRequest request = Serializacao.DeSerialize<ConsultarViagensRequest>(arquivo);
                 ConsultarViagensResponse response = new WS.PEF.DbTrans.Rodocred
                                                     {
-                                                        Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
+                                                        Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.DBTRANS, 
                                                                                                configuracao.AmbienteEmissao, Operacao.ManterCadastro)
                                                     }.ConsultarViagens(request);
 

@@ -183,7 +183,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         {
             // Loading runs outside the try, so a failure here reaches the caller instead of
             // becoming a status.
-            Types.PEF.PEF pef = ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
+            Types.PEF.PEF pef = BLL.PEF.ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
             Types.PEF.RetornoWSDrateVio RetornoWSDrateVio = new Virtual.Types.PEF.RetornoWSDrateVio(true)
             {
                 GrupoPEF = pef.Grupo,
@@ -217,7 +217,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     }
                     #endregion
                     service.Proxy = Virtual.Util.Helpers.Network.CreateWebProxy(this.proxy);
-                    service.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, this.Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emissao);
+                    service.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, this.Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emissao);
                     // Must run before ProcessarRetornoAdicionarViagem, which builds the
                     // restricted-field list from this URL.
                     this.Configuracao.UrlWebService = service.Url;

@@ -76,7 +76,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             // used both to load the contract and to name the saved XML.
             retorno.SequenciaPEF = BLL.ContaAPagar.ObterSequenciaPEF(pelvivioConnection, pGrupo, pEmpresa, pFilial, pUnidade, pSequencia);
 
-            PEF pef = ContratoFrete.CarregarDadosGenericos(pelvivioConnection, this.grupo, this.empresa, retorno.SequenciaPEF);
+            PEF pef = BLL.PEF.ContratoFrete.CarregarDadosGenericos(pelvivioConnection, this.grupo, this.empresa, retorno.SequenciaPEF);
 
             try
             {
@@ -109,7 +109,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                         pefService.ClientCertificates.Add(CertificadoDigital.GetCertificado(Configuracao.SerialCertificadoDigital));
                     }
                     pefService.Proxy = Helpers.Network.CreateWebProxy(proxy);
-                    pefService.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emitir);
+                    pefService.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emissao);
                     // The URL is stored before the call so that the serialized request and reply
                     // record the endpoint actually used in their complement lines.
                     Configuracao.UrlWebService = pefService.Url;
@@ -213,7 +213,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         /// <returns>Retorno da operação.</returns>
         public RetornoWSDrateVio ObterVinculoParaTransporte(Int64 pSequenciaPEF)
         {
-            PEF pef = ContratoFrete.CarregarDadosGenericos(pelvivioConnection, this.grupo, this.empresa, pSequenciaPEF);
+            PEF pef = BLL.PEF.ContratoFrete.CarregarDadosGenericos(pelvivioConnection, this.grupo, this.empresa, pSequenciaPEF);
             RetornoWSDrateVio retorno = new RetornoWSDrateVio(true) { GrupoPEF = pef.Grupo, EmpresaPEF = pef.Empresa, SequenciaPEF = pef.SequenciaPEF };
 
             try
@@ -231,7 +231,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                         pefService.ClientCertificates.Add(CertificadoDigital.GetCertificado(Configuracao.SerialCertificadoDigital));
                     }
                     pefService.Proxy = Helpers.Network.CreateWebProxy(proxy);
-                    pefService.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emitir);
+                    pefService.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emissao);
                     Configuracao.UrlWebService = pefService.Url;
                     ObterVinculoParaTransporteResponse resposta = pefService.ObterVinculoParaTransporte(envio);
                     #endregion Envio
@@ -315,7 +315,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         /// <returns>Retorno da operação.</returns>
         public RetornoWSDrateVio RetificarOperacaoTransporte(Int64 pSequenciaPEF)
         {
-            PEF pef = ContratoFrete.CarregarDadosGenericos(pelvivioConnection, this.grupo, this.empresa, pSequenciaPEF);
+            PEF pef = BLL.PEF.ContratoFrete.CarregarDadosGenericos(pelvivioConnection, this.grupo, this.empresa, pSequenciaPEF);
             RetornoWSDrateVio retorno = new RetornoWSDrateVio(true) { GrupoPEF = pef.Grupo, EmpresaPEF = pef.Empresa, SequenciaPEF = pef.SequenciaPEF };
 
             try
@@ -333,7 +333,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                         pefService.ClientCertificates.Add(CertificadoDigital.GetCertificado(Configuracao.SerialCertificadoDigital));
                     }
                     pefService.Proxy = Helpers.Network.CreateWebProxy(proxy);
-                    pefService.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emitir);
+                    pefService.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Emissao);
                     Configuracao.UrlWebService = pefService.Url;
                     RetificarOperacaoTransporteResponse resposta = pefService.RetificarOperacaoTransporte(envio);
                     #endregion
@@ -344,7 +344,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     // The reply is handed to the contract processing as a RetificarPdf step before
                     // the messages are gathered. If that processing throws, the XML has already
                     // been saved but the result is reported as Excecao.
-                    ContratoFrete.ProcessarRetornoAdministradora(pelvivioConnection, new ArgumentContainter(grupo, empresa, pSequenciaPEF), Types.PEF.Enums.TipoProcessamento.RetificarPdf, retornoAdiministradora, true);
+                    BLL.PEF.ContratoFrete.ProcessarRetornoAdministradora(pelvivioConnection, new ArgumentContainter(grupo, empresa, pSequenciaPEF), Types.PEF.Enums.TipoProcessamento.RetificarPdf, retornoAdiministradora, true);
                     retornoAdiministradora.Mensagens.ForEach(delegate(MensagemRetorno x)
                     {
                         retorno.MensagemCompleta += x.Descricao;
@@ -555,7 +555,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             {
                 logonService.Proxy = Helpers.Network.CreateWebProxy(proxy);
 
-                logonService.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Login);
+                logonService.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, Types.PEF.Enums.Operacao.Login);
                 Configuracao.UrlWebService = logonService.Url;
                 DrateVio.Virtual.Services.WS.PEF.efrete.logonservice.LoginResponse resposta = logonService.Login(envio);
                 #endregion Envio

@@ -23,6 +23,8 @@ using DrateVio.Virtual.Types.PEF.Enums;
 namespace DrateVio.Virtual.Services.PEF.Administradoras
 {
     using PEF = DrateVio.Virtual.Types.PEF.PEF;
+    using PagamentoEletronicoFrete_Arquivo = DrateVio.Virtual.BLL.PagamentoEletronicoFrete_Arquivo;
+    using PagamentoEletronicoFrete_Retorno = DrateVio.Virtual.BLL.PagamentoEletronicoFrete_Retorno;
     using Enums = DrateVio.Virtual.Types.PEF.Enums;
 
     public partial class EFrete : BaseObject
@@ -35,7 +37,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         /// </summary>
         private RetornoWSAdministradora ProcessarRetornoLogin(WS_Login.LoginRequest envio, WS_Login.LoginResponse retorno)
         {
-            RetornoWSAdministradora retornoWS = new RetornoWSAdministradora(Adiministradora.Efrete);
+            RetornoWSAdministradora retornoWS = new RetornoWSAdministradora(Adiministradora.EFrete);
 
             MensagemRetorno mensagem = new MensagemRetorno();
             mensagem.Descricao = retorno.Excecao.Mensagem;
@@ -88,7 +90,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         {
             // The record is loaded only when the caller did not pass one already loaded.
             if (pef == null)
-                pef = ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
+                pef = BLL.PEF.ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
 
             RetornoWSDrateVio retornoWSDrateVio = new RetornoWSDrateVio(true);
             retornoWSDrateVio.GrupoPEF = pef.Grupo;
@@ -115,7 +117,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
 
                     ws.Proxy = Network.CreateWebProxy(proxy);
 
-                    ws.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.Efrete,
+                    ws.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.EFrete,
                         Configuracao.AmbienteEmissao, Operacao.GravarMotorista);
                     // Must be set before the response is processed, because the processing step
                     // writes this URL into the header lines of both logged files.
@@ -356,7 +358,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         /// </summary>
         private RetornoWSAdministradora ProcessarRetornoGravarMotorista(WS_Motorista.GravarRequest envio, WS_Motorista.GravarResponse retorno)
         {
-            RetornoWSAdministradora retornoWS = new RetornoWSAdministradora(Adiministradora.Efrete);
+            RetornoWSAdministradora retornoWS = new RetornoWSAdministradora(Adiministradora.EFrete);
 
             MensagemRetorno m = new MensagemRetorno();
             m.Descricao = retorno.Excecao.Mensagem;
@@ -390,7 +392,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         public RetornoWSDrateVio ObterMotorista(long pSequenciaPEF, PEF pef = null)
         {
             if (pef == null)
-                pef = ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
+                pef = BLL.PEF.ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
 
             RetornoWSDrateVio retornoWSDrateVio = new RetornoWSDrateVio(true);
             retornoWSDrateVio.GrupoPEF = pef.Grupo;
@@ -414,7 +416,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
 
                     ws.Proxy = Network.CreateWebProxy(proxy);
 
-                    ws.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.Efrete,
+                    ws.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.EFrete,
                         Configuracao.AmbienteEmissao, Operacao.GravarMotorista);
                     Configuracao.UrlWebService = ws.Url;
 
@@ -480,7 +482,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
 
         private RetornoWSAdministradora ProcessarRetornoObterMotorista(WS_Motorista.ObterRequest envio, WS_Motorista.ObterResponse retorno)
         {
-            RetornoWSAdministradora retornoWS = new RetornoWSAdministradora(Adiministradora.Efrete);
+            RetornoWSAdministradora retornoWS = new RetornoWSAdministradora(Adiministradora.EFrete);
 
             MensagemRetorno m = new MensagemRetorno();
             m.Descricao = retorno.Excecao.Mensagem;
@@ -514,7 +516,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         public RetornoWSDrateVio GravarProprietario(long pSequenciaPEF, string pCnpjCpfCodigo, PEF pef = null)
         {
             if (pef == null)
-                pef = ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
+                pef = BLL.PEF.ContratoFrete.CarregarDadosGenericos(pelvivioConnection, grupo, empresa, pSequenciaPEF);
 
             RetornoWSDrateVio retornoWSDrateVio = new RetornoWSDrateVio(true);
             retornoWSDrateVio.GrupoPEF = pef.Grupo;
@@ -538,7 +540,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
 
                     ws.Proxy = Network.CreateWebProxy(proxy);
 
-                    ws.Url = ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.Efrete,
+                    ws.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.EFrete,
                         Configuracao.AmbienteEmissao, Operacao.GravarProprietario);
                     Configuracao.UrlWebService = ws.Url;
 

@@ -226,7 +226,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     }
 
                     webService.Proxy = Network.CreateWebProxy(proxy);
-                    webService.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.EFrete, Configuracao.AmbienteEmissao, Operacao.Adicionar);
+                    webService.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, Adiministradora.EFrete, Configuracao.AmbienteEmissao, Operacao.Emissao);
                     // This is stored before the response is processed because the URL is written
                     // into the header of both serialized XML files.
                     Configuracao.UrlWebService = webService.Url;

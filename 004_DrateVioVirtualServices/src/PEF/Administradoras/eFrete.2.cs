@@ -11,6 +11,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
     using Util;
     using Util.Structs;
     using WS.PEF.efrete;
+    using NotaFiscal = WS.PEF.efrete.NotaFiscal;
+    using Veiculo = WS.PEF.efrete.Veiculo;
     using Convert = System.Convert;
     using Enumerable = System.Linq.Enumerable;
 
@@ -427,7 +429,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     ws.Proxy = Util.Helpers.Network.CreateWebProxy(proxy);
 
                     //obtem a url do serviço web
-                    ws.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, DrateVio.Virtual.Types.PEF.Enums.Adiministradora.eFrete, Configuracao.AmbienteEmissao, DrateVio.Virtual.Types.PEF.Enums.Operacao.AdicionarPagamento);
+                    ws.Url = BLL.PEF.ContratoFrete.PegaUrlWebService(pelvivioConnection, DrateVio.Virtual.Types.PEF.Enums.Adiministradora.EFrete, Configuracao.AmbienteEmissao, DrateVio.Virtual.Types.PEF.Enums.Operacao.AdicionarPagamento);
                     // The chosen URL is kept on the configuration so it can be recorded with the
                     // exchange.
                     Configuracao.UrlWebService = ws.Url;

@@ -4,9 +4,18 @@ namespace DrateVio.Virtual.Types.PEF.Enums
     /// Electronic freight payment (PEF) administrators. The number of a member is the
     /// administrator's code: the DAL casts it to int as the administradorapef key of
     /// administradorapef_configuracao and administradorapef_situacao, and shows its description
-    /// in error messages. The DAL names no member, so none is listed yet.
+    /// in error messages. DbTrans is also called Rodocred, Apisul ExpressoAzul and GPS Pamcary
+    /// Pamcard.
     /// </summary>
     public enum Adiministradora
     {
+        GPSPamcary = 1,
+        DBTrans = 2,
+        ExpressoAzul = 3,
+        EFrete = 4,
+        GPS_PAMCARY = GPSPamcary,
+        DBTRANS = DBTrans,
+        Rodocred = DBTrans,
+        Apisul = ExpressoAzul,
     }
 }

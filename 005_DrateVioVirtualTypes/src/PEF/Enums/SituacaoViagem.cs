@@ -6,10 +6,10 @@ namespace DrateVio.Virtual.Types.PEF.Enums
     /// </summary>
     public enum SituacaoViagem
     {
-        /// <summary>
-        /// Cancelled; written by PagamentoEletronicoFrete.Cancelar as its number. 4 follows the
-        /// administrator status '4' that the DAL treats as cancelled; no code states this number.
-        /// </summary>
+        Pendente = 1,
+        Emitida = 2,
+        Encerrada = 3,
         Cancelada = 4,
+        EmTransito = 5,
     }
 }

@@ -111,7 +111,10 @@ namespace DrateVio.Virtual.Util
         {
             switch (DirectoryStyle)
             {
+                // DIR_PORPARCEIROSERVICO (by partner and service) and DrateVioPartner are the same layout.
                 case DirectoryStyle.Service_Partner_Xml_PartnerService_InOut:
+                case DirectoryStyle.DIR_PORPARCEIROSERVICO:
+                case DirectoryStyle.DrateVioPartner:
                     diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "env");
                     diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "ret");
                     break;
@@ -121,6 +124,12 @@ namespace DrateVio.Virtual.Util
                     diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "ret", DateTime.Now.Year.ToString().PadLeft(2, Convert.ToChar("0")), DateTime.Now.Month.ToString().PadLeft(2, Convert.ToChar("0")), DateTime.Now.Day.ToString().PadLeft(2, Convert.ToChar("0")));
                     break;
                 
+                // Monthly: Service/Partner/Xml/PartnerService/{env,ret}/yyyy/MM.
+                case DirectoryStyle.Monthly:
+                    diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "env", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"));
+                    diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "ret", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"));
+                    break;
+
                 default:
                     diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, "env");
                     diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, "ret");
@@ -134,6 +143,9 @@ namespace DrateVio.Virtual.Util
             {
                 case DirectoryStyle.Service_Partner_Xml_PartnerService_InOut:
                 case DirectoryStyle.Service_Partner_Xml_PartnerService_InOut_Year_Month_Day:
+                case DirectoryStyle.Monthly:
+                case DirectoryStyle.DIR_PORPARCEIROSERVICO:
+                case DirectoryStyle.DrateVioPartner:
                     if (String.IsNullOrWhiteSpace(this.ServiceName))
                     {
                         throw new Exception("A propriedade \"ServiceName\" deve ser preenchida.");

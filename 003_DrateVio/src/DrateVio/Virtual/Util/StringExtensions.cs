@@ -12,5 +12,11 @@ namespace DrateVio.Virtual.Util
             }
             return tamanho <= 0 ? "" : valor.Substring(valor.Length - tamanho);
         }
+
+        /// <summary>The text padded on the left with <paramref name="caractere"/> to <paramref name="tamanho"/> characters.</summary>
+        public static string LPad(this string valor, int tamanho, char caractere)
+        {
+            return (valor ?? "").PadLeft(tamanho, caractere);
+        }
     }
 }

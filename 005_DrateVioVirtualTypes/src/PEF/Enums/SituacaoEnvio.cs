@@ -1,0 +1,24 @@
+namespace DrateVio.Virtual.Types.PEF.Enums
+{
+    /// <summary>How an operation on a PEF went.</summary>
+    public enum SituacaoEnvio
+    {
+        SemErro = 1,
+        ComErro = 2,
+        Erro = 3,
+        Excecao = 4,
+        Autorizada = 5,
+        Rejeitado = 6,
+        Aceito = 7,
+        Enviado = 8,
+        EnviadoComSucesso = 9,
+        EnviadoComErro = 10,
+        Concluido = 11,
+        ErroIntegracaoUsuario = 12,
+        RetornoComErro = 13,
+        Sucesso = SemErro,
+        EnviadoSucesso = EnviadoComSucesso,
+        EnvioOk = EnviadoComSucesso,
+        EnvioErro = EnviadoComErro,
+    }
+}
