@@ -13,7 +13,8 @@ export temp="${temp:-${TMPDIR:-/tmp}}"
 runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 results="$(mktemp -d)/results.xml"
 status=0
-mono "$runner" tests/DrateVio.Tests/bin/Debug/net48/DrateVio.Tests.dll -xml "$results" || status=$?
+# The eFrete adapter waits for a key on the console after an error (Console.Read); no input ends that wait.
+mono "$runner" tests/DrateVio.Tests/bin/Debug/net48/DrateVio.Tests.dll -xml "$results" </dev/null || status=$?
 python3 - "$results" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find('assembly')

@@ -2,7 +2,9 @@ namespace DrateVio.Virtual.Types.Enums
 {
     /// <summary>
     /// Calculation type of a payable instalment (contaapagar.tipocalculo), read as a number from the
-    /// tipocalculo column of fnc_pef_select_parcelas: advance, settlement, fuel, allowance, and the per-kind advance, settlement and discount.
+    /// tipocalculo column of fnc_pef_select_parcelas: advance, settlement, fuel, allowance, and the
+    /// per-kind ones. The per-kind discount and settlement are the advance and the settlement under
+    /// the names the eFrete operation uses, so that its payments and the payments added later agree.
     /// </summary>
     public enum TipoCalculo
     {
@@ -12,7 +14,7 @@ namespace DrateVio.Virtual.Types.Enums
         Ajuda = 4,
         AdiantamentoPorCiotSaldoBalanca = 6,
         AdiantarPorEspecie = 7,
-        DescontoPorEspecie = 8,
-        QuitarPorEspecie = 9,
+        DescontoPorEspecie = Adiantamento,
+        QuitarPorEspecie = Quitacao,
     }
 }

@@ -269,9 +269,14 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         /// <returns>Solicitação de vínculo para transporte.</returns>
         private ObterVinculoParaTransporteRequest GerarXmlObterVinculoParaTransporte(PEF pef)
         {
-            // The request is returned with every field at its default, with no token, integrator
-            // or version set, and the contract passed in is not read.
+            // The contract's vehicle and the RNTRC of the contracted party it must be bound to.
             ObterVinculoParaTransporteRequest obterVinculoParaTransporteRequest = new ObterVinculoParaTransporteRequest();
+            if (!String.IsNullOrEmpty(this.efretetoken))
+                obterVinculoParaTransporteRequest.Token = this.efretetoken;
+            obterVinculoParaTransporteRequest.Integrador = efreteHash;
+            obterVinculoParaTransporteRequest.Versao = 1;
+            obterVinculoParaTransporteRequest.Placa = pef.PlacaVeiculo;
+            obterVinculoParaTransporteRequest.RNTRC = Convert.ToInt64(pef.Contratado.NumeroRntrc);
 
             return obterVinculoParaTransporteRequest;
         }
