@@ -98,7 +98,7 @@ namespace DrateVio.Virtual.Services.IntegracaoValePedagio
 
                     #region Envio das informações ao WebService
                     using (Pamcard pamCard = new Pamcard(this.conexao,
-                        Shared.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
+                        Shared.Enums.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
                         pUnidade, pDiferenciadorSequencia, pSequencia))
                     {
                         RetornoWSAdministradora retorno = pamCard.TransmiteArquivoValePedagio(
@@ -217,7 +217,7 @@ namespace DrateVio.Virtual.Services.IntegracaoValePedagio
 
                     #region Envio das informações ao WebService
                     using (Pamcard pamCard = new Pamcard(this.conexao,
-                        Shared.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
+                        Shared.Enums.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
                         pUnidade, pDiferenciadorSequencia, pSequencia))
                     {
                         RetornoWSAdministradora retorno = pamCard.TransmiteArquivoValePedagio(
@@ -297,7 +297,7 @@ namespace DrateVio.Virtual.Services.IntegracaoValePedagio
 
                     #region Envio das informações ao WebService
                     using (Pamcard pamCard = new Pamcard(this.conexao,
-                        Shared.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
+                        Shared.Enums.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
                         pUnidade, pDiferenciadorSequencia, pSequencia))
                     {
                         RetornoWSAdministradora retorno = pamCard.TransmiteArquivoValePedagio(
@@ -442,7 +442,7 @@ namespace DrateVio.Virtual.Services.IntegracaoValePedagio
 
                     #region Envio das informações ao WebService
                     using (Pamcard pamCard = new Pamcard(this.conexao,
-                        Shared.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
+                        Shared.Enums.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
                         pUnidade, pDiferenciadorSequencia, pSequencia))
                     {
                         RetornoWSAdministradora retorno = pamCard.TransmiteArquivoValePedagio(
@@ -527,7 +527,7 @@ namespace DrateVio.Virtual.Services.IntegracaoValePedagio
 
                     #region Envio das informações ao WebService
                     using (Pamcard pamCard = new Pamcard(this.conexao,
-                        Shared.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
+                        Shared.Enums.TipoIntegracao.ValePedagio, pGrupo, pEmpresa, pFilial,
                         pUnidade, pDiferenciadorSequencia, pSequencia))
                     {
                         RetornoWSAdministradora retorno = pamCard.TransmiteArquivoValePedagio(

@@ -32,10 +32,10 @@ namespace DrateVio.Virtual.Services.Shared
 
         public ConfiguracaoIntegracao Configuracao;
 
-        public TipoIntegracao TipoIntegracao { get; set; }
+        public Enums.TipoIntegracao TipoIntegracao { get; set; }
 
         public Pamcard(PelvivioConnection pConexao, 
-            TipoIntegracao pTipoIntegracao, 
+            Enums.TipoIntegracao pTipoIntegracao, 
             int pGrupo, 
             int pEmpresa, 
             int pFilial, 
@@ -55,7 +55,7 @@ namespace DrateVio.Virtual.Services.Shared
         }
 
         public Pamcard(PelvivioConnection pConexao, 
-            TipoIntegracao pTipoIntegracao, 
+            Enums.TipoIntegracao pTipoIntegracao, 
             int pGrupo, 
             int pEmpresa, 
             int pFilial, 
@@ -73,7 +73,7 @@ namespace DrateVio.Virtual.Services.Shared
         }
 
         public Pamcard(PelvivioConnection pConexao, 
-            TipoIntegracao pTipoIntegracao, 
+            Enums.TipoIntegracao pTipoIntegracao, 
             int pGrupo, 
             int pEmpresa, 
             long pSequenciaPEF)
@@ -84,7 +84,7 @@ namespace DrateVio.Virtual.Services.Shared
         }
 
         public Pamcard(PelvivioConnection pConexao, 
-            TipoIntegracao pTipoIntegracao, 
+            Enums.TipoIntegracao pTipoIntegracao, 
             ConfiguracaoIntegracaoAdministradora pConfiguracoesAdministradora)
         {
             pelvivioConnection = pConexao;

@@ -82,7 +82,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         {
             CarregarConfiguracao();
 
-            using (Pamcard pamcard = new Pamcard(conexao, Shared.TipoIntegracao.PEF, configuracao))
+            using (Pamcard pamcard = new Pamcard(conexao, Shared.Enums.TipoIntegracao.PEF, configuracao))
             {
                 RetornoWSAdministradora retorno = pamcard.TransmiteArquivoPEF(grupo, empresa, pDados, pContext, pIncluirTagViagem);
                 pamcard.SaveXmlPEF(pContext, pComplementoNome, retorno.ArquivoEnvio as XmlDocument, retorno.ArquivoRetorno as XmlDocument);
