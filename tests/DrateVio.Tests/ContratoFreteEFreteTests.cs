@@ -17,15 +17,15 @@ namespace DrateVio.Tests
     public class ContratoFreteEFreteTests
     {
         private const int Grupo = 76;
-        private const string Filial = "12345678000195", Contratado = "52998224725", Motorista = "12345678909", Destinatario = "11444777000161";
+        internal const string Filial = "12345678000195", Contratado = "52998224725", Motorista = "12345678909", Destinatario = "11444777000161";
 
         /// <summary>Contract numbers this run has not used before (the stand-in keeps the operations it registered).</summary>
         private static long proximaSequencia = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 100000000 * 10;
 
         /// <summary>The group's branch, parties, vehicle and eFrete setup (user and password for the login).</summary>
-        private static void Cadastros(PelvivioConnection c)
+        private static void Cadastros(PelvivioConnection c, int pGrupo)
         {
-            c.ExecuteNonQuery("INSERT INTO filial (grupo, empresa, codigo, descricao, cnpj, uf) VALUES (@p0, 1, 1, 'Filial de teste', @p1, 'SP') ON CONFLICT DO NOTHING", Grupo, Filial);
+            c.ExecuteNonQuery("INSERT INTO filial (grupo, empresa, codigo, descricao, cnpj, uf) VALUES (@p0, 1, 1, 'Filial de teste', @p1, 'SP') ON CONFLICT DO NOTHING", pGrupo, Filial);
             c.ExecuteNonQuery("INSERT INTO cidade_parametro (pais, uf, nome, codigoibge) VALUES ('BRA', 'SP', 'SAO PAULO', 3550308), ('BRA', 'RJ', 'RIO DE JANEIRO', 3304557) ON CONFLICT DO NOTHING");
             Cadastro(c, Filial, 2, "Transportes de Teste Ltda", "12345678", "SP", "SAO PAULO", 1310100);
             Cadastro(c, Contratado, 1, "Joao Transportador", "87654321", "SP", "SAO PAULO", 2011000);
@@ -39,7 +39,7 @@ namespace DrateVio.Tests
                               " paisemplacamento, ufemplacamento, cidadeemplacamento, corcabine, marcaveiculo, modeloveiculo, tipoveiculo)" +
                               " VALUES ('TST7E76', @p0, '9BWZZZ377VT004251', '00123456789', 2020, 2021, 27000, 90, 8500, 'BRA', 'SP', 'SAO PAULO', 'BRANCA', 'VOL', 'FH', 'CAV') ON CONFLICT DO NOTHING", Contratado);
             c.ExecuteNonQuery("INSERT INTO administradorapef_configuracao (administradorapef, grupo, empresa, versao, ambienteemissao, numeroserialcertificadodigital, loginusuario, loginsenha)" +
-                              " VALUES (4, @p0, 1, '1', 2, '44524154', 'dratevio', 'senha-de-teste') ON CONFLICT DO NOTHING", Grupo);
+                              " VALUES (4, @p0, 1, '1', 2, '44524154', 'dratevio', 'senha-de-teste') ON CONFLICT DO NOTHING", pGrupo);
         }
 
         private static void Cadastro(PelvivioConnection c, string pCodigo, int pTipo, string pNome, string pRntrc, string pUf, string pCidade, int pCep)
@@ -52,44 +52,44 @@ namespace DrateVio.Tests
         /// <summary>
         /// A new contract waiting to be sent (situacaointerno 1) by the user: a trip manifest and its
         /// freight bill with one invoice, freight 1000 (advance 300, balance 700: payments
-        /// by kind, numbered by their payables), and its number.
+        /// by kind, numbered by their payables), and its number; of the group and administrator given.
         /// </summary>
-        private static long Contrato(PelvivioConnection c, int pUsuario = 7601)
+        internal static long Contrato(PelvivioConnection c, int pUsuario = 7601, int pGrupo = Grupo, int pAdministradora = 4)
         {
-            Cadastros(c);
+            Cadastros(c, pGrupo);
             long sequencia = System.Threading.Interlocked.Increment(ref proximaSequencia);
             int numero = (int)(sequencia % 100000000);
             c.ExecuteNonQuery("INSERT INTO pagamentoeletronicofrete (grupo, empresa, sequencia, filial, unidade, codigousuario, dtemissao, situacaointerno, administradorapef," +
                               " cnpjcpfcodigocontratado, cnpjcpfcodigomotorista, cnpjcpfcodigodestinatario, placaveiculo, dtprevisaosaida, dtprevisaochegada," +
                               " codigoibgecidadeorigem, codigoibgecidadedestino, pesototalcarga, valortotalfrete, dtalt)" +
-                              " VALUES (@p0, 1, @p1, 1, 1, @p2, now(), 1, 4, @p3, @p4, @p5, 'TST7E76', now() + interval '1 day', now() + interval '3 days', 3550308, 3304557, 12000, 1000, now())",
-                              Grupo, sequencia, pUsuario, Contratado, Motorista, Destinatario);
+                              " VALUES (@p0, 1, @p1, 1, 1, @p2, now(), 1, @p6, @p3, @p4, @p5, 'TST7E76', now() + interval '1 day', now() + interval '3 days', 3550308, 3304557, 12000, 1000, now())",
+                              pGrupo, sequencia, pUsuario, Contratado, Motorista, Destinatario, pAdministradora);
             c.ExecuteNonQuery("INSERT INTO conhecimento (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, dtemissao, remetente, destinatario, peso, quantidade, valormercadoria, especiemercadoria, codigoomanaturezamercadoria)" +
-                              " VALUES (@p0, 1, 1, 1, 1, 1, @p1, now(), @p2, @p3, 12000, 10, 50000, 'CAIXAS', '1234')", Grupo, numero, Filial, Destinatario);
+                              " VALUES (@p0, 1, 1, 1, 1, 1, @p1, now(), @p2, @p3, 12000, 10, 50000, 'CAIXAS', '1234')", pGrupo, numero, Filial, Destinatario);
             c.ExecuteNonQuery("INSERT INTO conhecimento_notafiscal (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, sequencia, numeronotafiscal, serienotafiscal, dtemissaonotafiscal, valortotal, codigoomanaturezamercadoria, especiemercadoria, quantidademercadoriaembarque)" +
-                              " VALUES (@p0, 1, 1, 1, 1, 1, @p1, 1, @p1, '1', now(), 50000, '1234', 'CAIXAS', 10)", Grupo, numero);
+                              " VALUES (@p0, 1, 1, 1, 1, 1, @p1, 1, @p1, '1', now(), 50000, '1234', 'CAIXAS', 10)", pGrupo, numero);
             c.ExecuteNonQuery("INSERT INTO pagamentoeletronicofrete_composicao (grupo, empresa, sequencia, sequenciacomposicao, tipodocumento, grupodocumento, empresadocumento, filialdocumento, unidadedocumento, diferenciadornumerodocumento, seriedocumento, numerodocumento)" +
-                              " VALUES (@p0, 1, @p1, 1, 23, @p0, 1, 1, 1, 1, 1, @p2), (@p0, 1, @p1, 2, 6, @p0, 1, 1, 1, 1, 1, @p2)", Grupo, sequencia, numero);
-            Parcela(c, sequencia, numero * 3, 1, 300, 1);
-            Parcela(c, sequencia, numero * 3 + 1, 2, 700, 3);
+                              " VALUES (@p0, 1, @p1, 1, 23, @p0, 1, 1, 1, 1, 1, @p2), (@p0, 1, @p1, 2, 6, @p0, 1, 1, 1, 1, 1, @p2)", pGrupo, sequencia, numero);
+            Parcela(c, sequencia, numero * 3, 1, 300, 1, pGrupo);
+            Parcela(c, sequencia, numero * 3 + 1, 2, 700, 3, pGrupo);
             return sequencia;
         }
 
-        private static void Parcela(PelvivioConnection c, long pSequenciaPEF, int pSequencia, int pTipoParcela, decimal pValor, int pDias)
+        internal static void Parcela(PelvivioConnection c, long pSequenciaPEF, int pSequencia, int pTipoParcela, decimal pValor, int pDias, int pGrupo = Grupo)
         {
             c.ExecuteNonQuery("INSERT INTO contaapagar (grupo, empresa, filial, unidade, sequencia, sequenciapef, idparcelapef, dtvencimento, valor, situacaopefinterno, tipocalculo, tipoparcela, formapagamento)" +
                               " VALUES (@p0, 1, 1, 1, @p1, @p2, @p1, now() + @p3 * interval '1 day', @p4, 1, @p5, @p6, 2)",
-                              Grupo, pSequencia, pSequenciaPEF, pDias, pValor, pTipoParcela, pTipoParcela);
+                              pGrupo, pSequencia, pSequenciaPEF, pDias, pValor, pTipoParcela, pTipoParcela);
         }
 
-        private static object Coluna(PelvivioConnection c, long pSequencia, string pColuna)
+        internal static object Coluna(PelvivioConnection c, long pSequencia, string pColuna, int pGrupo = Grupo)
         {
-            return c.ExecuteScalar("SELECT " + pColuna + " FROM pagamentoeletronicofrete WHERE grupo = @p0 AND empresa = 1 AND sequencia = @p1", Grupo, pSequencia);
+            return c.ExecuteScalar("SELECT " + pColuna + " FROM pagamentoeletronicofrete WHERE grupo = @p0 AND empresa = 1 AND sequencia = @p1", pGrupo, pSequencia);
         }
 
-        private static int Situacao(PelvivioConnection c, long pSequencia)
+        internal static int Situacao(PelvivioConnection c, long pSequencia, int pGrupo = Grupo)
         {
-            return (int)Coluna(c, pSequencia, "situacaointerno");
+            return (int)Coluna(c, pSequencia, "situacaointerno", pGrupo);
         }
 
         /// <summary>A new contract sent to eFrete (issued, with its CIOT).</summary>
