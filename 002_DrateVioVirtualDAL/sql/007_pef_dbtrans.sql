@@ -1,6 +1,6 @@
 -- Electronic freight payment (PEF) through DbTrans (Rodocred, administradorapef 2): what its
--- request files (BLL.PEF.DbTrans.DbTrans) read beyond the core tables of 006_pef.sql, and how
--- Rodocred's situations map to the system's own.
+-- request files (BLL.PEF.DbTrans.DbTrans) read beyond the core tables of 006_pef.sql, how
+-- Rodocred's situations map to the system's own, and the address of its web service.
 
 -- A vehicle as Rodocred registers it: Rodocred's code of its type, its axles and its wheels
 -- (tiporodagem 1 single, 2 dual).
@@ -28,4 +28,12 @@ VALUES (2, '1.0', 1, 'EmAberto', '2'),
        (2, '1.0', 1, 'Pendente', '1'),
        (2, '1.0', 1, 'Liberada', '2'),
        (2, '1.0', 1, 'Realizada', '3')
+ON CONFLICT DO NOTHING;
+
+-- Rodocred's web service, one address for the login and the trips (operation 8, ManterOperacao)
+-- and for the registers, cancellations, queries and trip operations (9, ManterCadastro), in both
+-- environments (1 production, 2 homologation): its stand-in on this machine.
+INSERT INTO public.administradorapef_url (administradorapef, ambiente, operacao, url)
+SELECT 2, a.ambiente, o.operacao, 'http://127.0.0.1:8080/DbTrans/Rodocred.asmx'
+  FROM (VALUES (1), (2)) a (ambiente), (VALUES (8), (9)) o (operacao)
 ON CONFLICT DO NOTHING;

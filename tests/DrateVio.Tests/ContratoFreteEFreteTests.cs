@@ -328,13 +328,13 @@ namespace DrateVio.Tests
                 long sequencia = Contrato(c);
                 c.ExecuteNonQuery("UPDATE pagamentoeletronicofrete SET administradorapef = 2 WHERE grupo = @p0 AND sequencia = @p1", Grupo, sequencia);
                 c.ExecuteNonQuery("INSERT INTO administradorapef_configuracao (administradorapef, grupo, empresa, versao, ambienteemissao, loginid, loginusuario, loginsenha)" +
-                                  " VALUES (2, @p0, 1, '1', 2, '1', 'dratevio', 'senha-de-teste') ON CONFLICT DO NOTHING", Grupo);
+                                  " VALUES (2, @p0, 1, '1', 0, '1', 'dratevio', 'senha-de-teste') ON CONFLICT (administradorapef, grupo, empresa) DO UPDATE SET ambienteemissao = 0", Grupo);
 
                 RetornoWSDrateVio envio = new ContratoFrete(c).Enviar(Grupo, 1, sequencia);
 
                 Assert.Equal("http://127.0.0.1:8080/EFrete/LogonService.asmx", Virtual.BLL.PEF.ContratoFrete.PegaUrlWebService(c, Adiministradora.EFrete, Virtual.Types.Enums.Ambiente.Homologacao, Operacao.Login));
                 Assert.Equal("http://127.0.0.1:8080/EFrete/VeiculosService.asmx", Virtual.BLL.PEF.ContratoFrete.PegaUrlWebService(c, Adiministradora.EFrete, Virtual.Types.Enums.Ambiente.Producao, Operacao.CadastrarVeiculoPEF));
-                Assert.Equal("URL do web service da administradora de PEF " + Adiministradora.DBTrans.DescriptionOf() + " não cadastrada para o ambiente Homologacao e a operação ManterOperacao.", envio.MensagemCompleta.Trim());
+                Assert.Equal("URL do web service da administradora de PEF " + Adiministradora.DBTrans.DescriptionOf() + " não cadastrada para o ambiente Indefinido e a operação ManterOperacao.", envio.MensagemCompleta.Trim());
                 Assert.Equal(1, Situacao(c, sequencia));
             }
         }

@@ -127,7 +127,11 @@ namespace DrateVio.Virtual.BLL.PEF
                 case TipoProcessamento.BuscarAtualizacaoViagemSemAcao:
                     if (string.IsNullOrEmpty(pRetorno.NumeroCIOT))
                         break;
-                    SituacaoViagem situacao = !string.IsNullOrEmpty(pRetorno.NumeroProtocoloCancelamento) ? SituacaoViagem.Cancelada
+                    // The administrator's own situation, where it gives one, through its mapping;
+                    // else what its protocols say.
+                    SituacaoViagem situacao = !string.IsNullOrEmpty(pRetorno.StatusViagemConsultada)
+                                            ? ObterSituacaoInterna(pConexao, pRetorno.StatusViagemConsultada, pRetorno.AdministradoraPEF, Configuracao.Carregar(pConexao, grupo, empresa, sequencia).Versao)
+                                            : !string.IsNullOrEmpty(pRetorno.NumeroProtocoloCancelamento) ? SituacaoViagem.Cancelada
                                             : !string.IsNullOrEmpty(pRetorno.NumeroProtocoloEncerramento) ? SituacaoViagem.Encerrada : SituacaoViagem.Emitida;
                     dal.AtualizaSituacao(grupo, empresa, sequencia, (int)situacao, pRetorno.StatusViagemConsultada,
                                          pRetorno.NumeroCIOT, pRetorno.NumeroProtocolo, pRetorno.IdViagemAdministradora);

@@ -211,9 +211,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             {
                 try
                 {                    
-                    // Inclusion is the only entry point that loads the configuration itself before
-                    // authenticating. The other public operations rely on it having been loaded
-                    // earlier on this instance.
+                    // Like every operation on a contract, inclusion loads the configuration itself
+                    // before authenticating.
                     CarregarConfiguracao(pSequenciaPEF);
                     AutenticarCliente();
 
@@ -350,14 +349,14 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         /// <returns>Retorna os dados correspondentes ao retorno da administradora DbTrans e DrateVio sistêmico</returns>
         public RetornoWSDrateVio CancelarContratoFrete(long pSequenciaPEF, string pMotivoCancelamento)
         {
-            // Precondition: CarregarConfiguracao must already have run on this instance, because
-            // AutenticarCliente reads configuracao. ExecutarServico reloads it, but only after
-            // authentication.
+            // The configuration is loaded before authenticating, because AutenticarCliente reads
+            // configuracao. ExecutarServico reloads it after authentication.
             RetornoWSDrateVio ret = new RetornoWSDrateVio(true) { GrupoPEF = grupo, EmpresaPEF = empresa, SequenciaPEF = pSequenciaPEF };
             do
             {
                 try
                 {
+                    CarregarConfiguracao(pSequenciaPEF);
                     AutenticarCliente();
 
                     string arquivo;
@@ -411,6 +410,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             {
                 try
                 {
+                    CarregarConfiguracao(pSequenciaPEF);
                     AutenticarCliente();
 
                     string conteudo;
@@ -521,6 +521,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     long nSequenciaPEF = BLL.ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
                     ret.SequenciaPEF = nSequenciaPEF;
 
+                    CarregarConfiguracao(nSequenciaPEF);
                     AutenticarCliente();
 
                     string conteudo;
@@ -589,6 +590,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     long nSequenciaPEF = BLL.ContaAPagar.ObterSequenciaPEF(pelvivioConnection, grupo, empresa, pFilial, pUnidade, pSequenciaParcela);
                     ret.SequenciaPEF = nSequenciaPEF;
                     
+                    CarregarConfiguracao(nSequenciaPEF);
                     AutenticarCliente();
 
                     string conteudo;
@@ -1435,14 +1437,15 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 if (response.RetornoMensagem.StatusRetorno == ConsultarViagensResponseRetornoMensagemStatusRetorno.OK)
                 {
                     // An OK reply with an empty list is turned into an error that names the
-                    // requested trip number. That error has no administrator code, so it never
+                    // requested trip number. That error has an empty administrator code, so it never
                     // matches the retry checks.
                     if (response.ListaViagens.Length == 0)
                     {
                         MensagemRetorno msgRet = new MensagemRetorno
                         {
                             Tipo = TipoMensagemRetorno.Erro,
-                            Descricao = string.Format("Não foi possível localizar a viagem {0} no sistema DbTrans.", request.NumeroViagem)
+                            Descricao = string.Format("Não foi possível localizar a viagem {0} no sistema DbTrans.", request.NumeroViagem),
+                            CodigoErroAdministradora = ""
                         };
                         resposta.Mensagens.Add(msgRet);
                     }
