@@ -3,11 +3,11 @@
 -- administradorapef_situacao).
 
 -- Apisul's integration service (Integracao, SOAP), asked for as operation 10 (Operacao.WsApisul)
--- in both environments (1 production, 2 homologation); its stand-in is to be served on this machine.
+-- in both environments (1 production, 2 homologation): its stand-in (stubs/ApisulPef) on this machine.
 INSERT INTO public.administradorapef_url (administradorapef, ambiente, operacao, url)
-SELECT 3, a.ambiente, 10, 'http://127.0.0.1:8080/Apisul/Integracao.asmx'
+SELECT 3, a.ambiente, 10, 'http://127.0.0.1:8080/ApisulPef/Integracao.asmx'
   FROM (VALUES (1), (2)) a (ambiente)
-ON CONFLICT DO NOTHING;
+ON CONFLICT (administradorapef, ambiente, operacao) DO UPDATE SET url = excluded.url;
 
 -- Apisul's situations (the names of its StatusViagem and StatusPagamento) in layout version 1.0,
 -- the version the company's configuration (administradorapef_configuracao.versao) names.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DrateVio.Virtual.Types.PEF
 {
@@ -32,7 +33,19 @@ namespace DrateVio.Virtual.Types.PEF
         /// <summary>The export log of the file the request was made from (its errors stop the sending).</summary>
         public List<LoteExportacaoEdi_Log> ChildLog { get; set; }
 
-        public string MensagemCompleta { get; set; }
+        /// <summary>The answer's message: as set, else its messages (each with its code, if any) in one line.</summary>
+        public string MensagemCompleta
+        {
+            get
+            {
+                if (mensagemCompleta != null || Mensagens.Count == 0)
+                    return mensagemCompleta;
+                return string.Join(" ", Mensagens.Select(m => string.IsNullOrEmpty(System.Convert.ToString(m.CodigoErroAdministradora))
+                                                              ? m.Descricao : m.CodigoErroAdministradora + " - " + m.Descricao));
+            }
+            set { mensagemCompleta = value; }
+        }
+        private string mensagemCompleta;
         public string NumeroCIOT { get; set; }
         public string NumeroCIOTAdministradoraPef { get; set; }
         public string IdViagemAdministradora { get; set; }

@@ -11,5 +11,11 @@ namespace DrateVio.Virtual.Types.PEF.Enums
         /// row or its integracao is missing.
         /// </summary>
         PEF = 1,
+
+        /// <summary>
+        /// Integrated through Apisul's web service: value 10, the number of Operacao.WsApisul that
+        /// PEF.Administradoras.Apisul compares it with (its payments are then confirmed there).
+        /// </summary>
+        WsApisul = 10,
     }
 }
