@@ -72,6 +72,14 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _Solucao;
         
+        private global::System.Nullable<int> _AdministradoraPEF;
+        
+        private global::System.Nullable<System.DateTime> _DtTransmissao;
+        
+        private global::System.Nullable<int> _SituacaoInterno;
+        
+        private string _SituacaoAdministradora;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -269,6 +277,39 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> Solucao {
             get { return _Solucao; }
             set { OnPropertyChanging("Solucao", _Solucao, value); _Solucao = value; OnPropertyChanged("Solucao"); }
+        }
+
+        /// <summary>
+        /// The administrator the voucher was sent to (the number of PEF.Enums.Adiministradora).
+        /// </summary>
+        [AtributoCampo(NomeCampo="administradorapef", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> AdministradoraPEF {
+            get { return _AdministradoraPEF; }
+            set { OnPropertyChanging("AdministradoraPEF", _AdministradoraPEF, value); _AdministradoraPEF = value; OnPropertyChanged("AdministradoraPEF"); }
+        }
+
+        [AtributoCampo(NomeCampo="dttransmissao", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public global::System.Nullable<System.DateTime> DtTransmissao {
+            get { return _DtTransmissao; }
+            set { OnPropertyChanging("DtTransmissao", _DtTransmissao, value); _DtTransmissao = value; OnPropertyChanged("DtTransmissao"); }
+        }
+
+        /// <summary>
+        /// The voucher's situation in the system (IntegracaoValePedagio.Enums.CodigoSituacaoDrateVio).
+        /// </summary>
+        [AtributoCampo(NomeCampo="situacaointerno", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> SituacaoInterno {
+            get { return _SituacaoInterno; }
+            set { OnPropertyChanging("SituacaoInterno", _SituacaoInterno, value); _SituacaoInterno = value; OnPropertyChanged("SituacaoInterno"); }
+        }
+
+        /// <summary>
+        /// The tolls' situation code at the administrator.
+        /// </summary>
+        [AtributoCampo(NomeCampo="situacaoadministradora", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string SituacaoAdministradora {
+            get { return _SituacaoAdministradora; }
+            set { OnPropertyChanging("SituacaoAdministradora", _SituacaoAdministradora, value); _SituacaoAdministradora = value; OnPropertyChanged("SituacaoAdministradora"); }
         }
     }
 }

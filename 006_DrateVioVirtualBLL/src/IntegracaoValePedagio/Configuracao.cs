@@ -15,14 +15,15 @@ namespace DrateVio.Virtual.BLL.IntegracaoValePedagio
         {
         }
 
-        /// <summary>The settings of the toll voucher's integration: those of the administrator the voucher goes through (valepedagio.administradorapef).</summary>
+        /// <summary>The settings of the toll voucher's integration: those of the administrator the voucher goes through (valepedagio.administradorapef, else the company's default).</summary>
         public static ConfiguracaoIntegracao Carregar(PelvivioConnection pConexao, int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorSequencia, int pSequencia)
         {
             int? administradora = new DAL.PEF.Administradoras.GPSPamcary(pConexao).AdministradoraValePedagio(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorSequencia, pSequencia);
             if (administradora == null)
                 throw new Exception(string.Format("Vale-pedágio {0}/{1}/{2}/{3}/{4}/{5} não encontrado.", pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorSequencia, pSequencia));
+            // A voucher not sent yet names none: it goes to the company's default administrator.
             if (administradora.Value == 0)
-                throw new Exception(string.Format("Vale-pedágio {0}/{1}/{2}/{3}/{4}/{5} sem administradora informada.", pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorSequencia, pSequencia));
+                administradora = (int)ValePedagio.AdministradoraPefPadrao(pConexao, pGrupo, pEmpresa);
             return Carregar(pConexao, pGrupo, pEmpresa, pFilial, pUnidade, administradora.Value);
         }
 

@@ -14,6 +14,7 @@ namespace DrateVio.Virtual.Types.PEF.Enums
         ExpressoAzul = 3,
         EFrete = 4,
         GPS_PAMCARY = GPSPamcary,
+        PAMCARD = GPSPamcary,
         DBTRANS = DBTrans,
         Rodocred = DBTrans,
         Apisul = ExpressoAzul,

@@ -428,12 +428,12 @@ namespace DrateVio.Virtual.BLL.PEF.Administradoras
         }
 
         /// <summary>The CNPJ of the company's head office (branch 1), as the contracts name it.</summary>
-        private string CnpjMatriz(int pGrupo, int pEmpresa)
+        internal string CnpjMatriz(int pGrupo, int pEmpresa)
         {
             return CnpjFilial(pGrupo, pEmpresa, 1);
         }
 
-        private string CnpjFilial(int pGrupo, int pEmpresa, int pFilial)
+        internal string CnpjFilial(int pGrupo, int pEmpresa, int pFilial)
         {
             Types.Filial filial = new DAL.Filial(Conexao).Select(pGrupo, pEmpresa, pFilial, new[] { "grupo", "empresa", "codigo", "cnpj" });
             if (!filial.HasRow || string.IsNullOrWhiteSpace(filial.Cnpj))
