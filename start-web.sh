@@ -19,6 +19,8 @@
 #                        VeiculosService.asmx
 #   /DbTrans          -> stubs/DbTrans/                     Rodocred (DbTrans) stand-in (records in stubs/DbTrans/App_Data):
 #                        Rodocred.asmx
+#   /Pamcard          -> stubs/Pamcard/                     Pamcard (GPS Pamcary) stand-in (records in stubs/Pamcard/App_Data):
+#                        WSTransacional.asmx, WSPamcardService.asmx (the former service)
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
 # listens on 127.0.0.1:8080 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
@@ -30,14 +32,15 @@ repo="$(cd "$(dirname "$0")" && pwd)"
 run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
-apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans")
-vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans")
-# Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete and DbTrans stand-ins use the framework's only).
+apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans" "stubs/Pamcard")
+vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/Pamcard")
+# Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans and Pamcard stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
 urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/CTe/CteStatusServico.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/AN/NFeDistribuicaoDFe.asmx?wsdl"
-      "http://127.0.0.1:8080/EFrete/PefService.asmx?wsdl" "http://127.0.0.1:8080/DbTrans/Rodocred.asmx?wsdl")
+      "http://127.0.0.1:8080/EFrete/PefService.asmx?wsdl" "http://127.0.0.1:8080/DbTrans/Rodocred.asmx?wsdl"
+      "http://127.0.0.1:8080/Pamcard/WSTransacional.asmx?wsdl" "http://127.0.0.1:8080/Pamcard/WSPamcardService.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -132,4 +135,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, Pamcard/*.asmx); logs in $run/logs"

@@ -5,16 +5,17 @@
 
 -- Pamcard's transactional service (WSTransacional), asked for as operation 11 (Operacao.PEF) in
 -- both environments (1 production, 2 homologation), for the freight payments and the toll vouchers
--- alike; its stand-in is to be served on this machine.
+-- alike: its stand-in (stubs/Pamcard) on this machine. A row written before with another address is
+-- brought to it.
 INSERT INTO public.administradorapef_url (administradorapef, ambiente, operacao, url)
-SELECT 1, a.ambiente, 11, 'http://127.0.0.1:8080/GPSPamcary/WSTransacional.asmx'
+SELECT 1, a.ambiente, 11, 'http://127.0.0.1:8080/Pamcard/WSTransacional.asmx'
   FROM (VALUES (1), (2)) a (ambiente)
-ON CONFLICT DO NOTHING;
+ON CONFLICT (administradorapef, ambiente, operacao) DO UPDATE SET url = excluded.url;
 
 -- A company's settings of an administrator beyond the columns of administradorapef_configuracao,
 -- by name (the custom fields of its configuration). Pamcard's: UsarWSPamcaryAntigo ('true' sends
 -- through the old service WSPamcardService instead of WSTransacional) and UrlWSPamcaryAntigo (the
--- old service's address).
+-- old service's address; its stand-in's is http://127.0.0.1:8080/Pamcard/WSPamcardService.asmx).
 CREATE TABLE IF NOT EXISTS public.administradorapef_configuracao_campo (
     administradorapef int     NOT NULL,
     grupo             int     NOT NULL,
