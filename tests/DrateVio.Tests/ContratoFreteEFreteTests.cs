@@ -23,7 +23,7 @@ namespace DrateVio.Tests
         private static long proximaSequencia = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 100000000 * 10;
 
         /// <summary>The group's branch, parties, vehicle and eFrete setup (user and password for the login).</summary>
-        private static void Cadastros(PelvivioConnection c, int pGrupo)
+        internal static void Cadastros(PelvivioConnection c, int pGrupo)
         {
             c.ExecuteNonQuery("INSERT INTO filial (grupo, empresa, codigo, descricao, cnpj, uf) VALUES (@p0, 1, 1, 'Filial de teste', @p1, 'SP') ON CONFLICT DO NOTHING", pGrupo, Filial);
             c.ExecuteNonQuery("INSERT INTO cidade_parametro (pais, uf, nome, codigoibge) VALUES ('BRA', 'SP', 'SAO PAULO', 3550308), ('BRA', 'RJ', 'RIO DE JANEIRO', 3304557) ON CONFLICT DO NOTHING");

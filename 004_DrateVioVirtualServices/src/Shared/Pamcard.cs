@@ -315,7 +315,7 @@ namespace DrateVio.Virtual.Services.Shared
             if (Regex.IsMatch(valor, "^0[0-9]+") == false && Decimal.TryParse(valor, out valorDecimal))
             {
                 int decimais = pAtributoCampoPef.Decimais > 0 ? pAtributoCampoPef.Decimais : 0;
-                valor = string.Format(System.Globalization.CultureInfo.InvariantCulture,"{0:0." + new string('0', decimais) + "}", Decimal.Round(valorDecimal, decimais));
+                valor = string.Format(System.Globalization.CultureInfo.InvariantCulture,"{0:0." + new string('0', decimais) + "}", Decimal.Round(valorDecimal, decimais, MidpointRounding.AwayFromZero));
             }
             else if (DateTime.TryParse(valor, out valorDataTime))
             {
