@@ -13,6 +13,14 @@ namespace DrateVio.Virtual.Types {
         private long _Sequencia;
         
         private int _Operacao;
+        
+        private string _XmlEnvio;
+        
+        private string _XmlRetorno;
+        
+        private System.DateTime _DtInc;
+        
+        private global::System.Nullable<System.DateTime> _DtAlt;
 
         [AtributoCampo(NomeCampo="sequencia", TipoSql="int8", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int64)]
         public long Sequencia {
@@ -24,6 +32,30 @@ namespace DrateVio.Virtual.Types {
         public int Operacao {
             get { return _Operacao; }
             set { OnPropertyChanging("Operacao", _Operacao, value); _Operacao = value; OnPropertyChanged("Operacao"); }
+        }
+
+        [AtributoCampo(NomeCampo="xmlenvio", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string XmlEnvio {
+            get { return _XmlEnvio; }
+            set { OnPropertyChanging("XmlEnvio", _XmlEnvio, value); _XmlEnvio = value; OnPropertyChanged("XmlEnvio"); }
+        }
+
+        [AtributoCampo(NomeCampo="xmlretorno", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string XmlRetorno {
+            get { return _XmlRetorno; }
+            set { OnPropertyChanging("XmlRetorno", _XmlRetorno, value); _XmlRetorno = value; OnPropertyChanged("XmlRetorno"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtinc", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public System.DateTime DtInc {
+            get { return _DtInc; }
+            set { OnPropertyChanging("DtInc", _DtInc, value); _DtInc = value; OnPropertyChanged("DtInc"); }
+        }
+
+        [AtributoCampo(NomeCampo="dtalt", TipoSql="timestamp", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.DateTime)]
+        public global::System.Nullable<System.DateTime> DtAlt {
+            get { return _DtAlt; }
+            set { OnPropertyChanging("DtAlt", _DtAlt, value); _DtAlt = value; OnPropertyChanged("DtAlt"); }
         }
     }
 }

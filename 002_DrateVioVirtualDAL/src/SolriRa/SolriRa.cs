@@ -24,7 +24,7 @@ namespace DrateVio.Virtual.DAL.SolriRa
     /// <summary>
     /// Classe responsavel pelas consultas relacionadas ao SolriRa
     /// </summary>
-    public class SolriRa : BaseSQLFactory
+    public partial class SolriRa : BaseSQLFactory
     {
         public SolriRa(PelvivioConnection pConexao) : base(pConexao)
         {
@@ -1357,7 +1357,7 @@ namespace DrateVio.Virtual.DAL.SolriRa
                     // If there is a first trailer, the tractor is sent as classification 1 and the
                     // trailer as 2; otherwise the tractor goes alone with 0, which lets
                     // BuscaVeiculo pick the class. carreta2 and carreta3 always get 3 and 4.
-                    if (BancoDados.Cast.ToString(dr["carreta1"]) != null)
+                    if (BancoDados.Cast.ToNullableString(dr["carreta1"]) != null)
                     {
                          Veiculo = BuscaVeiculo(BancoDados.Cast.ToString(dr["veiculo"]), BancoDados.Cast.ToString(dr["CNPJTransportadora"]), 1);
                          ListaVeiculo.Add(Veiculo);
@@ -1369,12 +1369,12 @@ namespace DrateVio.Virtual.DAL.SolriRa
                         Veiculo = BuscaVeiculo(BancoDados.Cast.ToString(dr["veiculo"]),BancoDados.Cast.ToString(dr["CNPJTransportadora"]), 0);
                         ListaVeiculo.Add(Veiculo);                       
                     }
-                    if (BancoDados.Cast.ToString(dr["carreta2"]) != null)
+                    if (BancoDados.Cast.ToNullableString(dr["carreta2"]) != null)
                     {
                         Veiculo = BuscaVeiculo(BancoDados.Cast.ToString(dr["carreta2"]), BancoDados.Cast.ToString(dr["CNPJTransportadora"]), 3);
                         ListaVeiculo.Add(Veiculo); 
                     }
-                    if (BancoDados.Cast.ToString(dr["carreta3"]) != null)
+                    if (BancoDados.Cast.ToNullableString(dr["carreta3"]) != null)
                     {
                         Veiculo = BuscaVeiculo(BancoDados.Cast.ToString(dr["carreta3"]), BancoDados.Cast.ToString(dr["CNPJTransportadora"]), 4);
                         ListaVeiculo.Add(Veiculo); 
@@ -1510,13 +1510,13 @@ namespace DrateVio.Virtual.DAL.SolriRa
                     Veiculo.Emblemado = bool.Parse(BancoDados.Cast.ToString(dr["Emblemado"]));
                     Veiculo.Frota = BancoDados.Cast.ToString(dr["Frota"]);
 
-                    if (BancoDados.Cast.ToString(dr["rastreadora"]) != null)
+                    if (BancoDados.Cast.ToNullableString(dr["rastreadora"]) != null)
                     {
                         var rastreador = new RastreadorModeloIntegracao();
                         rastreador.IdFabricante = BancoDados.Cast.ToInt32(dr["IdFabricante"]);
                         rastreador.EmitenteCNPJ = emitenteCNPJ;
                         rastreador.Numero = BancoDados.Cast.ToString(dr["Numero"]);
-                        if (BancoDados.Cast.ToString(dr["EquipamentoMovel"]) != null)
+                        if (BancoDados.Cast.ToNullableString(dr["EquipamentoMovel"]) != null)
                         {
                             rastreador.EquipamentoMovel = bool.Parse(BancoDados.Cast.ToString(dr["EquipamentoMovel"]));
                         }
@@ -1584,7 +1584,7 @@ namespace DrateVio.Virtual.DAL.SolriRa
                         else { obj.CodigoIBGECidade=0; }
                         obj.Endereco = BancoDados.Cast.ToString(dr["Endereco"]);
                         obj.Identificador = BancoDados.Cast.ToString(dr["Identificador"]);
-                        if (BancoDados.Cast.ToString(dr["IdTipoPontoSMP"]) != null)
+                        if (BancoDados.Cast.ToNullableString(dr["IdTipoPontoSMP"]) != null)
                         { obj.IdTipoPontoSMP = Convert.ToByte(dr["IdTipoPontoSMP"]);}
                         obj.PrevisaoChegada = BancoDados.Cast.ToDateTime(dr["PrevisaoChegada"]);
                         obj.Telefone = BancoDados.Cast.ToString(dr["Telefone"]);
@@ -1659,7 +1659,7 @@ namespace DrateVio.Virtual.DAL.SolriRa
                                 documentoAtual = BancoDados.Cast.ToString(dr["numeropedido"]);
                                 objdoc = new SMPPontoDocumentoSMPModeloIntegracao();
                                 objdoc.Documento = BancoDados.Cast.ToString(dr["numeropedido"]);
-                                if (BancoDados.Cast.ToString(dr["Tipodocumento"]) != null)
+                                if (BancoDados.Cast.ToNullableString(dr["Tipodocumento"]) != null)
                                 { objdoc.IdTipoDocumentoSMP = Convert.ToByte(dr["Tipodocumento"]);}
                                 objdoc.Valor = BancoDados.Cast.ToDecimal(dr["ValorCarga"]);
                                 obj.Documentos.Add(objdoc);

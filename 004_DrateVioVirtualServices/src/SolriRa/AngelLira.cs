@@ -4,7 +4,7 @@ using System.Linq;
 using DrateVio.Virtual.BLL;
 using DrateVio.Virtual.BLL.SolriRa.AngelLira;
 using DrateVio.Virtual.OpenAccess;
-using DrateVio.Virtual.Services.Shared.Enums;
+using static DrateVio.Virtual.Services.Shared.Enums;
 using DrateVio.Virtual.Types;
 using DrateVio.Virtual.Types.SolriRa;
 using DrateVio.Virtual.Types.SolriRa.Enums;
@@ -19,7 +19,8 @@ using Cadastro = DrateVio.Virtual.Types.Cadastro;
 using Cliente = DrateVio.Virtual.Services.WS.SolriRa.AngelLira.Cliente;
 using GerenciamentoRisco_Xml = DrateVio.Virtual.BLL.GerenciamentoRisco_Xml;
 using RetornoCliente = DrateVio.Virtual.Services.WS.SolriRa.AngelLira.RetornoCliente;
-using Enums = DrateVio.Virtual.Types.Enums.Enums;
+using Enums = DrateVio.Virtual.Types.Enums;
+using Ambiente = DrateVio.Virtual.Types.Enums.Ambiente;
 
 namespace DrateVio.Virtual.Services.SolriRa
 {

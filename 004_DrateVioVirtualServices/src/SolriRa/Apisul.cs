@@ -4,15 +4,17 @@ using System.Linq;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Types.SolriRa;
 using SolriRaBLL = DrateVio.Virtual.BLL.SolriRa.SolriRa;
-using ApisulConsulta = DrateVio.Virtual.Services.WS.SolriRa.Apisul.Consultas;
+using ApisulConsulta = DrateVio.Virtual.Services.WS.SolriRa.ApisulConsultas;
 using DrateVio.Virtual.Util;
 using DrateVio.Virtual.Util.Enums;
-using DrateVio.Virtual.Services.Shared.Enums;
+using static DrateVio.Virtual.Services.Shared.Enums;
 using DrateVio.Virtual.Services.WS.SolriRa.Apisul;
 using DrateVio.Virtual.Util.Helpers;
 using System.Xml;
 using System.IO;
 using DrateVio.Virtual.Types;
+using DUV = DrateVio.Virtual.Types.SolriRa.DUV;
+using Veiculo = DrateVio.Virtual.Types.SolriRa.Veiculo;
 
 namespace DrateVio.Virtual.Services.SolriRa
 {

@@ -17,6 +17,7 @@ using DrateVio.Virtual.Types.Enums;
 using SolriRaBLL = DrateVio.Virtual.BLL.SolriRa.SolriRa;
 using ArquivoGerenciadoraRiscoBLL = DrateVio.Virtual.BLL.ArquivoGerenciadoraRisco;
 using Enums = DrateVio.Virtual.Types.SolriRa.Enums;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.SolriRa
 {

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Web;
 using DrateVio.Virtual.Types.SolriRa.Enums;
 using Enums = DrateVio.Virtual.Types.SolriRa.Enums;
+using TipoDocumento = DrateVio.Virtual.Types.Enums.TipoDocumento;
 
 namespace DrateVio.Virtual.Services.SolriRa
 {

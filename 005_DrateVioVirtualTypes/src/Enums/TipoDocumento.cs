@@ -13,6 +13,12 @@ namespace DrateVio.Virtual.Types.Enums
         /// <summary>Documento Único de Viagem, the manifest sent to the risk manager (23).</summary>
         DUV = 23,
 
+        /// <summary>
+        /// The trip document as the risk manager's file is generated for it: the manifest (DUV),
+        /// by its key (the Apisul sending and the manual file name it so).
+        /// </summary>
+        CKO = DUV,
+
         /// <summary>Coleta (manifesto_composicao.tipodocumento 27).</summary>
         Coleta = 27,
 

@@ -13,6 +13,9 @@ namespace DrateVio.Virtual.Types.SolriRa
     {
         public int? CodigoCliente { get; set; }
 
+        /// <summary>The carrier's code at Apisul (unidade_configuracao.codigotransportadoraapisul).</summary>
+        public int? CodigoTransportadora { get; set; }
+
         public int UtilizaServicoMonitoramento { get; set; }
 
         public int UtilizaServicoTransponder { get; set; }

@@ -5,10 +5,21 @@ namespace DrateVio.Virtual.Types.SolriRa {
     
     /// <summary>
     /// Result row of fnc_gerenciamentorisco_select_entregas(sequencia): one delivery of a risk
-    /// record. Columns map to properties by name; the DAL reads none of them itself, so no column
-    /// is declared here yet.
+    /// record (a document its trip carries): the recipient, the document and its value.
+    /// Columns map to properties by name.
     /// </summary>
     [global::System.Serializable()]
     public class GerenciamentoRiscoSelectEntregasRetorno : BaseTypes {
+
+        /// <summary>CNPJ/CPF (cadastro.codigo) of the recipient.</summary>
+        public string Destinatario { get; set; }
+
+        public int NumeroDocumento { get; set; }
+
+        public decimal Valor { get; set; }
+
+        public string Cidade { get; set; }
+
+        public string Uf { get; set; }
     }
 }

@@ -15,5 +15,9 @@ namespace DrateVio.Virtual.Types.SolriRa
         public string Nome { get; set; }
 
         public string NumeroDocumento { get; set; }
+
+        public int IdMotorista { get; set; }
+
+        public string Sobrenome { get; set; }
     }
 }

@@ -17,5 +17,7 @@ namespace DrateVio.Virtual.Types.SolriRa
         public bool EquipamentoMovel { get; set; }
 
         public byte IdTipoComunicacao { get; set; }
+
+        public int IdRastreador { get; set; }
     }
 }

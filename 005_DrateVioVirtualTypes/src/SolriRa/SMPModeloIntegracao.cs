@@ -32,5 +32,23 @@ namespace DrateVio.Virtual.Types.SolriRa
         public List<MotoristaModeloIntegracao> Motoristas { get; set; }
 
         public List<VeiculoModeloIntegracao> Veiculos { get; set; }
+
+        /// <summary>The SMP's id, number and year at Apisul (0 before it was sent).</summary>
+        public long IdSMP { get; set; }
+
+        public int NumeroSMP { get; set; }
+
+        public int AnoSMP { get; set; }
+
+        public int? IdRota { get; set; }
+
+        public int? IdEmitenteEmbarcador { get; set; }
+
+        public int? IdEmitenteTransportadora { get; set; }
+
+        public short? Status { get; set; }
+
+        /// <summary>Trackers of the trip itself (those of its vehicles go with each vehicle).</summary>
+        public List<RastreadorModeloIntegracao> Rastreadores { get; set; }
     }
 }

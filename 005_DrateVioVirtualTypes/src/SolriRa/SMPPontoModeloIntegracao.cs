@@ -46,5 +46,9 @@ namespace DrateVio.Virtual.Types.SolriRa
         public List<Coordenada> Coordenadas { get; set; }
 
         public List<SMPPontoDocumentoSMPModeloIntegracao> Documentos { get; set; }
+
+        public long IdSMPPonto { get; set; }
+
+        public int? IdPontoGeografico { get; set; }
     }
 }

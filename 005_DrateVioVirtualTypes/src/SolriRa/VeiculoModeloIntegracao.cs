@@ -48,5 +48,7 @@ namespace DrateVio.Virtual.Types.SolriRa
         public string Frota { get; set; }
 
         public List<RastreadorModeloIntegracao> Rastreadores { get; set; }
+
+        public int IdVeiculo { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using DrateVio.Virtual.OpenAccess;
+
 namespace DrateVio.Virtual.Types.SolriRa.Enums
 {
     /// <summary>
@@ -6,14 +8,25 @@ namespace DrateVio.Virtual.Types.SolriRa.Enums
     /// and that text is also compared with SUBSTR(cnpjcpfcodigo,1,8) in SQL.
     /// </summary>
     /// <remarks>
-    /// The CNPJ roots are not stated anywhere in the project, so the members carry no AtributoEnum
-    /// yet: until [AtributoEnum(Valor = "&lt;8-digit CNPJ root&gt;")] is added to each member, no
-    /// CNPJ maps to a manager.
+    /// The CNPJ roots are not stated anywhere in the project: the ones below are the project's own
+    /// (the seed's risk managers carry them). ApisulRisk is the name the services route Apisul by,
+    /// the same manager as Apisul (the DAL sets the layout only for Apisul).
     /// </remarks>
     public enum GerenciadoraRisco
     {
+        [AtributoEnum(Valor = "11111111")]
         Apisul = 1,
 
+        [AtributoEnum(Valor = "22222222")]
         GRBrasil = 2,
+
+        [AtributoEnum(Valor = "33333333")]
+        Opentech = 3,
+
+        [AtributoEnum(Valor = "44444444")]
+        AngelLira = 4,
+
+        [AtributoEnum(Valor = "11111111")]
+        ApisulRisk = Apisul,
     }
 }

@@ -115,11 +115,15 @@ namespace DrateVio.Virtual.Util
                 case DirectoryStyle.Service_Partner_Xml_PartnerService_InOut:
                 case DirectoryStyle.DIR_PORPARCEIROSERVICO:
                 case DirectoryStyle.DrateVioPartner:
+                case DirectoryStyle.Padrao:
                     diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "env");
                     diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "ret");
                     break;
                 
+                // YYYMMDD and Date (by day) are the same layout; Padrao is the plain one above.
                 case DirectoryStyle.Service_Partner_Xml_PartnerService_InOut_Year_Month_Day:
+                case DirectoryStyle.YYYMMDD:
+                case DirectoryStyle.Date:
                     diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "env", DateTime.Now.Year.ToString().PadLeft(2, Convert.ToChar("0")), DateTime.Now.Month.ToString().PadLeft(2, Convert.ToChar("0")), DateTime.Now.Day.ToString().PadLeft(2, Convert.ToChar("0")));
                     diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "ret", DateTime.Now.Year.ToString().PadLeft(2, Convert.ToChar("0")), DateTime.Now.Month.ToString().PadLeft(2, Convert.ToChar("0")), DateTime.Now.Day.ToString().PadLeft(2, Convert.ToChar("0")));
                     break;
@@ -146,6 +150,9 @@ namespace DrateVio.Virtual.Util
                 case DirectoryStyle.Monthly:
                 case DirectoryStyle.DIR_PORPARCEIROSERVICO:
                 case DirectoryStyle.DrateVioPartner:
+                case DirectoryStyle.YYYMMDD:
+                case DirectoryStyle.Date:
+                case DirectoryStyle.Padrao:
                     if (String.IsNullOrWhiteSpace(this.ServiceName))
                     {
                         throw new Exception("A propriedade \"ServiceName\" deve ser preenchida.");
