@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
-# Starts the host of the project's .asmx services on http://127.0.0.1:8080 (run after
-# `dotnet build DrateVio.sln`; .ci/setup-web installs the packages):
+# Starts the host of the project's .asmx services on http://127.0.0.1:8080 (and on port 80 of 127.0.0.1, where the code
+# calls the legacy SolriRa service as http://{MachineName}/SolriRa/SolriRa.asmx; run after `dotnet build DrateVio.sln`;
+# .ci/setup-web installs the packages):
 #   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS)
 #   /Services/WebRPT  -> stubs/WebRPT/                      ImpRPT.asmx (WebRPT stand-in)
 #   /Sefaz            -> stubs/Sefaz/                       SEFAZ stand-in (records in stubs/Sefaz/App_Data):
@@ -21,8 +22,14 @@
 #                        Rodocred.asmx
 #   /Pamcard          -> stubs/Pamcard/                     Pamcard (GPS Pamcary) stand-in (records in stubs/Pamcard/App_Data):
 #                        WSTransacional.asmx, WSPamcardService.asmx (the former service)
+#   /Apisul           -> stubs/Apisul/                      Apisul risk-management stand-in (records in stubs/Apisul/App_Data):
+#                        ApisulIntegracaoOBJ.asmx (SMP), ApisulConsultasOBJ.asmx (lookups), SMP.asmx (SMP 2.0, WCF ISMP)
+#   /AngelLira        -> stubs/AngelLira/                   AngelLira stand-in (records in stubs/AngelLira/App_Data): WSImport.asmx
+#   /SolriRa          -> stubs/SolriRa/                     the system's legacy risk service SolriRa.asmx (records in
+#                        stubs/SolriRa/App_Data), also on port 80 for http://{MachineName}/SolriRa/SolriRa.asmx
+#                        (the machine's name must resolve to 127.0.0.1, as vm does here)
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
-# listens on 127.0.0.1:8080 and hands every request to it. Pid files, logs and nginx's temp files
+# listens on 127.0.0.1:8080 and 127.0.0.1:80 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
 # waits until every application answers, then exits 0 and leaves the servers running; if they do not
 # answer within about 60 s it prints their logs, stops them and exits 1.
@@ -32,15 +39,20 @@ repo="$(cd "$(dirname "$0")" && pwd)"
 run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
-apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans" "stubs/Pamcard")
-vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/Pamcard")
-# Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans and Pamcard stand-ins use the framework's only).
+apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans" "stubs/Pamcard" "stubs/Apisul"
+      "stubs/AngelLira" "stubs/SolriRa")
+vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa")
+# Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans, Pamcard, Apisul, AngelLira and
+# SolriRa stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
 urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/CTe/CteStatusServico.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/AN/NFeDistribuicaoDFe.asmx?wsdl"
       "http://127.0.0.1:8080/EFrete/PefService.asmx?wsdl" "http://127.0.0.1:8080/DbTrans/Rodocred.asmx?wsdl"
-      "http://127.0.0.1:8080/Pamcard/WSTransacional.asmx?wsdl" "http://127.0.0.1:8080/Pamcard/WSPamcardService.asmx?wsdl")
+      "http://127.0.0.1:8080/Pamcard/WSTransacional.asmx?wsdl" "http://127.0.0.1:8080/Pamcard/WSPamcardService.asmx?wsdl"
+      "http://127.0.0.1:8080/Apisul/ApisulIntegracaoOBJ.asmx?wsdl" "http://127.0.0.1:8080/Apisul/ApisulConsultasOBJ.asmx?wsdl"
+      "http://127.0.0.1:8080/Apisul/SMP.asmx?wsdl" "http://127.0.0.1:8080/AngelLira/WSImport.asmx?wsdl"
+      "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -67,7 +79,7 @@ port_busy() { # port
 stop_all
 [ "${1:-}" = stop ] && exit 0
 
-for port in 8080 9180; do
+for port in 80 8080 9180; do
     if port_busy "$port"; then
         echo "start-web.sh: port $port is already taken by another program:" >&2
         ss -Hltnp "sport = :$port" >&2 || true
@@ -135,4 +147,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, Pamcard/*.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"
