@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
-# Starts the host of the project's .asmx services on http://127.0.0.1:8080 (and on port 80 of 127.0.0.1, where the code
-# calls the legacy SolriRa service as http://{MachineName}/SolriRa/SolriRa.asmx; run after `dotnet build DrateVio.sln`;
-# .ci/setup-web installs the packages):
+# Starts the host of the project's .asmx services on http://127.0.0.1:8080 (and on port 80, where the code calls the
+# legacy SolriRa service as http://{MachineName}/SolriRa/SolriRa.asmx: Mono resolves the machine's own name to the
+# addresses of its network interfaces, so port 80 of those serves that service to this machine only; run after
+# `dotnet build DrateVio.sln`; .ci/setup-web installs the packages):
 #   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS)
 #   /Services/WebRPT  -> stubs/WebRPT/                      ImpRPT.asmx (WebRPT stand-in)
 #   /Sefaz            -> stubs/Sefaz/                       SEFAZ stand-in (records in stubs/Sefaz/App_Data):
@@ -29,9 +30,8 @@
 #   /AngelLira        -> stubs/AngelLira/                   AngelLira stand-in (records in stubs/AngelLira/App_Data): WSImport.asmx
 #   /SolriRa          -> stubs/SolriRa/                     the system's legacy risk service SolriRa.asmx (records in
 #                        stubs/SolriRa/App_Data), also on port 80 for http://{MachineName}/SolriRa/SolriRa.asmx
-#                        (the machine's name must resolve to 127.0.0.1, as vm does here)
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
-# listens on 127.0.0.1:8080 and 127.0.0.1:80 and hands every request to it. Pid files, logs and nginx's temp files
+# listens on 127.0.0.1:8080 and port 80 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
 # waits until every application answers, then exits 0 and leaves the servers running; if they do not
 # answer within about 60 s it prints their logs, stops them and exits 1.
@@ -150,4 +150,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx), and on port 80 (SolriRa/SolriRa.asmx); logs in $run/logs"

@@ -191,14 +191,15 @@ namespace DrateVio.Virtual.DAL.SolriRa
 
         /// <summary>
         /// The number and year the risk manager gave the document's trip: the manifest's own
-        /// (sent from the manifest), else those of its latest risk record that got one and was not
-        /// cancelled. Zero when it has none.
+        /// (sent from the manifest; Apisul's SMP service keeps only the number there, whose year is
+        /// then the manifest's issue year, as CarregarDocumentoCancelamento reads it), else those of
+        /// its latest risk record that got one and was not cancelled. Zero when it has none.
         /// </summary>
         public CancelaSMPModeloIntegracao CarregarNumeroGerenciadoraRisco(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pSerie, int pNumero)
         {
             const string sql =
                 "SELECT CASE WHEN NULLIF(manifesto.numerogerenciamentorisco, '') IS NOT NULL THEN manifesto.numerogerenciamentorisco ELSE gr.numerogerenciamentorisco END AS numero," +
-                " CASE WHEN NULLIF(manifesto.numerogerenciamentorisco, '') IS NOT NULL THEN manifesto.anogerenciamentorisco ELSE gr.anogerenciamentorisco END AS ano" +
+                " CASE WHEN NULLIF(manifesto.numerogerenciamentorisco, '') IS NOT NULL THEN COALESCE(manifesto.anogerenciamentorisco, EXTRACT(YEAR FROM manifesto.dtemissao)::int) ELSE gr.anogerenciamentorisco END AS ano" +
                 " FROM manifesto" +
                 " LEFT JOIN LATERAL (SELECT numerogerenciamentorisco, anogerenciamentorisco FROM gerenciamentorisco" +
                 "  WHERE grupodocumentoorigem = manifesto.grupo AND empresadocumentoorigem = manifesto.empresa AND filialdocumentoorigem = manifesto.filial" +

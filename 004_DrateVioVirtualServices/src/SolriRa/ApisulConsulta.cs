@@ -25,8 +25,9 @@ namespace DrateVio.Virtual.Services.SolriRa
             login.CD_CLIENTE = pLoginWS.CodigoCliente;
             login.DS_SENHA = pLoginWS.Senha;
             login.DS_USUARIO = pLoginWS.Usuario;
+            apisulConsultasOBJ.LOGINValue = login;
 
-            GetCidadeResponseAPISUL_CIDADES apisulConsultas = apisulConsultasOBJ.GetCidade(pPais, pUF, pCidade);
+            GetCidadeResponseAPISUL_CIDADES apisulConsultas = apisulConsultasOBJ.GetCidade(pCidade, pUF, pPais);
 
             if (apisulConsultas.CIDADES != null && apisulConsultas.CIDADES.CIDADE.Any())
             {
@@ -83,6 +84,7 @@ namespace DrateVio.Virtual.Services.SolriRa
             login.CD_CLIENTE = pLoginWS.CodigoCliente;
             login.DS_SENHA = pLoginWS.Senha;
             login.DS_USUARIO = pLoginWS.Usuario;
+            apisulConsultasOBJ.LOGINValue = login;
 
             var getVeiculoResponse = apisulConsultasOBJ.GetVeiculo(pPlacaVeiculo, enuClassificacaoVeiculo.ToString());
 

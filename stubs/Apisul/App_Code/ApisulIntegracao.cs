@@ -15,10 +15,9 @@
 //                    answer of a cancellation done is empty; an SMP unknown or cancelled before is an error (ERROS);
 //     SetTecnologia  registers a tracker (manufacturer's code, identifier), answered with a warning that says so;
 //     SetVeiculo     registers a vehicle by the code of the city where it is licensed, which GetCidade must have given;
-//   ApisulConsultasOBJ (called without the header)
+//   ApisulConsultasOBJ (every call with the header LOGIN too)
 //     GetCidade      the city's code: the one it gave the city before, else the next free one; a name that is not a
-//                    city's, or a state that is not Brazil's, is not found (ERROS). The caller hands the country in
-//                    pds_cidade and the city in pds_pais: a country name in pds_cidade is taken as such;
+//                    city's, or a state that is not Brazil's, is not found (ERROS);
 //     GetVeiculo     the vehicle of the plate as the SMPs recorded it (classification and latest SMP), else ERROS.
 // A request it cannot serve (header, arguments) is answered with ERROS/EVENTO, the services' error form.
 using System;
@@ -305,26 +304,21 @@ namespace DrateVio.Stubs.Apisul
     {
         const string A = Ns.Apisul + "/";
 
-        static readonly string[] Paises = { "", "BRASIL", "BRAZIL", "BR", "BRA", "ARGENTINA", "URUGUAI", "PARAGUAI", "CHILE", "BOLIVIA", "PERU" };
-
         static readonly string[] Classificacoes = { "CAVALO", "CARRETA", "BITREM", "TRITREM" };
 
+        public LOGIN LOGINValue;
+
         [WebMethod]
+        [SoapHeader("LOGINValue")]
         [SoapDocumentMethod(A + "GetCidade", RequestNamespace = Ns.Apisul, ResponseNamespace = Ns.Apisul, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         [return: XmlElement("APISUL_CIDADES")]
         public APISUL_CIDADES GetCidade(string pds_cidade, string pds_uf, string pds_pais)
         {
-            // The project's caller sends (country, state, city): the country in pds_cidade, the city in pds_pais.
-            if (Paises.Contains(Verificar.Normalizado(pds_cidade)) && !Paises.Contains(Verificar.Normalizado(pds_pais)))
-            {
-                string cidade = pds_pais;
-                pds_pais = pds_cidade;
-                pds_cidade = cidade;
-            }
             try
             {
                 return Registros.Executar(true, reg =>
                 {
+                    reg.Autenticar(LOGINValue, null);
                     CidadeRegistrada c = reg.Cidade(pds_pais, pds_uf, pds_cidade);
                     return new APISUL_CIDADES
                     {
@@ -344,14 +338,16 @@ namespace DrateVio.Stubs.Apisul
         }
 
         [WebMethod]
+        [SoapHeader("LOGINValue")]
         [SoapDocumentMethod(A + "GetVeiculo", RequestNamespace = Ns.Apisul, ResponseNamespace = Ns.Apisul, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         [return: XmlElement("APISUL_VEICULO")]
         public APISUL_VEICULO GetVeiculo(string dsPlacaVeiculo, string nuClassificacao)
         {
             try
             {
-                return Registros.Executar(false, reg =>
+                return Registros.Executar(true, reg =>
                 {
+                    reg.Autenticar(LOGINValue, null);
                     var erros = new List<ApisulErro>();
                     string placa = Verificar.Placa(dsPlacaVeiculo, "Placa do veículo (dsPlacaVeiculo)", true, erros);
                     if (erros.Count > 0)
