@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Common;
 using DrateVio.Virtual.OpenAccess;
 
 namespace DrateVio.Virtual.DAL
@@ -39,6 +41,16 @@ namespace DrateVio.Virtual.DAL
         public T SelectParametrizado<T>(string pSql, params object[] pValores)
         {
             return Generico.SelectByQueryString<T>(PelvivioConection, pSql, null, pValores);
+        }
+
+        /// <summary>The rows of a query whose first column is an hstore value (such as hstore(t)), with the values bound to @p0, @p1, ...</summary>
+        public List<HStoreItemCollection> SelectHStore(string pSql, params object[] pValores)
+        {
+            List<HStoreItemCollection> linhas = new List<HStoreItemCollection>();
+            DbDataReader dr = SelectParametrizado<DbDataReader>(pSql, pValores);
+            while (dr.Read())
+                linhas.Add(new HStoreItemCollection((IDictionary<string, string>)dr[0]));
+            return linhas;
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace DrateVio.Tests
         [Fact]
         public void ConnectionConfigEntriesAreLookedUpByName()
         {
-            Assert.Null(PelvivioConnectionBase.LoadFromConfig("inforexchange", "Log"));
+            Assert.Null(PelvivioConnectionBase.LoadFromConfig("naoexiste", "Log"));
             Assert.Equal("Devart.Data.PostgreSql", PelvivioConnectionBase.LoadFromConfig("default", "Log").ProviderName);
 
             PelvivioConnection wrong = new PelvivioConnection("host=127.0.0.1;User Id=dratevio;Password=errada;Database=dratevio;Port=5432", "Devart.Data.PostgreSql", "Log");
