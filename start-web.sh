@@ -2,7 +2,7 @@
 # Starts the host of the project's .asmx services on http://127.0.0.1:8080 (and on port 80 of 127.0.0.1, where the code
 # calls the legacy SolriRa service as http://{MachineName}/SolriRa/SolriRa.asmx; run after `dotnet build DrateVio.sln`;
 # .ci/setup-web installs the packages):
-#   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS)
+#   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS), Averbacao.asmx (cargo insurance endorsement)
 #   /Services/WebRPT  -> stubs/WebRPT/                      ImpRPT.asmx (WebRPT stand-in)
 #   /Sefaz            -> stubs/Sefaz/                       SEFAZ stand-in (records in stubs/Sefaz/App_Data):
 #                        NFe/NFeAutorizacao4.asmx, NFeRetAutorizacao4.asmx, NFeConsultaProtocolo4.asmx,
@@ -47,7 +47,8 @@ vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamc
 # Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans, Apisul PEF, Pamcard, Apisul,
 # AngelLira and SolriRa stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
-urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
+urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Averbacao.asmx?wsdl"
+      "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/CTe/CteStatusServico.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/AN/NFeDistribuicaoDFe.asmx?wsdl"
       "http://127.0.0.1:8080/EFrete/PefService.asmx?wsdl" "http://127.0.0.1:8080/DbTrans/Rodocred.asmx?wsdl"
@@ -150,4 +151,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Averbacao.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"

@@ -58,6 +58,21 @@ namespace  DrateVio.Virtual.DAL
         }
 		
 		/// <summary>
+		/// The row of a manifest (not cancelled) that carries the document of the key; new, with
+		/// HasRow false and Grupo 0, when no manifest carries it.
+		/// </summary>
+		public DrateVio.Virtual.Types.Manifesto_Composicao SelectPorDocumento(int pGrupo, int pEmpresa, int pFilialDocumento, int pUnidadeDocumento, int pDiferenciadorNumeroDocumento, int pSerieDocumento, int pNumeroDocumento)
+		{
+			return SelectOnde<DrateVio.Virtual.Types.Manifesto_Composicao>(null,
+				"grupo = @p0 AND empresa = @p1 AND filialdocumento = @p2 AND unidadedocumento = @p3 AND diferenciadornumerodocumento = @p4" +
+				" AND seriedocumento = @p5 AND numerodocumento = @p6 AND EXISTS (SELECT 1 FROM public.manifesto m WHERE m.grupo = manifesto_composicao.grupo" +
+				" AND m.empresa = manifesto_composicao.empresa AND m.filial = manifesto_composicao.filial AND m.unidade = manifesto_composicao.unidade" +
+				" AND m.diferenciadornumero = manifesto_composicao.diferenciadornumero AND m.serie = manifesto_composicao.serie" +
+				" AND m.numero = manifesto_composicao.numero AND m.dtcancelamento IS NULL)",
+				pGrupo, pEmpresa, pFilialDocumento, pUnidadeDocumento, pDiferenciadorNumeroDocumento, pSerieDocumento, pNumeroDocumento);
+		}
+
+		/// <summary>
 		/// The table has no sequence; callers must supply the sequence value themselves, since this
 		/// always throws.
 		/// </summary>

@@ -28,6 +28,10 @@ namespace DrateVio.Virtual.Types {
         
         private string _Versao;
         
+        private string _UrlWebService;
+        
+        private global::System.Nullable<int> _ServicoAverbacaoSeguro;
+        
 
         /// <summary>
         /// The administrator's code (the number of PEF.Enums.Adiministradora).
@@ -87,6 +91,20 @@ namespace DrateVio.Virtual.Types {
         public string LoginSenha {
             get { return _LoginSenha; }
             set { OnPropertyChanging("LoginSenha", _LoginSenha, value); _LoginSenha = value; OnPropertyChanged("LoginSenha"); }
+        }
+
+        /// <summary>The address of the administrator's service (the insurers' Averba service or portal).</summary>
+        [AtributoCampo(NomeCampo="urlwebservice", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string UrlWebService {
+            get { return _UrlWebService; }
+            set { OnPropertyChanging("UrlWebService", _UrlWebService, value); _UrlWebService = value; OnPropertyChanged("UrlWebService"); }
+        }
+
+        /// <summary>For an insurer, the service its endorsements go through (the number of Averbacao.Enums.ServicoAverbacaoSeguro).</summary>
+        [AtributoCampo(NomeCampo="servicoaverbacaoseguro", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public global::System.Nullable<int> ServicoAverbacaoSeguro {
+            get { return _ServicoAverbacaoSeguro; }
+            set { OnPropertyChanging("ServicoAverbacaoSeguro", _ServicoAverbacaoSeguro, value); _ServicoAverbacaoSeguro = value; OnPropertyChanged("ServicoAverbacaoSeguro"); }
         }
     }
 }

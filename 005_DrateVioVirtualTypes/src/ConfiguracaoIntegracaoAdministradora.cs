@@ -12,6 +12,12 @@ namespace DrateVio.Virtual.Types
         }
 
         public LoginAdministradora Login { get; set; }
+
+        /// <summary>The administrator of the setup (an insurer, for an endorsement).</summary>
+        public PEF.Enums.Adiministradora Administradora { get; set; }
+
+        /// <summary>The service an insurer's endorsements go through.</summary>
+        public Averbacao.Enums.ServicoAverbacaoSeguro ServicoAverbacaoSeguro { get; set; }
     }
 
     /// <summary>The company's access to an administrator's services: its client id, user and password.</summary>

@@ -26,6 +26,8 @@ namespace DrateVio.Virtual.Types {
         
         private global::System.Nullable<int> _PrazoCteAguardandoProcessarChaveacesso;
         
+        private string _ChaveWebService;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -73,6 +75,13 @@ namespace DrateVio.Virtual.Types {
         public global::System.Nullable<int> PrazoCteAguardandoProcessarChaveacesso {
             get { return _PrazoCteAguardandoProcessarChaveacesso; }
             set { OnPropertyChanging("PrazoCteAguardandoProcessarChaveacesso", _PrazoCteAguardandoProcessarChaveacesso, value); _PrazoCteAguardandoProcessarChaveacesso = value; OnPropertyChanged("PrazoCteAguardandoProcessarChaveacesso"); }
+        }
+
+        /// <summary>The key the company's calls to the system's own web services carry (the Averbacao batch sends it).</summary>
+        [AtributoCampo(NomeCampo="chavewebservice", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string ChaveWebService {
+            get { return _ChaveWebService; }
+            set { OnPropertyChanging("ChaveWebService", _ChaveWebService, value); _ChaveWebService = value; OnPropertyChanged("ChaveWebService"); }
         }
     }
 }

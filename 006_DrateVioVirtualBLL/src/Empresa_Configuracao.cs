@@ -18,5 +18,11 @@ namespace DrateVio.Virtual.BLL
         {
             return new DAL.Empresa_Configuracao(Conexao).Select(pGrupo, pEmpresa, Colunas());
         }
+
+        /// <summary>The key the company's calls to the system's own web services carry.</summary>
+        public string GetChaveWebService(int pGrupo, int pEmpresa)
+        {
+            return AddColumn(Columns.Empresa_Configuracao.ChaveWebService).Select(pGrupo, pEmpresa).ChaveWebService;
+        }
     }
 }

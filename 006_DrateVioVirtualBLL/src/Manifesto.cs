@@ -4,7 +4,7 @@ using DrateVio.Virtual.OpenAccess;
 
 namespace DrateVio.Virtual.BLL
 {
-    /// <summary>Manifests: the automatic print listing and its printed mark.</summary>
+    /// <summary>Manifests: the automatic print listing and its printed mark, and the manifest a document travels in.</summary>
     public class Manifesto : BaseBLL
     {
         public Manifesto()
@@ -28,6 +28,17 @@ namespace DrateVio.Virtual.BLL
         public void marcaComoImpresso(PelvivioConnection pConexao, int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pSerie, int pNumero)
         {
             new DAL.Manifesto(pConexao).marcaComoImpresso(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
+        }
+
+        /// <summary>
+        /// The row of the manifest (not cancelled) that carries the document of the key; Grupo 0
+        /// (HasRow false) when the document is in no manifest.
+        /// </summary>
+        public static Types.Manifesto_Composicao ManifestoComposicao(PelvivioConnection pConexao, int pGrupo, int pEmpresa, int pFilialDocumento, int pUnidadeDocumento,
+                                                                    int pDiferenciadorNumeroDocumento, int pSerieDocumento, int pNumeroDocumento)
+        {
+            return new DAL.Manifesto_Composicao(pConexao).SelectPorDocumento(pGrupo, pEmpresa, pFilialDocumento, pUnidadeDocumento, pDiferenciadorNumeroDocumento,
+                                                                            pSerieDocumento, pNumeroDocumento);
         }
     }
 }

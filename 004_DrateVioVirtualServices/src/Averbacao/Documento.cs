@@ -9,7 +9,7 @@ using System.Configuration;
 using DrateVio.Virtual.Types.Averbacao.Enums;
 using DrateVio.Virtual.Types;
 using DrateVio.Virtual.Services.Shared;
-using DrateVio.Virtual.Services.Shared.Enums;
+using static DrateVio.Virtual.Services.Shared.Enums;
 using DrateVio.Virtual.Services.Averbacao.Shared;
 using DrateVio.Virtual.Exceptions.Services;
 using DrateVio.Virtual.Services.Averbacao.SulAmerica;
@@ -19,6 +19,8 @@ using DrateVio.Virtual.Types.Averbacao;
 using DrateVio.Virtual.Services.Averbacao.ATM;
 using DrateVio.Virtual.Types.Enums;
 using DrateVio.Virtual.Types.PEF.Enums;
+using TipoDocumento = DrateVio.Virtual.Types.Averbacao.Enums.TipoDocumento;
+using SituacaoEnvio = DrateVio.Virtual.Types.Averbacao.Enums.SituacaoEnvio;
 
 namespace DrateVio.Virtual.Services.Averbacao
 {

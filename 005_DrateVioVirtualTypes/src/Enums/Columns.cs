@@ -9,6 +9,15 @@ namespace DrateVio.Virtual.Types.Enums
     /// </summary>
     public static partial class Columns
     {
+        public enum AverbacaoSeguro
+        {
+            [AtributoEnum(Valor = "eventoseguro")]
+            EventoSeguro = 1,
+            [AtributoEnum(Valor = "situacaoenvio")]
+            SituacaoEnvio = 2,
+            TipoDocumento = 3,
+        }
+
         public enum Conhecimento
         {
             AmbienteEmissaoCTe = 1,
@@ -86,6 +95,7 @@ namespace DrateVio.Virtual.Types.Enums
             PrazoCteAguardandoProcessarChaveacesso = 4,
             SenhaServidorProxy = 5,
             UsuarioServidorProxy = 6,
+            ChaveWebService = 7,
         }
 
         public enum Estado

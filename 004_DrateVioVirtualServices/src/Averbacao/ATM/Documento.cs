@@ -6,7 +6,7 @@ using System.Linq;
 using DrateVio.Virtual.DAL;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Services.Shared;
-using DrateVio.Virtual.Services.Shared.Enums;
+using static DrateVio.Virtual.Services.Shared.Enums;
 using DrateVio.Virtual.Types;
 using DrateVio.Virtual.Types.Averbacao;
 using DrateVio.Virtual.Types.Enums;
@@ -16,6 +16,12 @@ using DrateVio.Virtual.Util;
 using DrateVio.Virtual.Util.Enums;
 using BLLAverbacao = DrateVio.Virtual.BLL.Averbacao;
 using BLLLoteExportacaoEdi = DrateVio.Virtual.BLL.LoteExportacaoEdi;
+using TipoDocumento = DrateVio.Virtual.Types.Averbacao.Enums.TipoDocumento;
+using LoteExportacaoEdi = DrateVio.Virtual.Types.LoteExportacaoEdi;
+using Ambiente = DrateVio.Virtual.Types.Enums.Ambiente;
+using SituacaoEnvio = DrateVio.Virtual.Types.Averbacao.Enums.SituacaoEnvio;
+using TipoMensagemRetorno = DrateVio.Virtual.Types.Averbacao.Enums.TipoMensagemRetorno;
+using TipoIntegracao = DrateVio.Virtual.Services.Shared.Enums.TipoIntegracao;
 
 // WS de averbações 
 using ATMWebSvr = DrateVio.Virtual.Services.WS.Averbacao.ATMWebSvr;

@@ -2,7 +2,7 @@ using DrateVio.Virtual.BLL;
 using DrateVio.Virtual.DAL;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Services.Averbacao.Shared;
-using DrateVio.Virtual.Services.Shared.Enums;
+using static DrateVio.Virtual.Services.Shared.Enums;
 using DrateVio.Virtual.Types;
 using DrateVio.Virtual.Types.Averbacao;
 using DrateVio.Virtual.Types.Averbacao.Enums;
@@ -12,6 +12,10 @@ using DrateVio.Virtual.Util.Enums;
 using DrateVio.Virtual.Util.Helpers;
 using System;
 using System.Linq;
+using TipoDocumento = DrateVio.Virtual.Types.Averbacao.Enums.TipoDocumento;
+using LoteExportacaoEdi = DrateVio.Virtual.Types.LoteExportacaoEdi;
+using Ambiente = DrateVio.Virtual.Types.Enums.Ambiente;
+using Adiministradora = DrateVio.Virtual.Types.PEF.Enums.Adiministradora;
 
 namespace DrateVio.Virtual.Services.Averbacao.PortoSeguro
 {

@@ -5,7 +5,8 @@ namespace DrateVio.Virtual.Types.PEF.Enums
     /// administrator's code: the DAL casts it to int as the administradorapef key of
     /// administradorapef_configuracao and administradorapef_situacao, and shows its description
     /// in error messages. DbTrans is also called Rodocred, Apisul ExpressoAzul and GPS Pamcary
-    /// Pamcard.
+    /// Pamcard. The insurers that cargo endorsements (averbações) go to are administrators too:
+    /// AT&amp;M (its Averba service) and Porto Seguro.
     /// </summary>
     public enum Adiministradora
     {
@@ -13,6 +14,8 @@ namespace DrateVio.Virtual.Types.PEF.Enums
         DBTrans = 2,
         ExpressoAzul = 3,
         EFrete = 4,
+        ATMAverbaCTE = 5,
+        PortoSeguro = 6,
         GPS_PAMCARY = GPSPamcary,
         PAMCARD = GPSPamcary,
         DBTRANS = DBTrans,

@@ -44,6 +44,16 @@ namespace DrateVio.Virtual.Util
             caminhoArquivoEnvio = Path.Combine(diretorioEnvio, "env-" + DateTime.Now.ToString("yyyyMMddHHmm_") + pComplementoNome + ".xml");
             caminhoArquivoRetorno = Path.Combine(diretorioRetorno, "ret-" + DateTime.Now.ToString("yyyyMMddHHmm_") + pComplementoNome + ".xml");
 
+            // By request: a folder per request (the complement), its files named after it
+            // (Averbacao\ATM\Enviado\2013\06\67176262\drateVio_67176262.xml, and the answer under Retorno).
+            if (DirectoryStyle == DirectoryStyle.ByServiceNamePeriodRequestXmlProperty)
+            {
+                diretorioEnvio = Path.Combine(diretorioEnvio, pComplementoNome);
+                diretorioRetorno = Path.Combine(diretorioRetorno, pComplementoNome);
+                caminhoArquivoEnvio = Path.Combine(diretorioEnvio, "drateVio_" + pComplementoNome + ".xml");
+                caminhoArquivoRetorno = Path.Combine(diretorioRetorno, "drateVio_" + pComplementoNome + ".xml");
+            }
+
             if (!Directory.Exists(diretorioEnvio))
                 Directory.CreateDirectory(diretorioEnvio);
 
@@ -116,6 +126,7 @@ namespace DrateVio.Virtual.Util
                 case DirectoryStyle.DIR_PORPARCEIROSERVICO:
                 case DirectoryStyle.DrateVioPartner:
                 case DirectoryStyle.Padrao:
+                case DirectoryStyle.Reference:
                     diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "env");
                     diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "ret");
                     break;
@@ -132,6 +143,12 @@ namespace DrateVio.Virtual.Util
                 case DirectoryStyle.Monthly:
                     diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "env", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"));
                     diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Xml", PartnerServiceName, "ret", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"));
+                    break;
+
+                // By service and period: Service/Partner/{Enviado,Retorno}/yyyy/MM (the request's folder is added by SaveXml).
+                case DirectoryStyle.ByServiceNamePeriodRequestXmlProperty:
+                    diretorioEnvio = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Enviado", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"));
+                    diretorioRetorno = Path.Combine(Ambiente.AppDirectory.FullName, ServiceName, PartnerName, "Retorno", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"));
                     break;
 
                 default:
@@ -153,6 +170,8 @@ namespace DrateVio.Virtual.Util
                 case DirectoryStyle.YYYMMDD:
                 case DirectoryStyle.Date:
                 case DirectoryStyle.Padrao:
+                case DirectoryStyle.ByServiceNamePeriodRequestXmlProperty:
+                case DirectoryStyle.Reference:
                     if (String.IsNullOrWhiteSpace(this.ServiceName))
                     {
                         throw new Exception("A propriedade \"ServiceName\" deve ser preenchida.");

@@ -18,5 +18,17 @@ namespace DrateVio.Virtual.Util
         {
             return (valor ?? "").PadLeft(tamanho, caractere);
         }
+
+        /// <summary>The XML text as a document (to be saved or read); null or empty text gives null.</summary>
+        public static System.Xml.XmlDocument ToXmlDocument(this string valor)
+        {
+            if (string.IsNullOrEmpty(valor))
+            {
+                return null;
+            }
+            System.Xml.XmlDocument documento = new System.Xml.XmlDocument();
+            documento.LoadXml(valor);
+            return documento;
+        }
     }
 }

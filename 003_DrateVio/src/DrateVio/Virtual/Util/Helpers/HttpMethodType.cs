@@ -1,6 +1,6 @@
 namespace DrateVio.Virtual.Util.Helpers
 {
-    public enum HttpMethodType
+    public enum HttpVerb
     {
         /// <summary>
         /// Only these two verbs are represented, so any other method needs a new member.
