@@ -30,6 +30,10 @@
 #   /SolriRa          -> stubs/SolriRa/                     the system's legacy risk service SolriRa.asmx (records in
 #                        stubs/SolriRa/App_Data), also on port 80 for http://{MachineName}/SolriRa/SolriRa.asmx
 #                        (the machine's name must resolve to 127.0.0.1, as vm does here)
+#   /ATM              -> stubs/ATM/                         AT&M (Averba, cargo insurance endorsement) stand-in (records in
+#                        stubs/ATM/App_Data): ATMWebSvr.asmx (averbaCTe20, and averbaCTe of version 2.0)
+#   /PortoSeguro      -> stubs/PortoSeguro/                 Porto Seguro's portal stand-in (records in stubs/PortoSeguro/App_Data):
+#                        portal.ashx (mod=login, mod=Upload)
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
 # listens on 127.0.0.1:8080 and 127.0.0.1:80 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
@@ -42,10 +46,11 @@ run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
 apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans" "stubs/ApisulPef" "stubs/Pamcard"
-      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa")
-vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa")
+      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa" "stubs/ATM" "stubs/PortoSeguro")
+vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa" "/ATM"
+        "/PortoSeguro")
 # Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans, Apisul PEF, Pamcard, Apisul,
-# AngelLira and SolriRa stand-ins use the framework's only).
+# AngelLira, SolriRa, AT&M and Porto Seguro stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
 urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Averbacao.asmx?wsdl"
       "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
@@ -56,6 +61,7 @@ urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/
       "http://127.0.0.1:8080/Pamcard/WSTransacional.asmx?wsdl" "http://127.0.0.1:8080/Pamcard/WSPamcardService.asmx?wsdl"
       "http://127.0.0.1:8080/Apisul/ApisulIntegracaoOBJ.asmx?wsdl" "http://127.0.0.1:8080/Apisul/ApisulConsultasOBJ.asmx?wsdl"
       "http://127.0.0.1:8080/Apisul/SMP.asmx?wsdl" "http://127.0.0.1:8080/AngelLira/WSImport.asmx?wsdl"
+      "http://127.0.0.1:8080/ATM/ATMWebSvr.asmx?wsdl" "http://127.0.0.1:8080/PortoSeguro/portal.ashx"
       "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
@@ -139,7 +145,8 @@ for _ in $(seq 1 50); do [ -s "$run/fastcgi.pid" ] && break; sleep 0.1; done
 
 nginx -p "$run/" -c "$conf" -e "$run/logs/nginx-error.log" || fail "nginx did not start"
 
-# Wait until every service hands out its WSDL (the first request compiles each application).
+# Wait until every service hands out its WSDL, or its page (the Porto Seguro portal), the first request compiling each
+# application.
 deadline=$((SECONDS + 60))
 for url in "${urls[@]}"; do
     while :; do
@@ -151,4 +158,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Averbacao.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Averbacao.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx, ATM/ATMWebSvr.asmx, PortoSeguro/portal.ashx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"
