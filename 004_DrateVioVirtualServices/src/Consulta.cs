@@ -50,7 +50,7 @@ namespace DrateVio.Virtual.Services
 
             /// <summary>
             /// Returns the printable invoice document wrapped in a result object. The provider is
-            /// set to NFSe here, so the switch sends the call to MIGRATE_Consulta.
+            /// set to MIGRATE here, so the switch sends the call to MIGRATE_Consulta.
             /// </summary>
             public DrateVio.Virtual.Types.NFSe.RetornoNFSe ExportarDANFSe(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pDiferenciadorNumero, int pSerie, int pNumero)
             {
@@ -58,10 +58,10 @@ namespace DrateVio.Virtual.Services
 
                 // A provider value with no case below reaches the default branch and throws
                 // NotImplementedException, naming the provider by its description.
-                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe;
+                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE;
                 switch (integradora)
                 {
-                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe:
+                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE:
                         // Each call creates a new provider object scoped to the group, company,
                         // branch and unit, so no state carries over between requests.
                         MIGRATE_Consulta migrate = new MIGRATE_Consulta(this.conexao, pGrupo, pEmpresa, pFilial, pUnidade);
@@ -88,10 +88,10 @@ namespace DrateVio.Virtual.Services
             {
                 string result = "";
 
-                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe;
+                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE;
                 switch (integradora)
                 {
-                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe:
+                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE:
                         MIGRATE_Consulta migrate = new MIGRATE_Consulta(this.conexao, pGrupo, pEmpresa, pFilial, pUnidade);
                         result = migrate.GerarDANFSeMemo(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
                         break;
@@ -116,10 +116,10 @@ namespace DrateVio.Virtual.Services
             {
                 byte[] result = null;
 
-                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe;
+                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE;
                 switch (integradora)
                 {
-                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe:
+                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE:
                         MIGRATE_Consulta migrate = new MIGRATE_Consulta(this.conexao, pGrupo, pEmpresa, pFilial, pUnidade);
                         result = migrate.GerarDANFSe(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
                         break;
@@ -144,10 +144,10 @@ namespace DrateVio.Virtual.Services
             {
                 string result = "";
 
-                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe;
+                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE;
                 switch (integradora)
                 {
-                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe:
+                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE:
                         MIGRATE_Consulta migrate = new MIGRATE_Consulta(this.conexao, pGrupo, pEmpresa, pFilial, pUnidade);
                         result = migrate.PegarXmlEnvioPrefeitura(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
                         break;
@@ -173,7 +173,7 @@ namespace DrateVio.Virtual.Services
             {
                 string result = "";
 
-                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe;
+                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE;
                 switch (integradora)
                 {
                     case DrateVio.Virtual.Types.NFSe.Enums.Integradora.G2KA:
@@ -198,10 +198,10 @@ namespace DrateVio.Virtual.Services
             {
                 string result = "";
 
-                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe;
+                DrateVio.Virtual.Types.NFSe.Enums.Integradora integradora = DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE;
                 switch (integradora)
                 {
-                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.NFSe:
+                    case DrateVio.Virtual.Types.NFSe.Enums.Integradora.MIGRATE:
                         MIGRATE_Consulta migrate = new MIGRATE_Consulta(this.conexao, pGrupo, pEmpresa, pFilial, pUnidade);
                         result = migrate.PegarXmlEnvioIntegracao(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
                         break;

@@ -30,6 +30,8 @@ namespace DrateVio.Virtual.Types {
         
         private string _ArquivoEnvio;
         
+        private string _ArquivoRetorno;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -89,6 +91,12 @@ namespace DrateVio.Virtual.Types {
         public string ArquivoEnvio {
             get { return _ArquivoEnvio; }
             set { OnPropertyChanging("ArquivoEnvio", _ArquivoEnvio, value); _ArquivoEnvio = value; OnPropertyChanged("ArquivoEnvio"); }
+        }
+
+        [AtributoCampo(NomeCampo="arquivoretorno", TipoSql="text", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string ArquivoRetorno {
+            get { return _ArquivoRetorno; }
+            set { OnPropertyChanging("ArquivoRetorno", _ArquivoRetorno, value); _ArquivoRetorno = value; OnPropertyChanged("ArquivoRetorno"); }
         }
     }
 }

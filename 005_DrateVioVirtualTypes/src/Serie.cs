@@ -15,6 +15,8 @@ namespace DrateVio.Virtual.Types {
         
         private int _Codigo;
         
+        private string _Sigla;
+        
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
         public int Grupo {
@@ -32,6 +34,12 @@ namespace DrateVio.Virtual.Types {
         public int Codigo {
             get { return _Codigo; }
             set { OnPropertyChanging("Codigo", _Codigo, value); _Codigo = value; OnPropertyChanged("Codigo"); }
+        }
+
+        [AtributoCampo(NomeCampo="sigla", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Sigla {
+            get { return _Sigla; }
+            set { OnPropertyChanging("Sigla", _Sigla, value); _Sigla = value; OnPropertyChanged("Sigla"); }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace DrateVio.Virtual.Services.NFSe
 {
     /// <summary>
     /// Facade that routes NFS-e result queries to the integrator class. The integrator is fixed to
-    /// NFTools here, not read from the invoice, so only the NFTools branch runs.
+    /// MIGRATE here, not read from the invoice, so only the MIGRATE branch runs.
     /// </summary>
     public class Retorno
     {
@@ -36,13 +36,13 @@ namespace DrateVio.Virtual.Services.NFSe
         public List<RetornoNFSe> BuscarRetornoDiretorio(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pCodigoUsuario)
         {
             List<RetornoNFSe> listRetornoNFSe = new List<RetornoNFSe>();
-            // Fixed value, so the switch always takes the NFTools branch and the G2KA and default
+            // Fixed value, so the switch always takes the MIGRATE branch and the G2KA and default
             // branches cannot run.
-            Integradora nfse = Integradora.NFTools;
+            Integradora nfse = Integradora.MIGRATE;
 
             switch (nfse)
             {
-                case Integradora.NFTools:
+                case Integradora.MIGRATE:
                     {
                         MIGRATE_Retorno migrate_Retorno = new MIGRATE_Retorno(conexao, pGrupo, pEmpresa, pFilial,
                                                                               pUnidade);
@@ -113,11 +113,11 @@ namespace DrateVio.Virtual.Services.NFSe
                 throw new NotImplementedException(string.Format("Nota fiscal de serviço: {0}, não está aguardando processamento.", pNumero));
             }
 
-            Integradora nfse = Integradora.NFTools;
+            Integradora nfse = Integradora.MIGRATE;
 
             switch (nfse)
             {
-                case Integradora.NFTools:
+                case Integradora.MIGRATE:
                     {
                         MIGRATE_Retorno migrate_Retorno = new MIGRATE_Retorno(conexao, pGrupo, pEmpresa, pFilial,
                                                                               pUnidade);

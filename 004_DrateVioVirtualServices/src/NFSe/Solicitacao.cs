@@ -74,10 +74,10 @@ namespace DrateVio.Virtual.Services.NFSe
             Integradora nfse = (Integradora)Enum.Parse(typeof(Integradora), notaFiscalServico.Integradora.ToString());
             switch (nfse)
             {
-                case Integradora.NFTools:                                       
+                case Integradora.MIGRATE:                                       
                     {
                         MIGRATE_Solicitacao migrate_Solicitacao = new MIGRATE_Solicitacao(conexao, pGrupo, pEmpresa, pFilial, pUnidade);
-                        // The NFTools path also gets the invoice that was already loaded; G2KA
+                        // The MIGRATE path also gets the invoice that was already loaded; G2KA
                         // receives only the keys.
                         retornoResult = migrate_Solicitacao.Emissao(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero, notaFiscalServico);
                         break;
@@ -119,10 +119,10 @@ namespace DrateVio.Virtual.Services.NFSe
             Integradora nfse = (Integradora)Enum.Parse(typeof(Integradora), notaFiscalServico.Integradora.ToString());
             switch (nfse)
             {
-                case Integradora.NFTools:
+                case Integradora.MIGRATE:
                     {
                         MIGRATE_Solicitacao migrate_Solicitacao = new MIGRATE_Solicitacao(conexao, pGrupo, pEmpresa, pFilial, pUnidade);
-                        // pCodigoUsuario and pMotivo are passed to NFTools; G2KA receives only
+                        // pCodigoUsuario and pMotivo are passed to MIGRATE; G2KA receives only
                         // pMotivo.
                         retornoResult = migrate_Solicitacao.Cancelamento(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero, pMotivo, notaFiscalServico, pCodigoUsuario);
                         break;
@@ -158,9 +158,9 @@ namespace DrateVio.Virtual.Services.NFSe
         {
             RetornoNFSe retornoResult = new RetornoNFSe();
 
-            // Fixed to NFTools, which has no case in this switch, so reprinting always throws
+            // Fixed to MIGRATE, which has no case in this switch, so reprinting always throws
             // NotImplementedException.
-            Integradora nfse = Integradora.NFTools;
+            Integradora nfse = Integradora.MIGRATE;
             switch (nfse)
             {
                 case Integradora.G2KA:

@@ -145,9 +145,21 @@ namespace DrateVio.Virtual.Types.Enums
             UfEmissorNFe = 7,
         }
 
+        public enum NotaFiscalServico
+        {
+            AmbienteEmissaoNFSe = 1,
+            CodigoVerificacaoNFSe = 2,
+            NumeroNFSe = 3,
+        }
+
         public enum PagamentoEletronicoFrete
         {
             Integracao = 1,
+        }
+
+        public enum Serie
+        {
+            Sigla = 1,
         }
 
         public enum ServicoVirtualContingencia_Servico

@@ -19,6 +19,9 @@ namespace DrateVio.Virtual.Types.Enums
         /// </summary>
         CKO = DUV,
 
+        /// <summary>Nota fiscal de serviço, the invoice of an NFS-e (tipodocumento 10).</summary>
+        NotaFiscalServico = 10,
+
         /// <summary>Coleta (manifesto_composicao.tipodocumento 27).</summary>
         Coleta = 27,
 
