@@ -34,6 +34,8 @@
 #                        stubs/ATM/App_Data): ATMWebSvr.asmx (averbaCTe20, and averbaCTe of version 2.0)
 #   /PortoSeguro      -> stubs/PortoSeguro/                 Porto Seguro's portal stand-in (records in stubs/PortoSeguro/App_Data):
 #                        portal.ashx (mod=login, mod=Upload)
+#   /InvoiCy          -> stubs/InvoiCy/                     InvoiCy (Migrate) NFS-e stand-in (records in stubs/InvoiCy/App_Data):
+#                        recepcao.asmx
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
 # listens on 127.0.0.1:8080 and port 80 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
@@ -46,11 +48,11 @@ run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
 apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans" "stubs/ApisulPef" "stubs/Pamcard"
-      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa" "stubs/ATM" "stubs/PortoSeguro")
+      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa" "stubs/ATM" "stubs/PortoSeguro" "stubs/InvoiCy")
 vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa" "/ATM"
-        "/PortoSeguro")
+        "/PortoSeguro" "/InvoiCy")
 # Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans, Apisul PEF, Pamcard, Apisul,
-# AngelLira, SolriRa, AT&M and Porto Seguro stand-ins use the framework's only).
+# AngelLira, SolriRa, AT&M, Porto Seguro and InvoiCy stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
 urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Averbacao.asmx?wsdl"
       "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
@@ -62,7 +64,7 @@ urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/
       "http://127.0.0.1:8080/Apisul/ApisulIntegracaoOBJ.asmx?wsdl" "http://127.0.0.1:8080/Apisul/ApisulConsultasOBJ.asmx?wsdl"
       "http://127.0.0.1:8080/Apisul/SMP.asmx?wsdl" "http://127.0.0.1:8080/AngelLira/WSImport.asmx?wsdl"
       "http://127.0.0.1:8080/ATM/ATMWebSvr.asmx?wsdl" "http://127.0.0.1:8080/PortoSeguro/portal.ashx"
-      "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl")
+      "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl" "http://127.0.0.1:8080/InvoiCy/recepcao.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -158,4 +160,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Averbacao.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx, ATM/ATMWebSvr.asmx, PortoSeguro/portal.ashx), and on port 80 (SolriRa/SolriRa.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Averbacao.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx, ATM/ATMWebSvr.asmx, PortoSeguro/portal.ashx, InvoiCy/recepcao.asmx), and on port 80 (SolriRa/SolriRa.asmx); logs in $run/logs"
