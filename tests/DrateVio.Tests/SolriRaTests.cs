@@ -23,8 +23,10 @@ namespace DrateVio.Tests
         private const int Grupo = 80;
         private const string Apisul = "11111111000191", Opentech = "33333333000191", AngelLira = "44444444000191", Filial = "80000000000120",
                              Remetente = "80000001000175", Destinatario = "80000002000110", Rastreador = "80000003000164", Motorista = "80808080822",
-                             Placa = "TST8A80", Url = "http://127.0.0.1:8080/", RecusaCTe = "[DAL.SolriRa.SolriRa.ObterConfiguracao] Tipo de documento " +
-                             "Conhecimento_de_Transporte_Eletronico não homologado para este procedimento";
+                             Placa = "TST8A80", Url = "http://127.0.0.1:8080/";
+        // The DAL names the type as the runtime names the CT-e's value, one of its several names.
+        private static readonly string RecusaCTe = "[DAL.SolriRa.SolriRa.ObterConfiguracao] Tipo de documento " +
+                                                   TipoDocumento.CTe.DescriptionOf() + " não homologado para este procedimento";
 
         /// <summary>Manifest numbers (below 1,000,000) and a series this run has not used before (the stand-ins keep the trips they registered).</summary>
         private static int proximo = (int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 90000) * 10 + 10000;
