@@ -30,6 +30,10 @@
 #   /SolriRa          -> stubs/SolriRa/                     the system's legacy risk service SolriRa.asmx (records in
 #                        stubs/SolriRa/App_Data), also on port 80 for http://{MachineName}/SolriRa/SolriRa.asmx
 #                        (the machine's name must resolve to 127.0.0.1, as vm does here)
+#   /SefSc            -> stubs/SefSc/                       SEF/SC DIME validator stand-in (records in stubs/SefSc/App_Data):
+#                        ValidadorDime.asmx
+#   /BelreRen         -> stubs/BelreRen/                    the customer BelreRen's (TSKP) SAP PI interface stand-in, with HTTP
+#                        basic authentication (records in stubs/BelreRen/App_Data): MI_OB_VendorSystems_VendorTruck.asmx
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
 # listens on 127.0.0.1:8080 and 127.0.0.1:80 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
@@ -42,10 +46,10 @@ run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
 apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans" "stubs/ApisulPef" "stubs/Pamcard"
-      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa")
-vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa")
+      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa" "stubs/SefSc" "stubs/BelreRen")
+vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa" "/SefSc" "/BelreRen")
 # Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans, Apisul PEF, Pamcard, Apisul,
-# AngelLira and SolriRa stand-ins use the framework's only).
+# AngelLira, SolriRa, SEF/SC and BelreRen stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
 urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/CTe/CteStatusServico.asmx?wsdl"
@@ -55,7 +59,8 @@ urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/
       "http://127.0.0.1:8080/Pamcard/WSTransacional.asmx?wsdl" "http://127.0.0.1:8080/Pamcard/WSPamcardService.asmx?wsdl"
       "http://127.0.0.1:8080/Apisul/ApisulIntegracaoOBJ.asmx?wsdl" "http://127.0.0.1:8080/Apisul/ApisulConsultasOBJ.asmx?wsdl"
       "http://127.0.0.1:8080/Apisul/SMP.asmx?wsdl" "http://127.0.0.1:8080/AngelLira/WSImport.asmx?wsdl"
-      "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl")
+      "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl" "http://127.0.0.1:8080/SefSc/ValidadorDime.asmx?wsdl"
+      "http://127.0.0.1:8080/BelreRen/MI_OB_VendorSystems_VendorTruck.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -150,4 +155,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx, SefSc/ValidadorDime.asmx, BelreRen/MI_OB_VendorSystems_VendorTruck.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"

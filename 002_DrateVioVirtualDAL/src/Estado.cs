@@ -23,5 +23,19 @@ namespace DrateVio.Virtual.DAL
         {
             return SelectOnde<Types.Estado>(pCamposCarregar, "codigoibge = @p0 LIMIT 1", pCodigoIBGE);
         }
+
+        /// <summary>
+        /// Moves the states of the user's pending import lots of the EDI layout into public.estado
+        /// (fnc_estado_importaredi), giving one line per lot and per line it refused.
+        /// </summary>
+        public IEnumerable<string> ImportarCodigosEDI(int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pCodigoUsuario, int pCodigoEDI)
+        {
+            using (var leitor = SelectParametrizado<System.Data.Common.DbDataReader>("SELECT * FROM fnc_estado_importaredi(@p0, @p1, @p2, @p3, @p4, @p5, NULL)",
+                                                                                       pGrupo, pEmpresa, pFilial, pUnidade, pCodigoUsuario, pCodigoEDI))
+            {
+                while (leitor.Read())
+                    yield return BancoDados.Cast.ToString(leitor[0]);
+            }
+        }
     }
 }

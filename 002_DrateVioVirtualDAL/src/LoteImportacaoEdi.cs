@@ -41,5 +41,16 @@ namespace DrateVio.Virtual.DAL
             xSql = xSql.Replace("@Empresa", pEmpresa.ToString());
             return Convert.ToInt64(ExecuteScalar(xSql));
         }
+
+        /// <summary>
+        /// Records one line of the batch's file (public.loteimportacaoedi_registro): its fields, by the
+        /// names of the layout, as an hstore.
+        /// </summary>
+        public int InsertRegistro(int pGrupo, int pEmpresa, long pSequencia, int pLinha, string[] pCampos, string[] pValores)
+        {
+            return ExecuteNonQuery("INSERT INTO public.loteimportacaoedi_registro (grupo, empresa, sequencia, linha, campos)" +
+                                   " VALUES (@p0, @p1, @p2, @p3, hstore(@p4::text[], @p5::text[]))",
+                                   pGrupo, pEmpresa, pSequencia, pLinha, pCampos, pValores);
+        }
     }
 }

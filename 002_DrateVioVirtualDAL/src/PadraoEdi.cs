@@ -40,6 +40,13 @@ namespace DrateVio.Virtual.DAL
             // InvalidCastException.
             return (long)ExecuteScalar(comando);
         }
+
+        /// <summary>The fields of the layout (public.padraoedi_campo), in their order.</summary>
+        public System.Collections.Generic.List<Types.PadraoEdi_Campo> SelectCampos(int pSequencia)
+        {
+            return SelectParametrizado<System.Collections.Generic.List<Types.PadraoEdi_Campo>>(
+                "SELECT * FROM public.padraoedi_campo WHERE padraoedi = @p0 ORDER BY ordem", pSequencia);
+        }
     }
 
 }

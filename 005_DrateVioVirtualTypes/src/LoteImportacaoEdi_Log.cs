@@ -5,7 +5,7 @@ namespace DrateVio.Virtual.Types {
     
     /// <summary>
     /// Log line of an EDI import batch (public.loteimportacaoedi_log), keyed by grupo,
-    /// empresa, sequencia (the batch) and sequencialog.
+    /// empresa, sequencia (the batch) and sequencialog: a line of the file that was refused, and why.
     /// </summary>
     [global::System.Serializable()]
     public class LoteImportacaoEdi_Log : BaseTypes {
@@ -17,6 +17,10 @@ namespace DrateVio.Virtual.Types {
         private long _Sequencia;
         
         private int _SequenciaLog;
+        
+        private int _Linha;
+        
+        private string _Mensagem;
         
 
         [AtributoCampo(NomeCampo="grupo", TipoSql="int4", TamanhoSql=0, PrimaryKey=true, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
@@ -41,6 +45,18 @@ namespace DrateVio.Virtual.Types {
         public int SequenciaLog {
             get { return _SequenciaLog; }
             set { OnPropertyChanging("SequenciaLog", _SequenciaLog, value); _SequenciaLog = value; OnPropertyChanged("SequenciaLog"); }
+        }
+
+        [AtributoCampo(NomeCampo="linha", TipoSql="int4", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=true, ValorPadrao=null, DbType=System.Data.DbType.Int32)]
+        public int Linha {
+            get { return _Linha; }
+            set { OnPropertyChanging("Linha", _Linha, value); _Linha = value; OnPropertyChanged("Linha"); }
+        }
+
+        [AtributoCampo(NomeCampo="mensagem", TipoSql="varchar", TamanhoSql=0, PrimaryKey=false, Decimais=0, Obrigatorio=false, ValorPadrao=null, DbType=System.Data.DbType.String)]
+        public string Mensagem {
+            get { return _Mensagem; }
+            set { OnPropertyChanging("Mensagem", _Mensagem, value); _Mensagem = value; OnPropertyChanged("Mensagem"); }
         }
     }
 }

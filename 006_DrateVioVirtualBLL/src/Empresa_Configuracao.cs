@@ -18,5 +18,11 @@ namespace DrateVio.Virtual.BLL
         {
             return new DAL.Empresa_Configuracao(Conexao).Select(pGrupo, pEmpresa, Colunas());
         }
+
+        /// <summary>The company's dynamic parameters (name and value; e.g. usuariotskp, senhatskp, ambienteintegracaotskp).</summary>
+        public static System.Collections.Generic.Dictionary<string, object> ParametrosDinamicos(PelvivioConnection pConexao, int pGrupo, int pEmpresa)
+        {
+            return new DAL.Empresa_Configuracao(pConexao).ParametrosDinamicos(pGrupo, pEmpresa);
+        }
     }
 }

@@ -35,5 +35,14 @@ namespace DrateVio.Virtual.BLL
         {
             return new DAL.Estado(pConexao).SelectPorCodigoIBGE(pCodigoIBGE, null);
         }
+
+        /// <summary>
+        /// Moves the states of the user's pending import lots of the EDI layout into public.estado; the
+        /// lines of the answer (one per lot, and one per line it refused) in one text.
+        /// </summary>
+        public static string ImportarCodigosEDI(PelvivioConnection pConexao, int pGrupo, int pEmpresa, int pFilial, int pUnidade, int pCodigoUsuario, int pCodigoEDI)
+        {
+            return string.Join(System.Environment.NewLine, new DAL.Estado(pConexao).ImportarCodigosEDI(pGrupo, pEmpresa, pFilial, pUnidade, pCodigoUsuario, pCodigoEDI));
+        }
     }
 }

@@ -72,5 +72,16 @@ namespace DrateVio.Virtual.Services.Properties {
                 return ((string)(this["Services_WS_SolriRa_Producao_Opentech_sgrOpentech"]));
             }
         }
+        
+        /// <summary>The SEF/SC DIME validator (br/gov/sc/sef/sathomologa/webservices, Interno.DimeSC).</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/SefSc/ValidadorDime.asmx")]
+        public string Services_br_gov_sc_sef_sathomologa_webservices_ValidadorDime {
+            get {
+                return ((string)(this["Services_br_gov_sc_sef_sathomologa_webservices_ValidadorDime"]));
+            }
+        }
     }
 }
