@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
-# Starts the host of the project's .asmx services on http://127.0.0.1:8080 (and on port 80 of 127.0.0.1, where the code
-# calls the legacy SolriRa service as http://{MachineName}/SolriRa/SolriRa.asmx; run after `dotnet build DrateVio.sln`;
-# .ci/setup-web installs the packages):
-#   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS)
+# Starts the host of the project's .asmx services on http://127.0.0.1:8080 (and on port 80, where the code calls the
+# legacy SolriRa service as http://{MachineName}/SolriRa/SolriRa.asmx: Mono resolves the machine's own name to the
+# addresses of its network interfaces, so port 80 of those serves that service to this machine only; run after
+# `dotnet build DrateVio.sln`; .ci/setup-web installs the packages):
+#   /                 -> 004_DrateVioVirtualServices/web/   DrateVioVirtual2.asmx (EDIWS), Averbacao.asmx (cargo insurance endorsement)
 #   /Services/WebRPT  -> stubs/WebRPT/                      ImpRPT.asmx (WebRPT stand-in)
 #   /Sefaz            -> stubs/Sefaz/                       SEFAZ stand-in (records in stubs/Sefaz/App_Data):
 #                        NFe/NFeAutorizacao4.asmx, NFeRetAutorizacao4.asmx, NFeConsultaProtocolo4.asmx,
@@ -29,13 +30,18 @@
 #   /AngelLira        -> stubs/AngelLira/                   AngelLira stand-in (records in stubs/AngelLira/App_Data): WSImport.asmx
 #   /SolriRa          -> stubs/SolriRa/                     the system's legacy risk service SolriRa.asmx (records in
 #                        stubs/SolriRa/App_Data), also on port 80 for http://{MachineName}/SolriRa/SolriRa.asmx
-#                        (the machine's name must resolve to 127.0.0.1, as vm does here)
+#   /ATM              -> stubs/ATM/                         AT&M (Averba, cargo insurance endorsement) stand-in (records in
+#                        stubs/ATM/App_Data): ATMWebSvr.asmx (averbaCTe20, and averbaCTe of version 2.0)
+#   /PortoSeguro      -> stubs/PortoSeguro/                 Porto Seguro's portal stand-in (records in stubs/PortoSeguro/App_Data):
+#                        portal.ashx (mod=login, mod=Upload)
+#   /InvoiCy          -> stubs/InvoiCy/                     InvoiCy (Migrate) NFS-e stand-in (records in stubs/InvoiCy/App_Data):
+#                        recepcao.asmx
 #   /SefSc            -> stubs/SefSc/                       SEF/SC DIME validator stand-in (records in stubs/SefSc/App_Data):
 #                        ValidadorDime.asmx
 #   /BelreRen         -> stubs/BelreRen/                    the customer BelreRen's (TSKP) SAP PI interface stand-in, with HTTP
 #                        basic authentication (records in stubs/BelreRen/App_Data): MI_OB_VendorSystems_VendorTruck.asmx
 # mono-fastcgi-server4 serves the applications on 127.0.0.1:9180; nginx (.ci/nginx-web.conf)
-# listens on 127.0.0.1:8080 and 127.0.0.1:80 and hands every request to it. Pid files, logs and nginx's temp files
+# listens on 127.0.0.1:8080 and port 80 and hands every request to it. Pid files, logs and nginx's temp files
 # go to $WEB_RUN_DIR (default /tmp/dratevio-web). A previous instance is stopped first. The script
 # waits until every application answers, then exits 0 and leaves the servers running; if they do not
 # answer within about 60 s it prints their logs, stops them and exits 1.
@@ -46,12 +52,14 @@ run="${WEB_RUN_DIR:-/tmp/dratevio-web}"
 conf="$repo/.ci/nginx-web.conf"
 build="$repo/001_VelmeVel/bin/Debug/net48"
 apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT" "stubs/Sefaz" "stubs/EFrete" "stubs/DbTrans" "stubs/ApisulPef" "stubs/Pamcard"
-      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa" "stubs/SefSc" "stubs/BelreRen")
-vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa" "/SefSc" "/BelreRen")
+      "stubs/Apisul" "stubs/AngelLira" "stubs/SolriRa" "stubs/ATM" "stubs/PortoSeguro" "stubs/InvoiCy" "stubs/SefSc" "stubs/BelreRen")
+vpaths=("/" "/Services/WebRPT" "/Sefaz" "/EFrete" "/DbTrans" "/ApisulPef" "/Pamcard" "/Apisul" "/AngelLira" "/SolriRa" "/ATM"
+        "/PortoSeguro" "/InvoiCy" "/SefSc" "/BelreRen")
 # Applications that get the program's assemblies in bin/ (the SEFAZ, eFrete, DbTrans, Apisul PEF, Pamcard, Apisul,
-# AngelLira, SolriRa, SEF/SC and BelreRen stand-ins use the framework's only).
+# AngelLira, SolriRa, AT&M, Porto Seguro, InvoiCy, SEF/SC and BelreRen stand-ins use the framework's only).
 bin_apps=("004_DrateVioVirtualServices/web" "stubs/WebRPT")
-urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
+urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/Averbacao.asmx?wsdl"
+      "http://127.0.0.1:8080/Services/WebRPT/ImpRPT.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/NFe/NFeStatusServico4.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/CTe/CteStatusServico.asmx?wsdl"
       "http://127.0.0.1:8080/Sefaz/MDFe/MDFeConsulta.asmx?wsdl" "http://127.0.0.1:8080/Sefaz/AN/NFeDistribuicaoDFe.asmx?wsdl"
       "http://127.0.0.1:8080/EFrete/PefService.asmx?wsdl" "http://127.0.0.1:8080/DbTrans/Rodocred.asmx?wsdl"
@@ -59,8 +67,9 @@ urls=("http://127.0.0.1:8080/DrateVioVirtual2.asmx?wsdl" "http://127.0.0.1:8080/
       "http://127.0.0.1:8080/Pamcard/WSTransacional.asmx?wsdl" "http://127.0.0.1:8080/Pamcard/WSPamcardService.asmx?wsdl"
       "http://127.0.0.1:8080/Apisul/ApisulIntegracaoOBJ.asmx?wsdl" "http://127.0.0.1:8080/Apisul/ApisulConsultasOBJ.asmx?wsdl"
       "http://127.0.0.1:8080/Apisul/SMP.asmx?wsdl" "http://127.0.0.1:8080/AngelLira/WSImport.asmx?wsdl"
-      "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl" "http://127.0.0.1:8080/SefSc/ValidadorDime.asmx?wsdl"
-      "http://127.0.0.1:8080/BelreRen/MI_OB_VendorSystems_VendorTruck.asmx?wsdl")
+      "http://127.0.0.1:8080/ATM/ATMWebSvr.asmx?wsdl" "http://127.0.0.1:8080/PortoSeguro/portal.ashx"
+      "http://127.0.0.1:80/SolriRa/SolriRa.asmx?wsdl" "http://127.0.0.1:8080/InvoiCy/recepcao.asmx?wsdl"
+      "http://127.0.0.1:8080/SefSc/ValidadorDime.asmx?wsdl" "http://127.0.0.1:8080/BelreRen/MI_OB_VendorSystems_VendorTruck.asmx?wsdl")
 
 # Stops the process of a pid file if it is still the program named (and not a reused pid).
 stop_pid() { # pidfile name
@@ -143,7 +152,8 @@ for _ in $(seq 1 50); do [ -s "$run/fastcgi.pid" ] && break; sleep 0.1; done
 
 nginx -p "$run/" -c "$conf" -e "$run/logs/nginx-error.log" || fail "nginx did not start"
 
-# Wait until every service hands out its WSDL (the first request compiles each application).
+# Wait until every service hands out its WSDL, or its page (the Porto Seguro portal), the first request compiling each
+# application.
 deadline=$((SECONDS + 60))
 for url in "${urls[@]}"; do
     while :; do
@@ -155,4 +165,4 @@ for url in "${urls[@]}"; do
         sleep 1
     done
 done
-echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx, SefSc/ValidadorDime.asmx, BelreRen/MI_OB_VendorSystems_VendorTruck.asmx), and on http://127.0.0.1:80/ (SolriRa/SolriRa.asmx); logs in $run/logs"
+echo "start-web.sh: serving on http://127.0.0.1:8080/ (DrateVioVirtual2.asmx, Averbacao.asmx, Services/WebRPT/ImpRPT.asmx, Sefaz/{NFe,CTe,MDFe,AN}/*.asmx, EFrete/*.asmx, DbTrans/Rodocred.asmx, ApisulPef/Integracao.asmx, Pamcard/*.asmx, Apisul/*.asmx, AngelLira/WSImport.asmx, SolriRa/SolriRa.asmx, ATM/ATMWebSvr.asmx, PortoSeguro/portal.ashx, InvoiCy/recepcao.asmx, SefSc/ValidadorDime.asmx, BelreRen/MI_OB_VendorSystems_VendorTruck.asmx), and on port 80 (SolriRa/SolriRa.asmx); logs in $run/logs"
