@@ -78,7 +78,7 @@ namespace DrateVio.Virtual.DAL
         public bool ImplementarNT(int pTipoDocumento, string pNomeNT, int pAmbientenEmissao)
         {
             WhereCollection wcWhere = new WhereCollection();
-            wcWhere.Add("tipodocumento", "int", OperadorRelacional.Igual, pTipoDocumento, OperadorLogico.AND);
+            wcWhere.Add("tipodocumento", "int", OperadorRelacional.Igual, pTipoDocumento);
             wcWhere.Add("nome", "varchar", OperadorRelacional.Igual, pNomeNT, OperadorLogico.AND);
             wcWhere.Add("nome", "varchar", OperadorRelacional.Igual, pNomeNT, OperadorLogico.AND);
             // Environment 1 uses the homologation release date; every other value, including 0,

@@ -2,6 +2,7 @@ using System;
 using DrateVio.Virtual.DAL;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Types.DbTypes;
+using DrateVio.Virtual.Types.DrateVioVirtual2.Enums;
 using Xunit;
 using T = DrateVio.Virtual.Types;
 
@@ -87,6 +88,72 @@ namespace DrateVio.Tests
                 var ex = Assert.ThrowsAny<Exception>(() => dal.Fnc_Portaria_IncluirAlterarDeletar(Acao(nunca, 1)));
                 conn.RollbackTransaction();
                 Assert.Contains("Veículo NUN8599 não cadastrado", ex.ToString());
+            }
+        }
+
+        [Fact]
+        public void DocumentosEEdi()
+        {
+            using (PelvivioConnection conn = Transacao())
+            {
+                var refs = new NotaFiscalSaida_Referenciado(conn);
+                int s1 = (int)refs.GeraSequencia(), s2 = (int)refs.GeraSequencia();
+                refs.Insert(new T.NotaFiscalSaida_Referenciado { Grupo = 86, Empresa = 1, Filial = 1, Unidade = 1, CnpjCpfCodigoEmissor = "86000000000186", DiferenciadorNumero = 1, Serie = 1, Numero = 10, Sequencia = s2, Tipo = 1, ModeloReferenciado = "55", ChaveAcesso = new string('8', 44), TipoInclusao = 1, DtInc = new DateTime(2026, 2, 1) });
+                refs.Insert(new T.NotaFiscalSaida_Referenciado { Grupo = 86, Empresa = 1, Filial = 1, Unidade = 1, CnpjCpfCodigoEmissor = "86000000000186", DiferenciadorNumero = 1, Serie = 1, Numero = 10, Sequencia = s1, Tipo = 2, ModeloReferenciado = "01", CnpjCpfCodigoEmitenteReferenciado = "86111111000100", VinculoEmitenteReferenciado = 3, SerieReferenciado = "A", NumeroReferenciado = 555, DtEmissaoReferenciado = new DateTime(2026, 1, 15), TipoInclusao = 1, DtInc = new DateTime(2026, 2, 1) });
+                var lista = refs.Select(86, 1, 1, 1, "86000000000186", 1, 1, 10);
+                Assert.Equal(new[] { s1, s2 }, lista.ConvertAll(r => r.Sequencia).ToArray());
+                Assert.Equal(555, lista[0].NumeroReferenciado);
+                Assert.Equal("86111111000100", lista[0].CnpjCpfCodigoEmitenteReferenciado);
+                Assert.Equal(new string('8', 44), lista[1].ChaveAcesso);
+                Assert.Equal("A", refs.Select(86, 1, 1, 1, "86000000000186", 1, 1, 10, s1).SerieReferenciado);
+                Assert.Null(refs.Select(86, 1, 1, 1, "86000000000186", 1, 1, 11));
+
+                var log = new PagamentoEletronicoFrete_LogEnvio(conn);
+                log.Insert(new T.PagamentoEletronicoFrete_LogEnvio { Grupo = 86, Empresa = 1, Sequencia = 8601, SequenciaLog = 1 });
+                log.Insert(new T.PagamentoEletronicoFrete_LogEnvio { Grupo = 86, Empresa = 1, Sequencia = 8601, SequenciaLog = 2 });
+                Assert.True(log.Select(86, 1, 8601, 2).HasRow);
+                Assert.False(log.Select(86, 1, 8601, 3).HasRow);
+
+                long r1 = new LoteExportacaoEdi_Registro(conn).GeraSequencia(), r2 = new LoteExportacaoEdi_Registro(conn).GeraSequencia();
+                Assert.Equal(r1 + 1, r2);
+                var par = new LoteExportacaoEdi_Parametro(conn);
+                long lote = par.GeraSequencia();
+                par.Insert(new T.LoteExportacaoEdi_Parametro { Grupo = 86, Empresa = 1, Sequencia = lote, SequenciaParametro = 1 });
+                par.Insert(new T.LoteExportacaoEdi_Parametro { Grupo = 86, Empresa = 1, Sequencia = lote, SequenciaParametro = 2 });
+                Assert.Equal(2, par.Select(86, 1, lote).Count);
+                Assert.True(par.Select(86, 1, lote, 2).HasRow);
+
+                var nt = new NotaTecnicaSEFAZ(conn);
+                nt.Insert(new T.NotaTecnicaSEFAZ { Nome = "NT86.001", TipoDocumento = 12, DtLiberacaoHomologacao = DateTime.Now.AddDays(-1), DtLiberacaoProducao = DateTime.Now.AddDays(30) });
+                nt.Insert(new T.NotaTecnicaSEFAZ { Nome = "NT86.002", TipoDocumento = 6, DtLiberacaoHomologacao = DateTime.Now.AddDays(-10), DtLiberacaoProducao = DateTime.Now.AddDays(-5) });
+                Assert.True(nt.ImplementarNTNFe("NT86.001", 1));
+                Assert.False(nt.ImplementarNTNFe("NT86.001", 2));
+                Assert.True(nt.ImplementarNTCTe("NT86.002", 2));
+                Assert.False(nt.ImplementarNTMDFe("NT86.002", 1));
+                Assert.True(nt.Select("NT86.002", 6).DtLiberacaoProducao.HasValue);
+
+                var sistema = new Sistema(conn);
+                int seq = (int)sistema.GeraSequencia();
+                sistema.Insert(new T.Sistema { Sequencia = seq });
+                Assert.True(sistema.Select(seq).HasRow);
+                Assert.False(sistema.Select(seq + 1).HasRow);
+
+                conn.ExecuteNonQuery("INSERT INTO documentoeletronicolote (grupo, empresa, uf, tipodocumento, numerolote, filial, unidade, ambienteemissao, numeroreciboentrega)" +
+                                     " VALUES (86, 1, 'SP', 12, 861, 1, 1, 2, NULL), (86, 1, 'SP', 12, 862, 1, 1, 2, 8620001)");
+                var teste = new Virtual.DAL.DrateVioVirtual2.TesteTemporario(conn);
+                var envio = teste.ExecutarTeste(1, 86, 1, 1, 1, "SP", 12, 861, 0);
+                var jaEnviado = teste.ExecutarTeste(1, 86, 1, 1, 1, "SP", 12, 862, 0);
+                var consulta = teste.ExecutarTeste(2, 86, 1, 1, 1, "SP", 12, 862, 8620001);
+                var outroRecibo = teste.ExecutarTeste(2, 86, 1, 1, 1, "SP", 12, 862, 1);
+                var semLote = teste.ExecutarTeste(1, 86, 1, 1, 2, "SP", 12, 861, 0);
+                conn.RollbackTransaction();
+                Assert.Equal(SituacaoProcessamento.Processada, envio.SituacaoProcessamento);
+                Assert.Equal("Lote 861 pronto para envio", envio.Mensagem);
+                Assert.Equal(SituacaoProcessamento.Rejeitado, jaEnviado.SituacaoProcessamento);
+                Assert.Equal(SituacaoProcessamento.Processada, consulta.SituacaoProcessamento);
+                Assert.Equal(SituacaoProcessamento.Rejeitado, outroRecibo.SituacaoProcessamento);
+                Assert.Equal(SituacaoProcessamento.Erro, semLote.SituacaoProcessamento);
+                Assert.Equal(86, semLote.Grupo);
             }
         }
     }
