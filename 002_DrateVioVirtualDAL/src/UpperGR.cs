@@ -70,9 +70,9 @@ namespace DrateVio.Virtual.DAL
             query.Append(" AND manifesto_composicao.numero = manifesto.numero");
             // When dtInicial is null no WHERE is emitted, yet the following lines still begin with
             // AND, so the built text then has AND directly after the join condition.
+            query.Append(" WHERE manifesto.dtcancelamento IS NULL");
             if (dtInicial != null)
-                query.AppendFormat(" WHERE manifesto.dtemissao >= '{0}'", dtInicial.Value.ToString("yyyy-MM-dd"));
-            query.Append(" AND manifesto.dtcancelamento IS NULL");
+                query.AppendFormat(" AND manifesto.dtemissao >= '{0}'", dtInicial.Value.ToString("yyyy-MM-dd"));
             query.Append(" AND manifesto_composicao.tipodocumento = 6");
             query.Append(" AND manifesto_composicao.numero < 1000000");
             // A vehicle is returned only if its latest manifest has no arrival date; an older open

@@ -3,6 +3,7 @@ using DrateVio.Virtual.DAL;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Types.DbTypes;
 using DrateVio.Virtual.Types.DrateVioVirtual2.Enums;
+using DrateVio.Virtual.Types.UpperGR;
 using Xunit;
 using T = DrateVio.Virtual.Types;
 
@@ -154,6 +155,48 @@ namespace DrateVio.Tests
                 Assert.Equal(SituacaoProcessamento.Rejeitado, outroRecibo.SituacaoProcessamento);
                 Assert.Equal(SituacaoProcessamento.Erro, semLote.SituacaoProcessamento);
                 Assert.Equal(86, semLote.Grupo);
+            }
+        }
+
+        [Fact]
+        public void ParadasEPosicoesUpperGR()
+        {
+            using (PelvivioConnection conn = Transacao())
+            {
+                var paradas = new ParaDa(conn);
+                long p1 = paradas.GeraSequencia(87, 1), p2 = paradas.GeraSequencia(87, 1);
+                paradas.Insert(new T.ParaDa { Grupo = 87, Empresa = 1, Codigo = (int)p1 });
+                paradas.Insert(new T.ParaDa { Grupo = 87, Empresa = 1, Codigo = (int)p2 });
+                Assert.Equal(p1 + 1, p2);
+                Assert.True(paradas.Select(87, 1, (int)p2).HasRow);
+                Assert.False(paradas.Select(87, 1, (int)p2 + 1).HasRow);
+
+                // Manifests 1 and 2 of TST8701 (2 the newer), 3 of TST8702 arrived, 4 of TST8703 cancelled, 5 of TST8704 without freight bills.
+                conn.ExecuteNonQuery("INSERT INTO manifesto (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, veiculo, dtemissao, dtchegada, dtcancelamento) VALUES" +
+                    " (87, 1, 1, 1, 1, 1, 1, 'TST8701', '2026-03-01', NULL, NULL), (87, 1, 1, 1, 1, 1, 2, 'TST8701', '2026-03-02', NULL, NULL)," +
+                    " (87, 1, 1, 1, 1, 1, 3, 'TST8702', '2026-03-02', '2026-03-03', NULL), (87, 1, 1, 1, 1, 1, 4, 'TST8703', '2026-03-02', NULL, '2026-03-02')," +
+                    " (87, 1, 1, 1, 1, 1, 5, 'TST8704', '2026-03-02', NULL, NULL), (87, 1, 1, 1, 1, 1, 6, 'TST8705', '2026-01-02', NULL, NULL)");
+                conn.ExecuteNonQuery("INSERT INTO manifesto_composicao (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, sequencia, tipodocumento" +
+                    ", filialdocumento, unidadedocumento, diferenciadornumerodocumento, seriedocumento, numerodocumento) SELECT 87, 1, 1, 1, 1, 1, n, 1, 6, 1, 1, 1, 1, 870 + n FROM unnest(ARRAY[1, 2, 3, 4, 6]) n");
+                var gr = new UpperGR(conn);
+                var abertos = gr.BuscarManifestosEmAberto(new DateTime(2026, 2, 1)).FindAll(m => m.Grupo == 87);
+                var todos = gr.BuscarManifestosEmAberto(null).FindAll(m => m.Grupo == 87);
+                Assert.Equal(new[] { "2 TST8701" }, abertos.ConvertAll(m => m.Numero + " " + m.PlacaVeiculo).ToArray());
+                Assert.Equal(new[] { "2 TST8701", "6 TST8705" }, todos.ConvertAll(m => m.Numero + " " + m.PlacaVeiculo).ToArray());
+
+                var manifesto = abertos[0];
+                gr.ProcessarRetorno(manifesto, new RetornoSMInfoHistoricoPosicao { id_status_posicao = 1, status_posicao = "Em viagem", data_hora = new DateTime(2026, 3, 2, 10, 0, 0), cidade_posicao = "Campinas", uf_posicao = "SP", local_posicao = "Rod. Anhanguera km 90" });
+                gr.ProcessarRetorno(manifesto, new RetornoSMInfoHistoricoPosicao { id_status_posicao = 1, status_posicao = "Em viagem", data_hora = new DateTime(2026, 3, 2, 10, 0, 0), cidade_posicao = "Campinas", uf_posicao = "SP" });
+                gr.ProcessarRetorno(new ManifestoUpperGR { Grupo = 87, Empresa = 1, Filial = 1, Unidade = 1, DiferenciadorNumero = 1, Serie = 1, Numero = 2, PlacaVeiculo = "TST8799" }, new RetornoSMInfoHistoricoPosicao { id_status_posicao = 1, status_posicao = "Em viagem", data_hora = new DateTime(2026, 3, 2, 11, 0, 0) });
+                gr.ProcessarRetorno(new ManifestoUpperGR { Grupo = 87, Empresa = 1, Filial = 1, Unidade = 1, DiferenciadorNumero = 1, Serie = 1, Numero = 99, PlacaVeiculo = "TST8701" }, new RetornoSMInfoHistoricoPosicao { id_status_posicao = 1, status_posicao = "Em viagem", data_hora = new DateTime(2026, 3, 2, 11, 0, 0) });
+                gr.ProcessarRetorno(manifesto, new RetornoSMInfoHistoricoPosicao { id_status_posicao = 9, status_posicao = "Finalizada", data_hora = new DateTime(2026, 3, 2, 18, 0, 0), cidade_posicao = "Ribeirão Preto", uf_posicao = "SP" });
+                var posicoes = Convert.ToInt32(conn.ExecuteScalar("SELECT count(*) FROM manifesto_posicaogr WHERE grupo = 87"));
+                var chegada = conn.ExecuteScalar("SELECT dtchegada FROM manifesto WHERE grupo = 87 AND numero = 2");
+                var depois = gr.BuscarManifestosEmAberto(new DateTime(2026, 2, 1)).FindAll(m => m.Grupo == 87);
+                conn.RollbackTransaction();
+                Assert.Equal(2, posicoes);
+                Assert.Equal(new DateTime(2026, 3, 2, 18, 0, 0), chegada);
+                Assert.Empty(depois);
             }
         }
     }
