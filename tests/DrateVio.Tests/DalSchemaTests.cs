@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using DrateVio.Virtual.DAL;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Types.DbTypes;
@@ -197,6 +198,43 @@ namespace DrateVio.Tests
                 Assert.Equal(2, posicoes);
                 Assert.Equal(new DateTime(2026, 3, 2, 18, 0, 0), chegada);
                 Assert.Empty(depois);
+            }
+        }
+
+        [Fact]
+        public void PedidosDeVendaEEstoque()
+        {
+            using (PelvivioConnection conn = Transacao())
+            {
+                conn.ExecuteNonQuery("INSERT INTO cadastro (codigo, tipo, razaosocial, nomefantasia) VALUES ('88000000000188', 2, 'Cliente 88 Ltda', 'Cliente 88') ON CONFLICT DO NOTHING");
+                var pedidos = new PedidoVenda(conn);
+                pedidos.Insert(new T.PedidoVenda { Grupo = 88, Empresa = 1, Filial = 1, Unidade = 1, DiferenciadorNumero = 1, Numero = 88001, DtEmissao = new DateTime(2026, 4, 1, 9, 0, 0), CnpjCpfCliente = "88000000000188", ValorTotal = 100.5m, ValorTotalComissao = 5m });
+                pedidos.Insert(new T.PedidoVenda { Grupo = 88, Empresa = 1, Filial = 1, Unidade = 1, DiferenciadorNumero = 1, Numero = 88002, DtEmissao = new DateTime(2026, 4, 3, 9, 0, 0), CnpjCpfCliente = "88000000000188", ValorTotal = 200m, ValorTotalComissao = 10m });
+                conn.ExecuteNonQuery("INSERT INTO notafiscalsaida_composicao (grupo, empresa, filial, unidade, cnpjcpfcodigoemissor, diferenciadornumero, serie, numero, sequencia, tipodocumento," +
+                                     " filialdocumento, unidadedocumento, diferenciadornumerodocumento, numerodocumento) VALUES (88, 1, 1, 1, '88000000000100', 1, 1, 8801, 1, 20, 1, 1, 1, 88002)");
+                var periodo = pedidos.Select(new DateTime(2026, 4, 1), new DateTime(2026, 4, 30), "pv.cnpjcpfcliente = '88000000000188'");
+                var dia = pedidos.Select(new DateTime(2026, 4, 3), new DateTime(2026, 4, 3), "pv.cnpjcpfcliente = '88000000000188'").FindAll(p => p.CnpjCpfCliente == "88000000000188");
+                var porWhere = pedidos.Select(DateTime.MinValue, DateTime.MaxValue, "pv.dtemissao >= '2026-04-02' AND pv.cnpjcpfcliente = '88000000000188'");
+                Assert.Equal(new[] { "88001 Cliente 88 100.5 ", "88002 Cliente 88 200 8801" }, periodo.ConvertAll(p => p.Numero + " " + p.NomeFantasia + " " + p.ValorTotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.NumeroNFS).ToArray());
+                Assert.Equal(88002, dia.Single().Numero);
+                Assert.Equal(88002, porWhere.Single().Numero);
+                Assert.Equal(5m, pedidos.Select(88, 1, 1, 1, 1, 88001).ValorTotalComissao);
+
+                conn.ExecuteNonQuery("INSERT INTO produto (grupo, empresa, codigo, descricao) VALUES (88, 1, 'P8801', 'Parafuso'), (88, 1, 'P8802', 'Porca') ON CONFLICT DO NOTHING");
+                var estoque = new Produto_Identificacao_Estoque(conn);
+                estoque.Insert(new T.Produto_Identificacao_Estoque { Grupo = 88, Empresa = 1, Produto = "P8801", Cor = 0, Tamanho = "U", Filial = 1, Unidade = 1, Departamento = "D1", Secao = "S1", Localizacao = "A-01", ValorVenda = 1.25m, QuantidadePorEmbalagem = 100 });
+                estoque.Insert(new T.Produto_Identificacao_Estoque { Grupo = 88, Empresa = 1, Produto = "P8802", Cor = 0, Tamanho = "U", Filial = 1, Unidade = 1, Departamento = "D1", Secao = "S1", Localizacao = "A-02", ValorVenda = 0.4m });
+                var lista = estoque.Select(88, 1, 1, 1, null);
+                Assert.Equal(new[] { "Parafuso 1.25 100", "Porca 0.4 " }, lista.ConvertAll(e => e.Descricao + " " + e.ValorVenda.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + e.QuantidadePorEmbalagem).OrderBy(x => x).ToArray());
+                Assert.Equal("Porca", estoque.Select(88, 1, 1, 1, "pie.localizacao = 'A-02'").Single().Descricao);
+                Assert.Equal(100, estoque.Select(88, 1, "P8801", 0, "U", 1, 1, "D1", "S1", "A-01").QuantidadePorEmbalagem);
+
+                var kardex = new Produto_Kardex(conn);
+                kardex.Insert(new T.Produto_Kardex { Grupo = 88, Empresa = 1, Filial = 1, Unidade = 1, Sequencia = 1 });
+                kardex.Insert(new T.Produto_Kardex { Grupo = 88, Empresa = 1, Filial = 1, Unidade = 1, Sequencia = 2 });
+                Assert.True(kardex.Select(88, 1, 1, 1, 2).HasRow);
+                Assert.False(kardex.Select(88, 1, 1, 1, 3).HasRow);
+                conn.RollbackTransaction();
             }
         }
     }
