@@ -176,8 +176,8 @@ namespace DrateVio.Virtual.DAL
             lSql.AppendFormat("{0},", pTipoJornada);//tipodejornada
             lSql.AppendFormat("'{0}', ", EscaparAspas(pDtinicio));//pDtTransmissao
             lSql.AppendFormat("'{0}', ", EscaparAspas(pCpf));//pMotorista
-            lSql.AppendFormat("{0}, ", pLatitude.ToString().Replace(".", "").Replace(",", "."));//Latitude //pLatitude
-            lSql.AppendFormat("{0})",pLongitude.ToString().Replace(".", "").Replace(",", "."));//Longitude //pLongitude
+            lSql.AppendFormat("{0}, ", pLatitude.ToString(System.Globalization.CultureInfo.InvariantCulture));//Latitude //pLatitude
+            lSql.AppendFormat("{0})",pLongitude.ToString(System.Globalization.CultureInfo.InvariantCulture));//Longitude //pLongitude
             
             PgSqlDataReader lDbReader2 = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, lSql.ToString());
             
@@ -281,7 +281,7 @@ namespace DrateVio.Virtual.DAL
             lSql.AppendFormat("FROM ocorrencia ");
             lSql.AppendFormat("WHERE  grupo = {0} ", grupo);
             lSql.AppendFormat("AND empresa = {0} ", empresa);
-            lSql.AppendFormat("AND  avamobileadicionarocorrenciaeventosjornada = 1");
+            lSql.AppendFormat("AND  avamobileadicionarocorrenciaeventosjornada = 1 ");
             lSql.AppendFormat("AND ativoinativo = 1 ");
 
             
@@ -337,8 +337,8 @@ namespace DrateVio.Virtual.DAL
             lSql.AppendFormat("'{0}', ", EscaparAspas(motorista));
             lSql.AppendFormat("'{0}', ", EscaparAspas(dataOcorrencia));
             lSql.AppendFormat("{0},", ocorrencia);
-            lSql.AppendFormat("{0}, ", latitude.ToString().Replace(".", "").Replace(",", "."));//Latitude //pLatitude
-            lSql.AppendFormat("{0})", longitude.ToString().Replace(".", "").Replace(",", "."));//Longitude //pLongitude
+            lSql.AppendFormat("{0}, ", latitude.ToString(System.Globalization.CultureInfo.InvariantCulture));//Latitude //pLatitude
+            lSql.AppendFormat("{0})", longitude.ToString(System.Globalization.CultureInfo.InvariantCulture));//Longitude //pLongitude
 
             PgSqlDataReader lDbReader2 = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, lSql.ToString());
 

@@ -237,5 +237,128 @@ namespace DrateVio.Tests
                 conn.RollbackTransaction();
             }
         }
+
+        [Fact]
+        public void JornadaAgendamentoEChecklistDoMotorista()
+        {
+            using (PelvivioConnection conn = Transacao())
+            {
+                conn.ExecuteNonQuery("INSERT INTO veiculo (placa, tipoveiculo) VALUES ('TST8901', '3'), ('TST8902', NULL) ON CONFLICT DO NOTHING;" +
+                    " INSERT INTO cadastro (codigo, tipo, razaosocial) VALUES ('89000000001', 1, 'Motorista 89'), ('89000000002', 2, 'Cliente 89') ON CONFLICT DO NOTHING;" +
+                    " INSERT INTO cadastro_vinculo_parametro (grupo, empresa, cnpjcpfcodigo, vinculo) VALUES (89, 1, '89000000001', 3);" +
+                    " INSERT INTO usuario (codigo, nomecompleto, grupo, empresa, filial, unidade, loginusuario, senha, cnpjcpfcodigoausuarioexterno)" +
+                    "  VALUES (8901, 'Motorista 89', 89, 1, 2, 3, 'mot89', 'Segredo', '89000000001'), (8902, 'Escritório 89', 89, 1, 1, 1, 'esc89', 'x', NULL);" +
+                    " INSERT INTO usuario_configuracao (usuario, avamobileutilizajornada, avamobileutilizachecklist) VALUES (8901, 1, 1);" +
+                    " INSERT INTO empresa_configuracao (grupo, empresa, descricaotipojornadainiciodejornada, descricaotipojornadafimdejornada, obrigatorioveiculojornadainiciodedirecao)" +
+                    "  VALUES (89, 1, 'Início', 'Fim', 1);" +
+                    " INSERT INTO ocorrencia (grupo, empresa, codigo, descricao, avamobileadicionarocorrenciaeventosjornada, avamobilemaximoimagem) VALUES" +
+                    "  (89, 1, 1, 'Pneu furado', 1, 2), (89, 1, 2, 'Acidente', 1, NULL), (89, 1, 3, 'Entrega', 2, NULL)");
+                var jornada = new Jornada(conn);
+                Assert.True(jornada.BuscarVeiculo("TST8901").encontrado);
+                Assert.Equal("Veículo TST8999 não existe", jornada.BuscarVeiculo("TST8999").mensagem);
+                var login = jornada.VerificarLogin("MOT89", "segredo");
+                var porCpf = jornada.VerificarLogin("89000000001", "Segredo");
+                var senhaErrada = jornada.VerificarLogin("mot89", "outra");
+                var desconhecido = jornada.VerificarLogin("ninguem89", "x");
+                var semCpf = jornada.VerificarLogin("esc89", "x");
+                Assert.True(login.sucesso);
+                Assert.Equal(new object[] { 89, 1, 8901, 2, 3, "Motorista 89", "89000000001", 1, 1, 2, "1.0.0" },
+                             new object[] { login.grupo, login.empresa, login.codigo, login.filial, login.unidade, login.nome, login.cnpjcpfcodigo, login.avamobileutilizajornada, login.avamobileutilizachecklist, login.avamobileutilizachat, login.versaows });
+                Assert.Equal(8901, porCpf.codigo);
+                Assert.Equal("Senha incorreta", senhaErrada.mensagem);
+                Assert.Equal("Senha incorreta", semCpf.mensagem);
+                Assert.False(desconhecido.encontrado);
+                Assert.Equal("Usuário incorreto ou não configurado para acesso ao PelvivioMobile", desconhecido.mensagem);
+
+                Assert.True(jornada.Sincronizar("89000000001", "2026-05-01 06:00:00", 7, -3, "TST8901", -23.5505m, -46.6333m).sucesso);
+                Assert.True(jornada.Sincronizar("89000000001", "2026-05-01 07:00:00", 1, -3, "TST8901", -23.6m, -46.7m).sucesso);
+                Assert.True(jornada.Sincronizar("89000000001", "2026-05-01 07:00:00", 1, -3, "TST8901", -23.6m, -46.7m).sucesso);
+                Assert.Equal("Registro não sincronizado.", jornada.Sincronizar("89000000009", "2026-05-01 07:00:00", 1, -3, "TST8901", 0m, 0m).mensagem);
+                Assert.False(jornada.Sincronizar("89000000001", "2026-05-01 08:00:00", 4, -3, "TST8999", 0m, 0m).sucesso);
+                Assert.Equal("2 -23.55050000/-46.63330000 -23.60000000/-46.70000000", Convert.ToString(conn.ExecuteScalar("SELECT count(*) || ' ' || string_agg(latitude || '/' || longitude, ' ' ORDER BY dtjornada) FROM jornadamotorista WHERE grupo = 89")));
+                var botoes = jornada.VerificarNomenclaturaBotoes(89, 1);
+                Assert.Equal("Início Fim 1 2", botoes.descricaoInicioDeJornada + " " + botoes.descricaoFimdeJornada + " " + botoes.obrigatorioveiculojornadainiciodedirecao + " " + botoes.obrigatorioveiculojornadafimdejornada);
+                Assert.False(jornada.VerificarNomenclaturaBotoes(89, 2).sucesso);
+                var ocorrencias = jornada.buscaOcorrenciaJornada(89, 1);
+                Assert.Equal(new[] { "1 Pneu furado 2", "2 Acidente 0" }, ocorrencias.Ocorrencia.ConvertAll(o => o.codigo + " " + o.descricao + " " + o.avamobilemaximoimagem).OrderBy(x => x).ToArray());
+                Assert.True(jornada.sincronizaOcorrencia(89, 1, 2, 3, "TST8901", "89000000001", "2026-05-01 09:30:00", 1, -23.7m, -46.8m).sucesso);
+                Assert.True(jornada.sincronizaOcorrencia(89, 1, 2, 3, "TST8901", "89000000001", "2026-05-01 10:30:00", 2, -23.8m, -46.9m).sucesso);
+                Assert.False(jornada.sincronizaOcorrencia(89, 1, 2, 3, "TST8901", "89000000001", "2026-05-01 11:30:00", 3, 0m, 0m).sucesso);
+                Assert.Equal(2L, Convert.ToInt64(conn.ExecuteScalar("SELECT count(*) FROM jornadamotorista_ocorrencia WHERE grupo = 89")));
+
+                var agenda = new PelvivioAgendamento(conn);
+                var oficina = new Virtual.Types.PelvivioMobile.PelvivioAgendamento.InserirOficina { grupo = 89, empresa = 1, cpf = "89000000001", veiculo = "TST8901", manutencaoveiculo = 1, carreta1 = "TST8902", manutencaocarreta1 = 2, dataemissao = "2026-05-02 08:00:00", observacao = "Freio%20fazendo%20barulho" };
+                var o1 = agenda.insereOficina(oficina);
+                oficina.veiculo = "TST8902"; oficina.carreta1 = null; oficina.observacao = "Revis%C3%A3o";
+                var o2 = agenda.insereOficina(oficina);
+                oficina.cpf = "89000000009";
+                Assert.False(agenda.insereOficina(oficina).inserido);
+                Assert.True(o1.inserido && o2.inserido);
+                Assert.Equal(new[] { 2, 3, 1, o1.numero + 1 }, new[] { o2.filial, o2.unidade, o2.diferenciadornumero, o2.numero });
+                conn.ExecuteNonQuery("UPDATE agendamentooficina SET situacao = 2, dtagendamento = '2026-05-03 14:00' WHERE grupo = 89 AND numero = @p0", o1.numero);
+                var status1 = agenda.atualizaStatusOficina(89, 1, o1.filial, o1.unidade, 1, o1.numero);
+                Assert.Equal("2 03/05/2026 14:00", status1.status + " " + status1.data);
+                Assert.False(agenda.atualizaStatusOficina(89, 1, 2, 3, 1, o2.numero + 1).encontrado);
+                conn.ExecuteNonQuery("INSERT INTO agendamentooficina (grupo, empresa, filial, unidade, diferenciadornumero, numero, veiculo, motorista, situacao, origemsolicitacao, dtagendamento) VALUES" +
+                                     " (89, 1, 1, 1, 1, 90001, 'TST8901', '89000000001', 2, 1, '2026-05-10 09:00'), (89, 1, 1, 1, 1, 90002, 'TST8901', '89000000001', 3, 1, NULL)");
+                var central = agenda.agendamentoOficinaCentral(89, 1, "TST8901");
+                Assert.Equal(new[] { "90001 2 10/05/2026 09:00" }, central.Oficinas.ConvertAll(o => o.numero + " " + o.status + " " + o.dtagendamento).ToArray());
+                Assert.Equal("Freio fazendo barulho", Convert.ToString(conn.ExecuteScalar("SELECT observacao FROM agendamentooficina WHERE grupo = 89 AND numero = @p0", o1.numero)));
+
+                var inicio = DateTime.Today.AddDays(10);
+                var f1 = agenda.insereFolga(89, 1, "89000000001", inicio.ToString("yyyy-MM-dd"), inicio.AddDays(2).ToString("yyyy-MM-dd"), "Anivers%C3%A1rio");
+                var f2 = agenda.insereFolga(89, 1, "89000000001", inicio.AddDays(5).ToString("yyyy-MM-dd"), inicio.AddDays(6).ToString("yyyy-MM-dd"), "");
+                Assert.True(f1.inserido && f2.inserido);
+                Assert.Equal(2, f1.status);
+                Assert.False(agenda.insereFolga(89, 1, "89000000001", inicio.AddDays(1).ToString("yyyy-MM-dd"), inicio.AddDays(3).ToString("yyyy-MM-dd"), "").inserido);
+                Assert.False(agenda.insereFolga(89, 1, "89000000001", inicio.AddDays(9).ToString("yyyy-MM-dd"), inicio.AddDays(8).ToString("yyyy-MM-dd"), "").inserido);
+                conn.ExecuteNonQuery("UPDATE jornada_registrofolga SET dtaprovacaosaida = now() WHERE grupo = 89 AND sequencia = @p0; UPDATE jornada_registrofolga SET dtcancelamento = now() WHERE grupo = 89 AND sequencia = @p1", f1.sequencia, f2.sequencia);
+                Assert.Equal(3, agenda.atualizaStatusFolga(89, 1, "89000000001", f1.sequencia).status);
+                Assert.Equal(4, agenda.atualizaStatusFolga(89, 1, "89000000001", f2.sequencia).status);
+                Assert.False(agenda.atualizaStatusFolga(89, 1, "89000000002", f1.sequencia).encontrado);
+                conn.ExecuteNonQuery("INSERT INTO jornada_registrofolga (grupo, empresa, sequencia, cpf, dtinicial, dtfinal, origemsolicitacao) VALUES" +
+                                     " (89, 1, 89001, '89000000001', @p0, @p1, 1), (89, 1, 89002, '89000000001', '2020-01-01', '2020-01-02', 1)", inicio.AddDays(20), inicio.AddDays(21));
+                var folgas = agenda.agendamentoFolgaCentral(89, 1, "89000000001");
+                Assert.Equal(new[] { "89001 2" }, folgas.Folgas.ConvertAll(f => f.sequencia + " " + f.status).ToArray());
+
+                conn.ExecuteNonQuery("INSERT INTO questionario (grupo, empresa, codigo, nome) VALUES (89, 1, 1, 'Saída de viagem');" +
+                    " INSERT INTO questionario_questao (grupo, empresa, questionario, sequencia, grupoquestionariodescricao, descricao, tipoitem, respostapadrao, obrigatorioimagem) VALUES" +
+                    "  (89, 1, 1, 1, 'Pneus', 'Calibragem', 1, 1, 2), (89, 1, 1, 2, 'Cabine', 'Observações', 2, NULL, 1);" +
+                    " INSERT INTO questionario_questao_resposta (grupo, empresa, questionario, sequencia, sequenciaresposta, descricao, obrigatorioobservacao) VALUES" +
+                    "  (89, 1, 1, 1, 1, 'OK', 2), (89, 1, 1, 1, 2, 'Baixa', 1);" +
+                    " INSERT INTO veiculo_questionario (grupo, empresa, veiculo, questionario, cnpjcpfcodigo, vinculocnpjcpfcodigo) VALUES (89, 1, 'TST8901', 1, '89000000002', 2)");
+                var checklist = new PelvivioCheckList(conn);
+                var doVeiculo = checklist.buscaQuestionarioVeiculo(89, 1, "TST8901");
+                Assert.Equal(new[] { "1 Saída de viagem Cliente 89 2" }, doVeiculo.itens.ConvertAll(q => q.codigoQuestionario + " " + q.descricaoQuestionario + " " + q.nomeCliente + " " + q.vinculo).ToArray());
+                Assert.False(checklist.buscaQuestionarioVeiculo(89, 1, "TST8902").sucesso);
+                var questoes = checklist.adicionarAvaliacaoQuestao(89, 1, "TST8901", "89000000002", 2, 8901, -23.5, -46.6);
+                var respostas = checklist.adicionarQuestionarioResposta(89, 1, "TST8901", "89000000002", 2, 8901, -23.5, -46.6);
+                Assert.True(questoes.sucesso && respostas.sucesso);
+                int avaliacao = questoes.itens[0].codigoAvaliacao;
+                Assert.Equal(new[] { "1 Calibragem 1 1 3 0", "2 Observações 2  3 0" }, questoes.itens.ConvertAll(q => q.sequenciaQuestao + " " + q.descricaoQuestao + " " + q.tipoResposta + " " + q.codigoRespostaPadrao + " " + q.tipoVeiculo + " " + q.ultimoMarcador).ToArray());
+                Assert.Equal(new[] { avaliacao + " 1 1 OK True", avaliacao + " 1 2 Baixa False", avaliacao + " 2   True" }, respostas.itens.ConvertAll(r => r.codigoAvaliacao + " " + r.sequenciaQuestao + " " + r.codigoResposta + " " + r.descricaoResposta + " " + r.padrao).ToArray());
+                var resposta = new Virtual.Types.PelvivioMobile.PelvivioCheckList.ItemAvaliacaoResponder { grupo = 89, empresa = 1, codigo = avaliacao, sequencia = 1, usuario = 8901, resposta = 2, observacao = "Dianteiro esquerdo" };
+                Assert.True(checklist.enviaRespostaAvaliacao(resposta).sucesso);
+                resposta.sequencia = 2; resposta.resposta = 0; resposta.observacao = "Sem avarias";
+                Assert.True(checklist.enviaRespostaAvaliacao(resposta).sucesso);
+                resposta.sequencia = 1; resposta.resposta = 9;
+                Assert.False(checklist.enviaRespostaAvaliacao(resposta).sucesso);
+                checklist.finalizaAvaliacao(89, 1, avaliacao, 8901, "Liberado", 123456);
+                resposta.resposta = 1;
+                Assert.False(checklist.enviaRespostaAvaliacao(resposta).sucesso);
+                var nova = checklist.adicionarAvaliacaoQuestao(89, 1, "TST8901", "89000000002", 2, 8901, -23.5, -46.6);
+                var semQuestionario = checklist.adicionarAvaliacaoQuestao(89, 1, "TST8902", "", 0, 8901, 0, 0);
+                var semQuestionarioRespostas = checklist.adicionarQuestionarioResposta(89, 1, "TST8902", "", 0, 8901, 0, 0);
+                var gravadas = Convert.ToString(conn.ExecuteScalar("SELECT string_agg(sequencia || ':' || coalesce(resposta::text, '-') || ':' || observacao, ',' ORDER BY sequencia) FROM avaliacao_questao WHERE grupo = 89 AND codigo = @p0", avaliacao));
+                var situacao = Convert.ToString(conn.ExecuteScalar("SELECT situacao || ' ' || odometro FROM avaliacao WHERE grupo = 89 AND codigo = @p0", avaliacao));
+                conn.RollbackTransaction();
+                Assert.Equal("1:2:Dianteiro esquerdo,2:-:Sem avarias", gravadas);
+                Assert.Equal("2 123456", situacao);
+                Assert.Equal(avaliacao + 1, nova.itens[0].codigoAvaliacao);
+                Assert.Equal(123456, nova.itens[0].ultimoMarcador);
+                Assert.False(semQuestionario.sucesso);
+                Assert.Equal("Veículo TST8902 sem questionário de checklist", semQuestionarioRespostas.itens.Single().erroMensagem);
+            }
+        }
     }
 }
