@@ -29,7 +29,7 @@ namespace DrateVio.Virtual.DAL
         {
 
             StringBuilder lSql = new StringBuilder()
-                .Append("SELECT COALESCE(MAX(id ),0)+1")
+                .Append("SELECT COALESCE(MAX(id ),0)+1 ")
                 .Append("FROM avamobile_mensagem  ")
                 .AppendFormat("WHERE motorista = '{0}' ", (pMotorista ?? string.Empty).Replace("'", "''"));
 

@@ -60,7 +60,9 @@ namespace DrateVio.Virtual.DAL
                 mensagem.grupomensagem = Convert.ToInt32(dr["grupomensagem"]);
                 mensagem.id = Convert.ToInt32(dr["id"]);
                 mensagem.mensagem = Convert.ToString(dr["mensagem"]);
-                retorno.Mensagem.Add(mensagem);
+                // A message with several files (the join on arquivo.arquivobinario) comes once.
+                if (!retorno.Mensagem.Exists(m => m.id == mensagem.id))
+                    retorno.Mensagem.Add(mensagem);
             }
             // The update is a separate statement after the read. A message inserted between the
             // two is marked received without having been returned.

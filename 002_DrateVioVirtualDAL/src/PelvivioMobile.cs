@@ -82,6 +82,10 @@ namespace DrateVio.Virtual.DAL
             itemArquivoBinario.ConteudoArquivo = lArquivo;
             itemArquivoBinario.Extensao = extensao;
             itemArquivoBinario.NumeroSequenciaItem = numerosequenciaitem;
+            itemArquivoBinario.CnpjCpfCodigoEmissor = cnpjcpfcodigo;
+            DateTime lDtEmissao;
+            if (DateTime.TryParse(dtemissao, out lDtEmissao))
+                itemArquivoBinario.DtEmissao = lDtEmissao;
 
             new ArquivoBinario(PelvivioConection).Insert(itemArquivoBinario);
             DrateVio.Virtual.Types.PelvivioChat.RetornoPadrao lRetorno = new DrateVio.Virtual.Types.PelvivioChat.RetornoPadrao();

@@ -360,5 +360,60 @@ namespace DrateVio.Tests
                 Assert.Equal("Veículo TST8902 sem questionário de checklist", semQuestionarioRespostas.itens.Single().erroMensagem);
             }
         }
+
+        [Fact]
+        public void MobileEMensagens()
+        {
+            using (PelvivioConnection conn = Transacao())
+            {
+                conn.ExecuteNonQuery("INSERT INTO manifesto (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, motorista, veiculo, carreta1, dtemissao, dtinc, dtchegada) VALUES" +
+                    " (85, 1, 1, 1, 1, 1, 851, '85000000011', 'TST8511', NULL, '2026-06-01', '2026-06-01 08:00', NULL)," +
+                    " (85, 1, 1, 1, 1, 1, 852, '85000000011', 'TST8512', 'TST8513', '2026-06-02', '2026-06-02 08:00', NULL)," +
+                    " (85, 1, 1, 1, 1, 1, 853, '85000000011', 'TST8514', NULL, '2026-06-03', '2026-06-03 08:00', '2026-06-03 18:00')");
+                var mobile = new PelvivioMobile(conn);
+                var sugerido = mobile.sugerirVeiculo(85, 1, "85000000011");
+                Assert.Equal("TST8512 TST8513", sugerido.veiculo + " " + sugerido.carreta1);
+                Assert.False(mobile.sugerirVeiculo(85, 1, "85000000019").encontrado);
+
+                string foto;
+                using (var bitmap = new System.Drawing.Bitmap(240, 160))
+                using (var ms = new System.IO.MemoryStream())
+                {
+                    bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                    foto = Convert.ToBase64String(ms.ToArray());
+                }
+                Assert.True(mobile.integraArquivo(900, 85, 1, 1, 1, 1, 1, 1, 1, "85000000011", "2026-06-02", "foto1", "png", foto).sucesso);
+                Assert.True(mobile.integraArquivo(900, 85, 1, 1, 1, 1, 1, 1, 2, "85000000011", "2026-06-02", "foto2", "png", foto).sucesso);
+                Assert.Equal("2 85000000011 2026-06-02 " + Convert.FromBase64String(foto).Length, Convert.ToString(conn.ExecuteScalar(
+                    "SELECT count(*) || ' ' || min(cnpjcpfcodigoemissor) || ' ' || min(dtemissao) || ' ' || min(tamanho) FROM arquivo.arquivobinario WHERE grupo = 85 AND tipodocumento = 900 AND length(arquivominiatura) > 0")));
+
+                mobile.informacaoDispositivo("2.0", "1.0.0", "Marca", "M1", "13", "fb-85-a", 8501, "SER8501", "a@b.c", "11999990000");
+                mobile.informacaoDispositivo("2.1", "1.0.0", "Marca", "M1", "14", "fb-85-b", 8502, "SER8501", "a@b.c", "11999990001");
+                mobile.informacaoDispositivo("1.0", "1.0.0", "Outra", "M2", "12", "fb-85-c", 8503, "SER8502", "d@e.f", null);
+                var dispositivos = new Avamobile_dispositivo(conn);
+                var ids = conn.ExecuteScalar("SELECT string_agg(id::text, ',' ORDER BY numeroserial) FROM avamobile_dispositivo WHERE numeroserial IN ('SER8501', 'SER8502')").ToString().Split(',');
+                Assert.Equal(2, ids.Length);
+                var d1 = dispositivos.Select(int.Parse(ids[0]));
+                Assert.Equal("8502 2.1 14 fb-85-b 11999990001 Marca", d1.CodigoUsuario + " " + d1.Versaoapp + " " + d1.Versaoso + " " + d1.idfIReBase + " " + d1.ContatoTelefone + " " + d1.Marca);
+                Assert.Equal(new[] { "fb-85-b", "fb-85-c" }, dispositivos.selectTodos().FindAll(d => Array.IndexOf(ids, d.id.ToString()) >= 0).ConvertAll(d => d.idfIReBase).OrderBy(x => x).ToArray());
+
+                conn.ExecuteNonQuery("INSERT INTO avamobile_grupomensagem (codigo, nome) VALUES (8521, 'Operação 85'), (8522, 'Manutenção 85'), (15, 'Sistema') ON CONFLICT DO NOTHING;" +
+                    " INSERT INTO avamobile_grupomensagem_usuariomobile (codigo_grupo, cpf_usuariomobile) VALUES (8521, '85000000011'), (8522, '85000000011'), (15, '85000000011'), (8521, '85000000012');" +
+                    " INSERT INTO avamobile_mensagem (motorista, id, grupomensagem, mensagem, data, centralmotorista, recebido) VALUES" +
+                    "  ('85000000011', 1, 8521, 'Carregar na doca 3', '2026-06-02 07:00', 1, 2), ('85000000011', 2, 8521, 'Ok', '2026-06-02 07:05', 2, 2)," +
+                    "  ('85000000011', 3, 8522, 'Revisão amanhã', '2026-06-02 09:00', 1, 2), ('85000000011', 4, 8521, 'Lida', '2026-06-01 09:00', 1, 1)");
+                var mensagens = new Avamobile_Mensagem(conn);
+                Assert.Equal(5, mensagens.RetornoProximoId("85000000011"));
+                Assert.Equal(1, mensagens.RetornoProximoId("85000000019"));
+                var chat = new PelvivioChat(conn);
+                var novas = chat.BuscarMensagem("85000000011");
+                var depois = chat.BuscarMensagem("85000000011");
+                Assert.Equal(new[] { "1 8521 Carregar na doca 3", "3 8522 Revisão amanhã" }, novas.Mensagem.ConvertAll(m => m.id + " " + m.grupomensagem + " " + m.mensagem).OrderBy(x => x).ToArray());
+                Assert.False(depois.sucesso);
+                Assert.Equal(new[] { "8521 Operação 85", "8522 Manutenção 85" }, chat.BuscarGrupo("85000000011").Grupo.ConvertAll(g => g.codigo + " " + g.nome).OrderBy(x => x).ToArray());
+                Assert.False(chat.BuscarGrupo("85000000019").sucesso);
+                conn.RollbackTransaction();
+            }
+        }
     }
 }
