@@ -19,6 +19,12 @@ namespace DrateVio.Virtual.BLL
             return new DAL.Empresa_Configuracao(Conexao).Select(pGrupo, pEmpresa, Colunas());
         }
 
+        /// <summary>The company's dynamic parameters (name and value; e.g. usuariotskp, senhatskp, ambienteintegracaotskp).</summary>
+        public static System.Collections.Generic.Dictionary<string, object> ParametrosDinamicos(PelvivioConnection pConexao, int pGrupo, int pEmpresa)
+        {
+            return new DAL.Empresa_Configuracao(pConexao).ParametrosDinamicos(pGrupo, pEmpresa);
+        }
+
         /// <summary>The key the company's calls to the system's own web services carry.</summary>
         public string GetChaveWebService(int pGrupo, int pEmpresa)
         {
