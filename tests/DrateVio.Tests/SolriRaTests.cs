@@ -133,12 +133,8 @@ namespace DrateVio.Tests
         private static string NovoCnpj()
         {
             string n = System.Threading.Interlocked.Increment(ref proximo).ToString("D8") + (Serie + 1000).ToString("D4");
-            foreach (int[] pesos in new[] { new[] { 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 }, new[] { 6, 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 } })
-            {
-                int resto = n.Select((d, i) => (d - '0') * pesos[i]).Sum() % 11;
-                n += resto < 2 ? 0 : 11 - resto;
-            }
-            return n;
+            n += Virtual.BLL.DrateVioVirtual2.Sefaz.DigitoVerificador(n);
+            return n + Virtual.BLL.DrateVioVirtual2.Sefaz.DigitoVerificador(n);
         }
 
         private static object Coluna(PelvivioConnection c, string pTabela, string pColuna, int pEmpresa, int pNumero)
