@@ -434,16 +434,28 @@ BEGIN
          WHERE d.tipodocumento = ptipodocumento AND d.situacao = 3 AND d.xmldocumento IS NOT NULL
            AND d.chaveacesso = ANY (string_to_array(pchaves, ','));
     ELSIF pfinalidade = 2 THEN
+        -- The cancellation that SEFAZ registered (situacaoevento 3), as sent in its event lot or on
+        -- its own, with SEFAZ's answer to it; a refused one gives none.
         raiz := 'procEvento' || sigla;
         RETURN QUERY
         SELECT c.chaveacesso, CASE WHEN pformato = 'PROC'
                    THEN '<' || raiz || ' xmlns="' || ns[1][2] || '" versao="'
-                        || (xpath('//d:' || evento || '/@versao', c.xmlenvio::xml, ns))[1]::text || '">'
-                        || (xpath('//d:' || evento, c.xmlenvio::xml, ns))[1]::text
-                        || (xpath('//d:retE' || substr(evento, 2), c.xmlretorno::xml, ns))[1]::text || '</' || raiz || '>'
-                   ELSE (xpath('//d:' || evento, c.xmlenvio::xml, ns))[1]::text END
-          FROM public.xmldocumentoeletronicocancelamento c
-         WHERE c.chaveacesso = ANY (string_to_array(pchaves, ','));
+                        || (xpath(c.envio || '/@versao', c.xmlenvio::xml, ns))[1]::text || '">'
+                        || (xpath(c.envio, c.xmlenvio::xml, ns))[1]::text
+                        || (xpath(c.retorno, c.xmlretorno::xml, ns))[1]::text || '</' || raiz || '>'
+                   ELSE (xpath(c.envio, c.xmlenvio::xml, ns))[1]::text END
+          FROM (SELECT substr(e.idevento, 9, 44)::varchar AS chaveacesso,
+                       COALESCE(l.xmlenvio, x.xmlenvio) AS xmlenvio, COALESCE(l.xmlretornoprocessamento, x.xmlretorno) AS xmlretorno,
+                       '//d:' || evento || '[d:infEvento/@Id="' || e.idevento || '"]' AS envio,
+                       '//d:retE' || substr(evento, 2) || '[d:infEvento/d:nProt="' || e.numeroprotocolo || '"]' AS retorno
+                  FROM public.documentoeletronicoeventoregistrado e
+                  LEFT JOIN public.xmldocumentoeletronicolote l
+                    ON l.grupo = e.grupodocumento AND l.empresa = e.empresadocumento AND l.uf = e.ufemissordocumento
+                   AND l.tipodocumento = ptipodocumento AND l.numerolote = e.numerolote
+                  LEFT JOIN public.xmldocumentoeletronicocancelamento x ON e.numerolote IS NULL AND x.chaveacesso = substr(e.idevento, 9, 44)
+                 WHERE e.tipodocumento = ptipodocumento AND e.documentoeletronicoevento = 110111 AND e.situacaoevento = 3
+                   AND substr(e.idevento, 9, 44) = ANY (string_to_array(pchaves, ','))) c
+         WHERE xpath_exists(c.envio, c.xmlenvio::xml, ns) AND xpath_exists(c.retorno, c.xmlretorno::xml, ns);
     END IF;
 END;
 $$;

@@ -91,20 +91,22 @@ namespace DrateVio.Virtual.DAL
                                                         pGrupo, pEmpresa, pFilial));
         }
 
-        /// <summary>Records the summary of an NF-e issued to the branch that SEFAZ listed (once per key).</summary>
+        /// <summary>Records the summary of an NF-e issued to the branch that SEFAZ listed (once per key and branch).</summary>
         public void SalvarResumo(int pGrupo, int pEmpresa, int pFilial, long pNSU, string pChaveAcesso, string pCnpjEmitente, string pNomeEmitente, System.DateTime? pDtEmissao, decimal? pValor)
         {
-            if (Exists(pChaveAcesso, "resNFe"))
+            if (Convert.ToInt64(ExecuteScalar("SELECT count(*) FROM manifestacaodestinatario WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND chaveacesso = @p3 AND tiporegistro = 'resNFe'",
+                                              pGrupo, pEmpresa, pFilial, pChaveAcesso)) > 0)
                 return;
             ExecuteNonQuery("INSERT INTO manifestacaodestinatario (sequencia, grupo, empresa, filial, nsu, chaveacesso, tiporegistro, cnpjemitente, nomeemitente, dtemissao, valornfe)" +
                             " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 'resNFe', @p6, @p7, @p8, @p9)",
                             GeraSequencia(), pGrupo, pEmpresa, pFilial, pNSU, pChaveAcesso, pCnpjEmitente, pNomeEmitente, pDtEmissao, pValor);
         }
 
-        /// <summary>Keeps the downloaded XML of the NF-e with the key (on its summary, or on a record of its own).</summary>
+        /// <summary>Keeps the downloaded XML of the NF-e with the key on the branch's rows (its summary, or a record of its own).</summary>
         public void SalvarXml(int pGrupo, int pEmpresa, int pFilial, string pChaveAcesso, string pXml)
         {
-            if (ExecuteNonQuery("UPDATE manifestacaodestinatario SET xmlnfe = @p1 WHERE chaveacesso = @p0", pChaveAcesso, pXml) == 0)
+            if (ExecuteNonQuery("UPDATE manifestacaodestinatario SET xmlnfe = @p1 WHERE chaveacesso = @p0 AND grupo = @p2 AND empresa = @p3 AND filial = @p4",
+                                pChaveAcesso, pXml, pGrupo, pEmpresa, pFilial) == 0)
                 ExecuteNonQuery("INSERT INTO manifestacaodestinatario (sequencia, grupo, empresa, filial, chaveacesso, tiporegistro, xmlnfe) VALUES (@p0, @p1, @p2, @p3, @p4, 'procNFe', @p5)",
                                 GeraSequencia(), pGrupo, pEmpresa, pFilial, pChaveAcesso, pXml);
         }

@@ -81,7 +81,8 @@ namespace DrateVio.Virtual.BLL
             if (pUnico && Dal.QuantidadeEventos((int)pDocumento.TipoDocumento, pDocumento.ChaveAcesso, (int)pTipoEvento, true) > 0)
                 throw new Exception(string.Format("O documento {0} já tem o evento {1} registrado.", pDocumento.ChaveAcesso, (int)pTipoEvento));
 
-            int sequenciaEvento = Dal.QuantidadeEventos((int)pDocumento.TipoDocumento, pDocumento.ChaveAcesso, (int)pTipoEvento, false) + 1;
+            // The next sequence after those SEFAZ registered: one never sent or refused is numbered again.
+            int sequenciaEvento = Dal.QuantidadeEventos((int)pDocumento.TipoDocumento, pDocumento.ChaveAcesso, (int)pTipoEvento, true) + 1;
             Types.DocumentoEletronicoEventoRegistrado evento = new Types.DocumentoEletronicoEventoRegistrado
             {
                 Sequencia = Dal.GeraSequencia(),

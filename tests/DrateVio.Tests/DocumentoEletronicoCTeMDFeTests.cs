@@ -229,6 +229,40 @@ namespace DrateVio.Tests
         }
 
         [Fact]
+        public void ALotTheBuildersCannotMakeIsRejectedWithTheirMessageLoggedInAnExportLot()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                Empresa(c, Grupo, 6);
+                Empresa(c, Grupo, 142);
+                long semConhecimento = NovoNumero(), doisManifestos = NovoNumero(), eventoEncerramento = NovoNumero();
+                int numero = NovoNumero();
+                Lote(c, Grupo, 6, semConhecimento, 1, numero);
+                Lote(c, Grupo, 142, doisManifestos, 1, NovoNumero(), NovoNumero());
+                c.ExecuteNonQuery("INSERT INTO documentoeletronicoeventoregistrado (sequencia, tipodocumento, grupodocumento, empresadocumento, ufemissordocumento, ambienteemissao, documentoeletronicoevento, sequenciaevento, idevento, numerolote, situacaoevento)" +
+                                  " VALUES (fnc_sequence('documentoeletronicoeventoregistrado', NULL, NULL, NULL, NULL, NULL, NULL), 142, @p0, 1, 'SP', 2, 110112, 1, @p1, @p2, 1)",
+                                  Grupo, "ID110112" + new string('3', 44) + "01", eventoEncerramento);
+                Lote(c, Grupo, 143, eventoEncerramento, 1);
+                var casos = new[]
+                {
+                    Tuple.Create(6, semConhecimento, string.Format("CT-e {0} série 1 da filial 1 não encontrado.", numero)),
+                    Tuple.Create(142, doisManifestos, string.Format("O lote {0} tem 2 MDF-e; a SEFAZ recebe um por lote.", doisManifestos)),
+                    Tuple.Create(143, eventoEncerramento, "Evento 110112 não homologado para o MDFe."),
+                };
+                foreach (var caso in casos)
+                {
+                    RetornoDrateVioVirtual2 envio = new Envio(c, "").EnviarLote(Grupo, 1, "SP", caso.Item1, caso.Item2);
+
+                    Assert.Equal(SituacaoProcessamento.ErroEnvio, envio.SituacaoProcessamento);
+                    Assert.Equal(caso.Item3, envio.Mensagem.Trim());
+                    string motivo = (string)c.ExecuteScalar("SELECT descricaostatusresposta FROM documentoeletronicolote WHERE grupo = @p0 AND tipodocumento = @p1 AND numerolote = @p2 AND situacao = 5", Grupo, caso.Item1, caso.Item2);
+                    long loteLog = long.Parse(System.Text.RegularExpressions.Regex.Match(motivo, "Sequência do Lote (\\d+)").Groups[1].Value);
+                    Assert.Equal(caso.Item3, c.ExecuteScalar("SELECT string_agg(mensagem, '|') FROM loteexportacaoedi_log WHERE grupo = @p0 AND empresa = 1 AND sequencia = @p1", Grupo, loteLog));
+                }
+            }
+        }
+
+        [Fact]
         public void AnEventLotOfADocumentTypeWithNoEventServiceIsRefused()
         {
             using (PelvivioConnection c = new PelvivioConnection())

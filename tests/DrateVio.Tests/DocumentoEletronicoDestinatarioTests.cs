@@ -72,21 +72,22 @@ namespace DrateVio.Tests
         }
 
         [Fact]
-        public void AManifestationLotIsRegisteredAndTheNFeThenDownloadedAndKept()
+        public void AManifestationLotOfTwoEventsIsRegisteredAndTheNFeThenDownloadedAndKept()
         {
             using (PelvivioConnection c = new PelvivioConnection())
             {
                 Recebedor(c);
                 var consulta = new DrateVio.Virtual.Services.DrateVioVirtual2.MDe.ConsultaNFe(c);
                 consulta.Consultar(Destinatario, 1, 1, 1);
-                string chave = Recebida(c);
+                string chave = Recebida(c), segunda = Recebida(c);
                 consulta.Consultar(Destinatario, 1, 1, 1);
                 long sequencia = (long)c.ExecuteScalar("SELECT sequencia FROM manifestacaodestinatario WHERE grupo = @p0 AND chaveacesso = @p1", Destinatario, chave);
                 long lote = NovoNumero();
-                c.ExecuteNonQuery("INSERT INTO documentoeletronicoeventoregistrado (sequencia, tipodocumento, grupodocumento, empresadocumento, filialdocumento, unidadedocumento, ufemissordocumento, ambienteemissao," +
-                                  " documentoeletronicoevento, sequenciaevento, idevento, descricao, numerolote, situacaoevento, dtevento)" +
-                                  " VALUES (fnc_sequence('documentoeletronicoeventoregistrado', NULL, NULL, NULL, NULL, NULL, NULL), 144, @p0, 1, 1, 1, 'SP', 2, 210210, 1, @p1, 'Ciencia da Operacao', @p2, 1, now())",
-                                  Destinatario, "ID210210" + chave + "01", lote);
+                foreach (string manifestada in new[] { chave, segunda })
+                    c.ExecuteNonQuery("INSERT INTO documentoeletronicoeventoregistrado (sequencia, tipodocumento, grupodocumento, empresadocumento, filialdocumento, unidadedocumento, ufemissordocumento, ambienteemissao," +
+                                      " documentoeletronicoevento, sequenciaevento, idevento, descricao, numerolote, situacaoevento, dtevento)" +
+                                      " VALUES (fnc_sequence('documentoeletronicoeventoregistrado', NULL, NULL, NULL, NULL, NULL, NULL), 144, @p0, 1, 1, 1, 'SP', 2, 210210, 1, @p1, 'Ciencia da Operacao', @p2, 1, now())",
+                                      Destinatario, "ID210210" + manifestada + "01", lote);
                 Lote(c, Destinatario, 143, lote, 1);
 
                 RetornoDrateVioVirtual2 manifestacao = new Envio(c, "").EnviarLote(Destinatario, 1, "SP", 143, lote);
@@ -97,7 +98,8 @@ namespace DrateVio.Tests
                 RetornoDrateVioVirtual2Simples porSequencia = consulta.Download_Sequencia(Destinatario, 1, 1, (int)sequencia);
 
                 Assert.True(manifestacao.SituacaoProcessamento == SituacaoProcessamento.Processada, manifestacao.Mensagem);
-                Assert.Equal(3, c.ExecuteScalar("SELECT situacaoevento FROM documentoeletronicoeventoregistrado WHERE idevento = @p0", "ID210210" + chave + "01"));
+                Assert.Equal(2L, c.ExecuteScalar("SELECT count(*) FROM documentoeletronicoeventoregistrado WHERE numerolote = @p0 AND situacaoevento = 3 AND codigostatus = 135", lote));
+                Assert.Equal(3, c.ExecuteScalar("SELECT situacao FROM documentoeletronicolote WHERE grupo = @p0 AND tipodocumento = 143 AND numerolote = @p1", Destinatario, lote));
                 Assert.True(download.Sucesso, download.DescricaoRetorno);
                 Assert.Contains("<protNFe", guardado);
                 Assert.Contains("Id=\"NFe" + chave + "\"", guardado);
@@ -107,11 +109,15 @@ namespace DrateVio.Tests
         }
 
         [Fact]
-        public void AnNFeIsDownloadedByItsKeyFromTheNationalDistributionAndAnUnknownKeyIsReported()
+        public void AnNFeIsDownloadedByItsKeyOntoTheCompanysOwnRowAndAnUnknownKeyIsReported()
         {
             using (PelvivioConnection c = new PelvivioConnection())
             {
+                Recebedor(c);
+                var consulta = new DrateVio.Virtual.Services.DrateVioVirtual2.MDe.ConsultaNFe(c);
+                consulta.Consultar(Destinatario, 1, 1, 1);
                 string chave = Recebida(c);
+                consulta.Consultar(Destinatario, 1, 1, 1);
                 string desconhecida = DrateVio.Virtual.BLL.DrateVioVirtual2.Sefaz.ChaveAcesso(35, DateTime.Today, Emissor, "55", 9, 999999999, 1, 12345678);
                 var distribuicao = new DrateVio.Virtual.Services.DrateVioVirtual2.DFe.ConsultaNFe(c);
 
@@ -120,6 +126,7 @@ namespace DrateVio.Tests
 
                 Assert.True(baixada.Sucesso, baixada.DescricaoRetorno);
                 Assert.StartsWith("<nfeProc", (string)c.ExecuteScalar("SELECT xmlnfe FROM manifestacaodestinatario WHERE grupo = @p0 AND chaveacesso = @p1", Emitente, chave));
+                Assert.Equal(DBNull.Value, c.ExecuteScalar("SELECT xmlnfe FROM manifestacaodestinatario WHERE grupo = @p0 AND chaveacesso = @p1", Destinatario, chave));
                 Assert.False(naoEncontrada.Sucesso);
                 Assert.Equal("137 - Nenhum documento localizado", naoEncontrada.DescricaoRetorno);
             }

@@ -185,6 +185,79 @@ namespace DrateVio.Tests
             }
         }
 
+        /// <summary>Registers the cancellation of the authorised NF-e in an event lot of its own and sends the lot; the lot's number.</summary>
+        private static long CanceladaEmLote(PelvivioConnection c, string pChave)
+        {
+            var documento = DrateVio.Virtual.BLL.DocumentoEletronicoLote_Documento.DocumentoGenericoByChaveAcesso(c, pChave);
+            long evento = new DrateVio.Virtual.BLL.DocumentoEletronicoEventoRegistrado(c).GerarEvento(documento, DrateVio.Virtual.Types.Enums.TipoEventoDocumentoEletronico.Cancelamento,
+                "Cancelada a pedido do cliente", 5, true, true, true);
+            long lote = (long)c.ExecuteScalar("SELECT numerolote FROM documentoeletronicoeventoregistrado WHERE sequencia = @p0", evento);
+            Lote(c, Grupo, 143, lote, 1);
+            RetornoDrateVioVirtual2 envio = new Envio(c, "").EnviarLote(Grupo, 1, "SP", 143, lote);
+            Assert.True(envio.SituacaoProcessamento == SituacaoProcessamento.Processada, envio.Mensagem);
+            return lote;
+        }
+
+        [Fact]
+        public void ACancellationThatFailedOnceIsSentAgainWithTheSequenceSefazExpects()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                Empresa(c);
+                string chave = Autorizada(c);
+                int numero = (int)c.ExecuteScalar("SELECT numero FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave);
+
+                RetornoDrateVioVirtual2Simples curta = new Cancelamento(c, "", Grupo, 1).DocumentoEletronico(12, Grupo, 1, 1, 1, Emissor, 1, 1, numero, 5, "Curta");
+                new Cancelamento(c, "", Grupo, 1).DocumentoEletronico(12, Grupo, 1, 1, 1, Emissor, 1, 1, numero, 5, "Cancelada a pedido do cliente");
+
+                Assert.False(curta.Sucesso);
+                Assert.Equal("ID110111" + chave + "01", c.ExecuteScalar("SELECT idevento FROM documentoeletronicoeventoregistrado WHERE substr(idevento, 9, 44) = @p0 AND situacaoevento = 3 AND codigostatus = 135", chave));
+                Assert.Equal(7, c.ExecuteScalar("SELECT situacaonfe FROM notafiscalsaida WHERE chaveacessonfe = @p0", chave));
+            }
+        }
+
+        [Fact]
+        public void AnEventLotAnsweredBySefazIsMarkedProcessedAndCannotBeSentAgain()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                Empresa(c);
+                string chave = Autorizada(c);
+                long lote = CanceladaEmLote(c, chave);
+                string protocolo = (string)c.ExecuteScalar("SELECT numeroprotocolo FROM documentoeletronicoeventoregistrado WHERE numerolote = @p0 AND grupodocumento = @p1", lote, Grupo);
+
+                RetornoDrateVioVirtual2 novamente = new Envio(c, "").EnviarLote(Grupo, 1, "SP", 143, lote);
+
+                Assert.Equal("3 128 1", c.ExecuteScalar("SELECT situacao || ' ' || codigostatusresposta || ' ' || (dtresposta IS NOT NULL AND dtenvio IS NOT NULL)::int" +
+                                                        " FROM documentoeletronicolote WHERE grupo = @p0 AND tipodocumento = 143 AND numerolote = @p1", Grupo, lote));
+                Assert.Contains("Este Lote já foi transmitido.", novamente.Mensagem);
+                Assert.NotNull(protocolo);
+                Assert.Equal(protocolo, c.ExecuteScalar("SELECT numeroprotocolo FROM documentoeletronicoeventoregistrado WHERE numerolote = @p0 AND grupodocumento = @p1 AND situacaoevento = 3", lote, Grupo));
+            }
+        }
+
+        [Fact]
+        public void TheExportedCancellationIsTheOneSefazRegisteredWhicheverWayItWasSent()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                Empresa(c);
+                string recusada = Autorizada(c), emLote = Autorizada(c);
+                int numero = (int)c.ExecuteScalar("SELECT numero FROM notafiscalsaida WHERE chaveacessonfe = @p0", recusada);
+                c.ExecuteNonQuery("UPDATE documentoeletronicolote_documento SET numeroprotocolo = '135000000000000' WHERE chaveacesso = @p0", recusada);
+                new Cancelamento(c, "", Grupo, 1).DocumentoEletronico(12, Grupo, 1, 1, 1, Emissor, 1, 1, numero, 5, "Cancelada a pedido do cliente");
+                CanceladaEmLote(c, emLote);
+                var arquivo = new DrateVio.Virtual.Services.DrateVioVirtual2.NFe.ArquivoXml(c);
+
+                Assert.Equal(222, c.ExecuteScalar("SELECT codigostatus FROM documentoeletronicoeventoregistrado WHERE substr(idevento, 9, 44) = @p0", recusada));
+                Assert.Null(arquivo.ExportXmlCancelamento(recusada));
+                string exportada = arquivo.ExportXmlCancelamento(emLote);
+                Assert.StartsWith("<procEventoNFe", exportada);
+                Assert.Contains("Id=\"ID110111" + emLote + "01\"", exportada);
+                Assert.Contains("<cStat>135</cStat>", exportada);
+            }
+        }
+
         [Fact]
         public void TheStoredXmlOfAnAuthorisedNFeIsExported()
         {

@@ -177,6 +177,17 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
             }
             retorno.SituacaoProcessamento = registrados ? SituacaoProcessamento.Processada : SituacaoProcessamento.Rejeitado;
             retorno.Mensagem = string.Join("\n", mensagens);
+            if (pArgumentos.LoteEspecificado)
+            {
+                // The event lot (kept under EventoAN) is processed, as ProcessarProtocolos does for a document lot.
+                Types.DocumentoEletronicoLote lote = new Types.DocumentoEletronicoLote { Grupo = retorno.Grupo, Empresa = retorno.Empresa, Uf = retorno.UF, TipoDocumento = (int)TipoDocumento.EventoAN, NumeroLote = retorno.NumeroLote };
+                lote.Situacao = 3;
+                lote.CodigoStatusResposta = status;
+                lote.DescricaoStatusResposta = Sefaz.Texto(resposta, "xMotivo");
+                lote.AddSpecialValues("dtenvio", Types.Enums.BancoDados.SpecialValues.Now);
+                lote.AddSpecialValues("dtresposta", Types.Enums.BancoDados.SpecialValues.Now);
+                new DocumentoEletronicoLote(Conexao).Update(lote);
+            }
             return retorno;
         }
 
@@ -312,7 +323,8 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
 
         /// <summary>
         /// Records SEFAZ's answer about one event (its retEvento's infEvento) on the event registered
-        /// with its key, code and sequence; true when SEFAZ registered it.
+        /// with its key, code and sequence (an event already registered keeps its registration unless
+        /// registered again); true when SEFAZ registered it.
         /// </summary>
         private bool RegistrarEvento(XmlElement pInfEvento)
         {
@@ -322,7 +334,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
             int tipoEvento = Sefaz.Codigo(pInfEvento, "tpEvento"), sequencia = Sefaz.Codigo(pInfEvento, "nSeqEvento");
             DAL.DocumentoEletronicoEventoRegistrado dal = new DAL.DocumentoEletronicoEventoRegistrado(Conexao);
             Types.DocumentoEletronicoEventoRegistrado evento = dal.SelectPorEvento((int)Tipo, chave, tipoEvento, sequencia);
-            if (evento.HasRow)
+            if (evento.HasRow && (registrado || evento.SituacaoEvento != (int)Types.DocumentoEletronicoEventoRegistrado.eSituacaoEvento.AUTORIZADO))
             {
                 evento.SituacaoEvento = (int)(registrado ? Types.DocumentoEletronicoEventoRegistrado.eSituacaoEvento.AUTORIZADO : Types.DocumentoEletronicoEventoRegistrado.eSituacaoEvento.REJEITADO);
                 evento.CodigoStatus = status;

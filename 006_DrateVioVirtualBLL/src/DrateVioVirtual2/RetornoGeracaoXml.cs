@@ -25,6 +25,24 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
             get { return !string.IsNullOrEmpty(MensagemErro) || XmlGerado == null; }
         }
 
+        /// <summary>
+        /// When the XML could not be made, records why in a new EDI export batch of the company (one
+        /// log line per message), which the caller names, and keeps the XML made so far (an empty
+        /// document when none was).
+        /// </summary>
+        public RetornoGeracaoXml RegistrarErros(DrateVio.Virtual.OpenAccess.PelvivioConnection pConexao, int pGrupo, int pEmpresa)
+        {
+            if (!ContemErros)
+                return this;
+            if (XmlGerado == null)
+                XmlGerado = new XmlDocument();
+            LoteExportacaoEdi = new Types.LoteExportacaoEdi { Grupo = pGrupo, Empresa = pEmpresa, EdiExportacao = 0 };
+            foreach (string mensagem in MensagemErro.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries))
+                LoteExportacaoEdi.ChildLog.Add(new Types.LoteExportacaoEdi_Log { Mensagem = mensagem });
+            new BLL.LoteExportacaoEdi(pConexao).Registrar(LoteExportacaoEdi);
+            return this;
+        }
+
         /// <summary>Takes the XML given as text.</summary>
         public void LoadXml(string pXml)
         {

@@ -34,7 +34,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2
         /// <summary>The event of an event lot.</summary>
         public RetornoGeracaoXml GerarXml(int pGrupo, int pEmpresa, string pUF, long pNumeroLote)
         {
-            return Gerar(new DAL.DocumentoEletronicoEventoRegistrado(conexao).SelectByLote(pGrupo, pEmpresa, pNumeroLote, null));
+            return Gerar(new DAL.DocumentoEletronicoEventoRegistrado(conexao).SelectByLote(pGrupo, pEmpresa, pNumeroLote, null)).RegistrarErros(conexao, pGrupo, pEmpresa);
         }
 
         private RetornoGeracaoXml Gerar(Types.DocumentoEletronicoEventoRegistrado pEvento)

@@ -31,7 +31,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.CTe
             if (documentos.Count == 0)
             {
                 retorno.MensagemErro = string.Format("O lote {0} não tem CT-e.", pNumeroLote);
-                return retorno;
+                return retorno.RegistrarErros(conexao, pGrupo, pEmpresa);
             }
 
             XmlDocument xml = new XmlDocument();
@@ -55,7 +55,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.CTe
             }
             retorno.MensagemErro = erros.ToString();
             retorno.XmlGerado = xml;
-            return retorno;
+            return retorno.RegistrarErros(conexao, pGrupo, pEmpresa);
         }
 
         private void AdicionaCTe(XmlElement pLote, Types.DocumentoEletronicoLote_Documento pDocumento, Types.Conhecimento pConhecimento, int pTipoEmissao)

@@ -31,7 +31,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.MDFe
             if (documentos.Count != 1)
             {
                 retorno.MensagemErro = string.Format("O lote {0} tem {1} MDF-e; a SEFAZ recebe um por lote.", pNumeroLote, documentos.Count);
-                return retorno;
+                return retorno.RegistrarErros(conexao, pGrupo, pEmpresa);
             }
             Types.DocumentoEletronicoLote_Documento documento = documentos[0];
             Types.ManifestoEletronico manifesto = new DAL.ManifestoEletronico(conexao).Select(documento.Grupo, documento.Empresa, documento.FilialDocumento, documento.UnidadeDocumento,
@@ -39,7 +39,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.MDFe
             if (!manifesto.HasRow)
             {
                 retorno.MensagemErro = string.Format("MDF-e {0} série {1} da filial {2} não encontrado.", documento.NumeroSequenciaDocumento, documento.SerieDocumento, documento.FilialDocumento);
-                return retorno;
+                return retorno.RegistrarErros(conexao, pGrupo, pEmpresa);
             }
 
             Types.Filial filial = new DAL.Filial(conexao).Select(manifesto.Grupo, manifesto.Empresa, manifesto.Filial, null);

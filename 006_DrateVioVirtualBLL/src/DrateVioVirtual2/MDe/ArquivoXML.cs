@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml;
 using DrateVio.Virtual.OpenAccess;
 
@@ -42,31 +43,39 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.MDe
             return new Types.LoteExportacaoEdi();
         }
 
-        /// <summary>The sending of the registered manifestation event, to the national environment (cOrgao 91).</summary>
+        /// <summary>
+        /// The sending of the registered manifestation event, with every event of its event lot, to
+        /// the national environment (cOrgao 91).
+        /// </summary>
         public static Types.LoteExportacaoEdi EventoMDe(PelvivioConnection pConexao, out string pXml, int pGrupo, int pEmpresa, long pSequenciaEvento, string pVersao)
         {
-            Types.DocumentoEletronicoEventoRegistrado evento = new DAL.DocumentoEletronicoEventoRegistrado(pConexao).Select(pSequenciaEvento, null);
-            string chave = DocumentoEletronicoEventoRegistrado.ExtrairChaveAcesso(evento.IDEvento);
+            DAL.DocumentoEletronicoEventoRegistrado dal = new DAL.DocumentoEletronicoEventoRegistrado(pConexao);
+            Types.DocumentoEletronicoEventoRegistrado primeiro = dal.Select(pSequenciaEvento, null);
             XmlDocument xml = new XmlDocument();
             XmlElement envio = xml.CreateElement("envEvento", Sefaz.Namespace(TipoDocumento.NFe));
             envio.SetAttribute("versao", pVersao);
             xml.AppendChild(envio);
-            XmlConsStatServ.Filho(envio, "idLote", (evento.NumeroLote ?? evento.Sequencia).ToString());
-            XmlElement elemento = XmlConsStatServ.Filho(envio, "evento", null);
-            elemento.SetAttribute("versao", pVersao);
-            XmlElement info = XmlConsStatServ.Filho(elemento, "infEvento", null);
-            info.SetAttribute("Id", evento.IDEvento);
-            XmlConsStatServ.Filho(info, "cOrgao", "91");
-            XmlConsStatServ.Filho(info, "tpAmb", evento.AmbienteEmissao.ToString());
-            XmlConsStatServ.Filho(info, "CNPJ", Sefaz.SomenteNumeros(new DAL.Filial(pConexao).Select(pGrupo, pEmpresa, evento.FilialDocumento.GetValueOrDefault(), new[] { "cnpj" }).Cnpj).PadLeft(14, '0'));
-            XmlConsStatServ.Filho(info, "chNFe", chave);
-            XmlConsStatServ.Filho(info, "dhEvento", Sefaz.DataHora(evento.DtEvento ?? System.DateTime.Now));
-            XmlConsStatServ.Filho(info, "tpEvento", evento.DocumentoEletronicoEvento.ToString());
-            XmlConsStatServ.Filho(info, "nSeqEvento", evento.SequenciaEvento.ToString());
-            XmlConsStatServ.Filho(info, "verEvento", pVersao);
-            XmlElement detalhe = XmlConsStatServ.Filho(info, "detEvento", null);
-            detalhe.SetAttribute("versao", pVersao);
-            XmlConsStatServ.Filho(detalhe, "descEvento", evento.Descricao);
+            XmlConsStatServ.Filho(envio, "idLote", (primeiro.NumeroLote ?? primeiro.Sequencia).ToString());
+            foreach (Types.DocumentoEletronicoEventoRegistrado evento in primeiro.NumeroLote.HasValue ? dal.SelectEventosLote(pGrupo, pEmpresa, primeiro.NumeroLote.Value)
+                                                                                                  : new List<Types.DocumentoEletronicoEventoRegistrado> { primeiro })
+            {
+                string chave = DocumentoEletronicoEventoRegistrado.ExtrairChaveAcesso(evento.IDEvento);
+                XmlElement elemento = XmlConsStatServ.Filho(envio, "evento", null);
+                elemento.SetAttribute("versao", pVersao);
+                XmlElement info = XmlConsStatServ.Filho(elemento, "infEvento", null);
+                info.SetAttribute("Id", evento.IDEvento);
+                XmlConsStatServ.Filho(info, "cOrgao", "91");
+                XmlConsStatServ.Filho(info, "tpAmb", evento.AmbienteEmissao.ToString());
+                XmlConsStatServ.Filho(info, "CNPJ", Sefaz.SomenteNumeros(new DAL.Filial(pConexao).Select(pGrupo, pEmpresa, evento.FilialDocumento.GetValueOrDefault(), new[] { "cnpj" }).Cnpj).PadLeft(14, '0'));
+                XmlConsStatServ.Filho(info, "chNFe", chave);
+                XmlConsStatServ.Filho(info, "dhEvento", Sefaz.DataHora(evento.DtEvento ?? System.DateTime.Now));
+                XmlConsStatServ.Filho(info, "tpEvento", evento.DocumentoEletronicoEvento.ToString());
+                XmlConsStatServ.Filho(info, "nSeqEvento", evento.SequenciaEvento.ToString());
+                XmlConsStatServ.Filho(info, "verEvento", pVersao);
+                XmlElement detalhe = XmlConsStatServ.Filho(info, "detEvento", null);
+                detalhe.SetAttribute("versao", pVersao);
+                XmlConsStatServ.Filho(detalhe, "descEvento", evento.Descricao);
+            }
             pXml = xml.OuterXml;
             return new Types.LoteExportacaoEdi();
         }

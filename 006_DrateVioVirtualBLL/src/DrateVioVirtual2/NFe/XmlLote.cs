@@ -33,7 +33,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.NFe
             if (documentos.Count == 0)
             {
                 retorno.MensagemErro = string.Format("O lote {0} não tem NF-e.", pNumeroLote);
-                return retorno;
+                return retorno.RegistrarErros(conexao, pGrupo, pEmpresa);
             }
 
             XmlDocument xml = new XmlDocument();
@@ -58,7 +58,7 @@ namespace DrateVio.Virtual.BLL.DrateVioVirtual2.NFe
             }
             retorno.MensagemErro = erros.ToString();
             retorno.XmlGerado = xml;
-            return retorno;
+            return retorno.RegistrarErros(conexao, pGrupo, pEmpresa);
         }
 
         private void AdicionaNFe(XmlElement pLote, Types.DocumentoEletronicoLote_Documento pDocumento, Types.NotaFiscalSaida pNota, int pTipoEmissao, StringBuilder pErros)
