@@ -79,18 +79,20 @@ namespace DrateVio.Virtual.BLL
         /// whether a CT-e and in contingency, freight, ICMS, weight, volumes, goods' value), one SEGMENTO02
         /// per invoice it carries (the bill's key again, the invoice's number, date, series, NF-e key,
         /// value, weight) with its goods as a SEGMENTO03. The batch's log lists what is missing (empty when
-        /// the payload is complete); the payload is built as far as the data go.
+        /// the payload is complete); the batch (layout 0: the interface has none) is recorded, numbered, with
+        /// its log lines; the payload is built as far as the data go.
         /// </summary>
         public static Types.LoteExportacaoEdi GerarBelreRenEDI(PelvivioConnection pConexao, out string pXml, int pGrupo, int pEmpresa, int pFilial, int pUnidade,
                                                                  int pDiferenciadorNumero, int pSerie, int pNumero)
         {
-            Types.LoteExportacaoEdi lote = new Types.LoteExportacaoEdi { Grupo = pGrupo, Empresa = pEmpresa, DtInc = DateTime.Now };
+            Types.LoteExportacaoEdi lote = new Types.LoteExportacaoEdi { Grupo = pGrupo, Empresa = pEmpresa, EdiExportacao = 0, DtInc = DateTime.Now };
             pXml = null;
             string documento = string.Format("(6 {0}/{1}/{2}/{3}/{4}/{5}/{6})", pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
             Types.BelreRen.ConhecimentoBelreRen cte = new DAL.Conhecimento(pConexao).SelectBelreRen(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
             if (cte == null)
             {
                 Registrar(lote, "Conhecimento não encontrado.", documento);
+                new LoteExportacaoEdi(pConexao).Registrar(lote);
                 return lote;
             }
             bool eletronico = cte.EmissaoEletronica == 1;
@@ -142,6 +144,7 @@ namespace DrateVio.Virtual.BLL
             // The payload's type as its own document (what Serializacao.DeSerialize of the proxy type reads): its root and
             // elements unqualified; the proxy puts it in the message's namespace.
             pXml = new XElement("DT_ErpSD_VendorTruck", new XElement("RECORDSET", segmento01)).ToString();
+            new LoteExportacaoEdi(pConexao).Registrar(lote);
             return lote;
         }
 

@@ -226,6 +226,25 @@ namespace DrateVio.Tests
             }
         }
 
+        [Fact]
+        public void ACTeNotAuthorisedIsLoggedInTheStoredLotThatTheAnswerNames()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                Sql(c, new object[] { "DELETE FROM conhecimento_notafiscal WHERE grupo = @p0", Grupo }, new object[] { "DELETE FROM conhecimento WHERE grupo = @p0", Grupo });
+                Empresa(c, Grupo, 6);
+                int numero = LoteCTe(c, Grupo, NovoNumero(), 1, "11222333000181")[0];
+                Tskp(c, SenhaTskp, "2");
+
+                string resposta = new Conhecimento(c, Grupo, 1).EnviarPeriodo(Grupo, 1, 0, 0, DateTime.Today, DateTime.Today, "", FiltroCnpj.Todos, 0);
+
+                long lote = long.Parse(System.Text.RegularExpressions.Regex.Match(resposta, "conhecimento " + numero + "\\. Consulte o Lote (\\d+) ").Groups[1].Value);
+                Assert.Equal("CT-e não autorizado pela SEFAZ.|O conhecimento não possui notas fiscais.",
+                             c.ExecuteScalar("SELECT string_agg(l.descricao, '|' ORDER BY l.sequencialog) FROM loteexportacaoedi e JOIN loteexportacaoedi_log l" +
+                                             " ON l.grupo = e.grupo AND l.empresa = e.empresa AND l.sequencia = e.sequencia WHERE e.grupo = @p0 AND e.empresa = 1 AND e.sequencia = @p1", Grupo, lote));
+            }
+        }
+
         [Theory]
         [InlineData("1", "producao")]
         [InlineData("2", "homologacao")]
