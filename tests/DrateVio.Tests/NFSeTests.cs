@@ -146,6 +146,23 @@ namespace DrateVio.Tests
         }
 
         [Fact]
+        public void AG2KACancelAnsweredAfterTheWaitKeepsTheUsersReason()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                int numero = Nota(c, 1, Integradora.G2KA);
+                EmitirG2KA(c, numero);
+                new Solicitacao(c).Cancelamento(Grupo, 1, 1, 1, 1, 1, numero, "Valor errado", 8401);
+                G2KA("SolicitacaoCancelamento", "RetornoCancelamento", "canc", numero, "101", "Cancelamento homologado").Wait();
+
+                new G2KA_Retorno(c, Grupo, 1, 1, 1).BuscarRetornoDiretorio(Grupo, 1, 1, 1, 8401);
+
+                Assert.Equal(4, Coluna(c, numero, "situacaonfse"));
+                Assert.Equal("Valor errado", Coluna(c, numero, "motivocancelamento"));
+            }
+        }
+
+        [Fact]
         public void AnRPSOfACityThatProcessesInLotsWaitsAndProcessarRetornoNFSeAuthorisesIt()
         {
             using (PelvivioConnection c = new PelvivioConnection())

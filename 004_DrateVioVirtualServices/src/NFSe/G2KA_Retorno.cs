@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Xml.Linq;
 using DrateVio.Virtual.OpenAccess;
 using DrateVio.Virtual.Types.NFSe;
 using DrateVio.Virtual.Types.NFSe.Enums;
@@ -88,13 +89,18 @@ namespace DrateVio.Virtual.Services.NFSe
             return documentos;
         }
 
-        /// <summary>Applies a reply file: its name gives the request it answers (issue or cancellation) and the RPS's keys.</summary>
+        /// <summary>
+        /// Applies a reply file: its name gives the request it answers (issue or cancellation) and the RPS's keys; a
+        /// cancellation without <paramref name="pMotivo"/> takes the reason of its stored request.
+        /// </summary>
         private List<RetornoNFSe> ProcessarArquivo(string pArquivo, int pCodigoUsuario, string pMotivo)
         {
             Match nome = Regex.Match(Path.GetFileName(pArquivo), @"^(envio|canc)-(\d{2})(\d{2})(\d{3})(\d{10})\.xml$", RegexOptions.IgnoreCase);
             if (!nome.Success)
                 throw new Exception("O nome do arquivo não é o de uma solicitação (envio-{chave do RPS}.xml ou canc-{chave do RPS}.xml).");
             bool cancelamento = nome.Groups[1].Value.ToLowerInvariant() == "canc";
+            if (cancelamento && pMotivo == null)
+                pMotivo = (string)XElement.Load(Path.Combine(configuracao.DiretorioExportacao.SolicitacaoCancelamento, Path.GetFileName(pArquivo))).Element("Evento").Element("Motivo");
             int unidade = int.Parse(nome.Groups[2].Value), diferenciador = int.Parse(nome.Groups[3].Value), serie = int.Parse(nome.Groups[4].Value), numero = int.Parse(nome.Groups[5].Value);
 
             Types.NotaFiscalServico nfs = new BLL.NotaFiscalServico(conexao).Select(configuracao.Grupo, configuracao.Empresa, configuracao.Filial, unidade, diferenciador, serie, numero);
