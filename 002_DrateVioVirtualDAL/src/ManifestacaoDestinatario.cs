@@ -94,8 +94,7 @@ namespace DrateVio.Virtual.DAL
         /// <summary>Records the summary of an NF-e issued to the branch that SEFAZ listed (once per key and branch).</summary>
         public void SalvarResumo(int pGrupo, int pEmpresa, int pFilial, long pNSU, string pChaveAcesso, string pCnpjEmitente, string pNomeEmitente, System.DateTime? pDtEmissao, decimal? pValor)
         {
-            if (Convert.ToInt64(ExecuteScalar("SELECT count(*) FROM manifestacaodestinatario WHERE grupo = @p0 AND empresa = @p1 AND filial = @p2 AND chaveacesso = @p3 AND tiporegistro = 'resNFe'",
-                                              pGrupo, pEmpresa, pFilial, pChaveAcesso)) > 0)
+            if (ExisteOnde("grupo = @p0 AND empresa = @p1 AND filial = @p2 AND chaveacesso = @p3 AND tiporegistro = 'resNFe'", pGrupo, pEmpresa, pFilial, pChaveAcesso))
                 return;
             ExecuteNonQuery("INSERT INTO manifestacaodestinatario (sequencia, grupo, empresa, filial, nsu, chaveacesso, tiporegistro, cnpjemitente, nomeemitente, dtemissao, valornfe)" +
                             " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 'resNFe', @p6, @p7, @p8, @p9)",
