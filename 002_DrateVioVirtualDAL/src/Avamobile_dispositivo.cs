@@ -53,7 +53,8 @@ namespace DrateVio.Virtual.DAL
             StringBuilder lSql = new StringBuilder().Append("SELECT * ").Append("FROM avamobile_dispositivo  ");
 
             List<DrateVio.Virtual.Types.Avamobile_dispositivo> listaRetorno = new List<DrateVio.Virtual.Types.Avamobile_dispositivo>();
-            PgSqlDataReader lDbReader = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, lSql.ToString());
+            using (PgSqlDataReader lDbReader = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, lSql.ToString()))
+            {
             while (lDbReader.Read())
             {
                 DrateVio.Virtual.Types.Avamobile_dispositivo item = new  DrateVio.Virtual.Types.Avamobile_dispositivo()
@@ -64,6 +65,7 @@ namespace DrateVio.Virtual.DAL
                 listaRetorno.Add(item);
 
                 
+            }
             }
             return listaRetorno;
         }
