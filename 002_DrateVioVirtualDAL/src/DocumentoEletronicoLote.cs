@@ -149,8 +149,11 @@ namespace DrateVio.Virtual.DAL
 				sSqlWhere.AppendLine("AND c.filial = " + pFilialDocumento.ToSqlValue());
 				sSqlWhere.AppendLine("AND c.unidade = " + pUnidadeDocumento.ToSqlValue());
 				// This value is concatenated as is, without ToSqlValue, so the text of the
-				// nullable int ends up directly in the SQL.
-				sSqlWhere.AppendLine("AND c.diferenciadornumero = " + pDiferenciadorNumeroDocumento);
+				// nullable int ends up directly in the SQL. A null differentiator drops this filter.
+				if (pDiferenciadorNumeroDocumento.HasValue)
+				{
+					sSqlWhere.AppendLine("AND c.diferenciadornumero = " + pDiferenciadorNumeroDocumento);
+				}
 				sSqlWhere.AppendLine("AND c.numero = " + pNumeroDocumento.ToSqlValue());
 				// UNION also removes duplicate rows across the two branches before LIMIT is
 				// applied.
@@ -228,7 +231,7 @@ namespace DrateVio.Virtual.DAL
 			_sql.AppendFormat(" situacao = (SELECT ('{2,5,5,5,3,3}'::int[])[tipo] FROM documentoeletronicoretorno WHERE tipodocumento = {0} AND codigo = {1})", pTipoDocumento, pCodigoStatusEnvio);
 			_sql.AppendFormat(" ,codigostatusenvio = {0}", pCodigoStatusEnvio);
 			_sql.AppendFormat(" ,descricaostatusenvio = {0}", pDescricaoStatusEnvio.ToSqlValue());
-			_sql.AppendFormat(" ,codigostatusresposta = {0}", pTempoMedio != 0 ? pTempoMedio : null);
+			_sql.AppendFormat(" ,codigostatusresposta = {0}", pCodigoStatusResposta != null && pCodigoStatusResposta != 0 ? pCodigoStatusResposta.Value.ToString() : "NULL");
 			_sql.Append(" ,descricaostatusresposta = NULL");
 			_sql.Append(" ,dtalt = CURRENT_TIMESTAMP");
 			_sql.Append(" ,dtresposta = NULL");
@@ -257,7 +260,7 @@ namespace DrateVio.Virtual.DAL
 			@where.Add("uf", "varchar", OperadorRelacional.Igual, pUF, OperadorLogico.AND);
 			@where.Add("tipodocumento", "int", OperadorRelacional.Igual, pTipoDocumento, OperadorLogico.AND);
 			@where.Add("numerolote", "bigint", OperadorRelacional.Igual, pNumeroLote, OperadorLogico.AND);
-			_sql.AppendLine("WHERE ").Append(@where.ToString());
+			_sql.AppendLine(" WHERE ").Append(@where.ToString());
 
 			ExecuteNonQuery(_sql.ToString());
 		}
@@ -372,7 +375,7 @@ namespace DrateVio.Virtual.DAL
 			// literal. An empty list sends ''. A null list throws before any SQL is built.
 			string strSql = string.Format("SELECT * FROM fnc_documentoeletronico_exportarxml({0}, '{1}', {2}, NULL, '{3}')", pTipoDocumento, string.Join(",", pListaChaveAcesso.ToArray()).Replace("'", "''"), pFinalidade, "PROC");
 
-			DbDataReader reader = DAL.Generico.SelectByQueryString<DbDataReader>(this.PelvivioConection, strSql);
+			using (DbDataReader reader = DAL.Generico.SelectByQueryString<DbDataReader>(this.PelvivioConection, strSql))
 			while (reader.Read())
 			{
 				var item = new Types.RetornoExportarXml();
@@ -458,9 +461,8 @@ namespace DrateVio.Virtual.DAL
             where.Add("tipodocumento", "int", OperadorRelacional.Igual, pTipoDocumento, OperadorLogico.AND);
             where.Add("numerolote", "int", OperadorRelacional.Igual, pNumeroLote, OperadorLogico.AND);
 
-            // This counts rows of documentoeletronicolote that match all five batch key fields,
-            // not rows of the per-document link table.
-            string sql = "SELECT COUNT(1) FROM documentoeletronicolote WHERE " + where.ToString();
+            // This counts rows of the per-document link table that match all five batch key fields.
+            string sql = "SELECT COUNT(1) FROM documentoeletronicolote_documento WHERE " + where.ToString();
             return DAL.BancoDados.Cast.ToInt32(this.ExecuteScalar(sql));
         }
 
