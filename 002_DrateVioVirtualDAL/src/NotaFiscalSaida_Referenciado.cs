@@ -120,7 +120,7 @@ namespace  DrateVio.Virtual.DAL
 
             try
             {
-                var reader = Generico.SelectByQueryString<PgSqlDataReader>(this.PelvivioConection, psql: comandosql.ToString());
+                using (var reader = Generico.SelectByQueryString<PgSqlDataReader>(this.PelvivioConection, psql: comandosql.ToString()))
                 while (reader.Read())
                 {
                     // The list is created on the first row only, which is what keeps the no-match
