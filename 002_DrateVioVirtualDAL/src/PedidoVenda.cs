@@ -81,7 +81,11 @@ namespace DrateVio.Virtual.DAL
             if (!string.IsNullOrEmpty(whereClause) && whereClause.Contains("dtemissao") || pDataInicial==pDataFinal)
             {
                 if (pDataInicial==pDataFinal)
+                {
                     sql.AppendFormat("WHERE dtemissao::DATE = '{0}' ", pDataInicial.ToString("yyyy-MM-dd"));
+                    if (!String.IsNullOrEmpty(whereClause))
+                        sql.AppendFormat("AND {0} ", whereClause);
+                }
                 else
                     sql.AppendFormat("WHERE {0} ", whereClause);
             }
@@ -96,7 +100,7 @@ namespace DrateVio.Virtual.DAL
 
             try
             {
-                PgSqlDataReader leitor = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, sql.ToString());
+                using (PgSqlDataReader leitor = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, sql.ToString()))
 
                 while (leitor.Read())
                 {
