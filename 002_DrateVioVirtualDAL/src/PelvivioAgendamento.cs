@@ -56,7 +56,7 @@ namespace DrateVio.Virtual.DAL
             // excluded, so only those still considered open come back.
             Sql.AppendFormat("AND origemsolicitacao = 1  ");
             Sql.AppendFormat("AND situacao NOT IN( 3, 4, 5  )  ");
-            var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString());
+            using (var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString()))
             while (dr.Read())
             {
                 var oficina = new DrateVio.Virtual.Types.PelvivioMobile.PelvivioAgendamento.listaOficina();
@@ -111,7 +111,7 @@ namespace DrateVio.Virtual.DAL
             // listed.
             Sql.AppendFormat("AND dtinicial  >= CURRENT_TIMESTAMP ");
             Sql.AppendFormat("AND dtcancelamento IS NULL ");
-            var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString());
+            using (var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString()))
             while (dr.Read())
             {
                 var folga = new DrateVio.Virtual.Types.PelvivioMobile.PelvivioAgendamento.listaFolga();
@@ -148,7 +148,7 @@ namespace DrateVio.Virtual.DAL
             // The note arrives URL-encoded and is decoded before escaping. Decoding must come
             // first, because a decoded %27 yields a quote that still has to be doubled.
             Sql.AppendFormat(" '{0}')  ", Escapar(Uri.UnescapeDataString(pObservacao)));
-            var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString());
+            using (var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString()))
             while (dr.Read())
             {
                 retorno.inserido = true;
@@ -179,7 +179,7 @@ namespace DrateVio.Virtual.DAL
             Sql.AppendFormat("empresa = {0} AND ", pEmpresa);
             Sql.AppendFormat("cpf = '{0}' AND ", Escapar(pCpf));
             Sql.AppendFormat("sequencia = {0} ", pSequencia);
-            var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString());
+            using (var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString()))
             while (dr.Read())
             {
                 retorno.status = Convert.ToInt32(dr["status"]);
@@ -218,7 +218,7 @@ namespace DrateVio.Virtual.DAL
             // The final argument is always the literal 2. The extra format argument is not
             // referenced by the format string and does not reach the SQL.
             Sql.AppendFormat("  2)  ", Uri.UnescapeDataString(oficina.observacao));
-            var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString());
+            using (var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString()))
             while (dr.Read())
             {
                 retorno.filial = Convert.ToInt32(dr["filial"]);
@@ -253,7 +253,7 @@ namespace DrateVio.Virtual.DAL
             Sql.AppendFormat("unidade = {0} AND ", pUnidade);
             Sql.AppendFormat("diferenciadornumero = {0} AND ", pDiferenciador);
             Sql.AppendFormat("numero = {0} ", pNumero);
-            var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString());
+            using (var dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, Sql.ToString()))
             while (dr.Read())
             {
                 retorno.status = Convert.ToInt32(dr["situacao"]);
