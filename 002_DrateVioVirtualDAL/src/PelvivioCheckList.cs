@@ -74,7 +74,7 @@ namespace DrateVio.Virtual.DAL
             objStringBuilder.AppendFormat(CultureInfo.InvariantCulture, " {0},  ", latitude);
             objStringBuilder.AppendFormat(CultureInfo.InvariantCulture, " {0})  ", longitude);
 
-            PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString());
+            using (PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString()))
 
             while (dr.Read())
             {
@@ -158,7 +158,7 @@ namespace DrateVio.Virtual.DAL
             // which is the order the items list is filled in.
             objStringBuilder.Append(" ORDER BY grupo, empresa, codigoavaliacao, sequenciaquestao, codigoresposta ");
 
-            PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString());
+            using (PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString()))
 
             while (dr.Read())
             {
@@ -242,7 +242,7 @@ namespace DrateVio.Virtual.DAL
             objStringBuilder.AppendFormat("AND veiculo_questionario.empresa = {0} ", empresa);
             objStringBuilder.AppendFormat("AND veiculo_questionario.veiculo = E'{0}' ", EscaparTexto(veiculo));
             
-            PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString());
+            using (PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString()))
 
             // sucesso becomes true only when at least one link exists. A vehicle with no
             // questionnaires returns false with an empty list.
@@ -297,7 +297,7 @@ namespace DrateVio.Virtual.DAL
             // A null observacao is sent as an empty string, not as SQL null.
             objStringBuilder.AppendFormat(" E'{0}')  ", EscaparTexto(resposta.observacao));
 
-            PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString());
+            using (PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString()))
 
             while (dr.Read())
             {
@@ -326,7 +326,7 @@ namespace DrateVio.Virtual.DAL
             objStringBuilder.AppendFormat(" E'{0}',  ", EscaparTexto(observacao));
             objStringBuilder.AppendFormat(" {0})  ", odometro);
 
-            PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString());
+            using (PgSqlDataReader dr = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, objStringBuilder.ToString()))
 
             // The rows are read and discarded; nothing from the result is used here.
             while (dr.Read())
