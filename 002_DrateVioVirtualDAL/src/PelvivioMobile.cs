@@ -50,6 +50,7 @@ namespace DrateVio.Virtual.DAL
                 lRetorno.veiculo = Convert.ToString(lDbReader["veiculo"]);
                 
             }
+            lDbReader.Close();
 
             return lRetorno;
         }
@@ -132,6 +133,7 @@ namespace DrateVio.Virtual.DAL
                 lE_avamobile_dispositivo.Versaows = versaoWs;
                 Cavamobile_dispositivo.Update(lE_avamobile_dispositivo);
             }
+            lDbReader.Close();
             if (!encontrado)
             {
                 DrateVio.Virtual.Types.Avamobile_dispositivo lE_avamobile_dispositivo = new DrateVio.Virtual.Types.Avamobile_dispositivo();
