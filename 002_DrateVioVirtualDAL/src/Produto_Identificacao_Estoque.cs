@@ -117,7 +117,7 @@ namespace DrateVio.Virtual.DAL
 
             try
             {
-                PgSqlDataReader pgDataReader = Generico.SelectByQueryString<PgSqlDataReader>(this.PelvivioConection, stbSQL.ToString());
+                using (PgSqlDataReader pgDataReader = Generico.SelectByQueryString<PgSqlDataReader>(this.PelvivioConection, stbSQL.ToString()))
 
                 while (pgDataReader.Read())
                 {
