@@ -1,6 +1,7 @@
 namespace DrateVio.Virtual.DAL
 {
     using System;
+    using System.Globalization;
     using System.Text;
     using DrateVio.Virtual.OpenAccess;
 
@@ -114,12 +115,12 @@ namespace DrateVio.Virtual.DAL
             sbInsert.AppendFormat("E'{0}',", EscapaTextoE(_nomePasta));
             sbInsert.AppendFormat("'{0}',", EscapaTexto(relatorio.Nome));
             sbInsert.AppendFormat("'{0}',", EscapaTexto(relatorio.Arquivo));
-            // The date values are quoted with their default ToString text. The server must be able
-            // to parse that text as a date.
-            sbInsert.AppendFormat("'{0}',", relatorio.DtcriAcaoArquivo);
-            sbInsert.AppendFormat("'{0}',", relatorio.DtmodificAcaoArquivo);
-            sbInsert.AppendFormat("'{0}',", relatorio.DtInc);
-            sbInsert.AppendFormat("'{0}',", relatorio.DtAlt);
+            // The date values are quoted as ISO text formatted with the invariant culture. The server
+            // must be able to parse that text as a date.
+            sbInsert.AppendFormat(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss.FFFFFFF}',", relatorio.DtcriAcaoArquivo);
+            sbInsert.AppendFormat(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss.FFFFFFF}',", relatorio.DtmodificAcaoArquivo);
+            sbInsert.AppendFormat(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss.FFFFFFF}',", relatorio.DtInc);
+            sbInsert.AppendFormat(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss.FFFFFFF}',", relatorio.DtAlt);
             sbInsert.AppendFormat("'{0}')", EscapaTexto(relatorio.Versao));
 
             base.ExecuteNonQuery(sbInsert.ToString());
