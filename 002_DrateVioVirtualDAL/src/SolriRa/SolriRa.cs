@@ -297,8 +297,8 @@ namespace DrateVio.Virtual.DAL.SolriRa
             comandoSql.AppendLine("  empresa_configuracao.tiporotaapisul,");
             comandoSql.AppendLine("  empresa_configuracao.utilizainboundapisul,");
             comandoSql.AppendLine("  usuario.nomecompleto                    AS nomeusuariosolicitante,");
-            // The carrier CNPJ is a literal in the query, not read from the company or branch.
-            comandoSql.AppendLine("  11222333000181                          AS cnpjtransportadora,");
+            // The carrier CNPJ is the company's Apisul contract CNPJ, else its head office's, else the branch's.
+            comandoSql.AppendLine("  COALESCE(empresa_configuracao.cnpjcontratoapisul, matriz.cnpj, filial.cnpj) AS cnpjtransportadora,");
             comandoSql.AppendLine("  manifesto.numero                        AS ds_manifesto,");
             comandoSql.AppendLine("  manifesto.observacao                    AS observacaomanifesto,");
             comandoSql.AppendLine("  manifesto.veiculo,");
@@ -654,6 +654,7 @@ namespace DrateVio.Virtual.DAL.SolriRa
                     newItem.EnderecoDestino.CEP = Convert.ToString(dr2["cep"]);
                     newItem.EnderecoDestino.Nome = Convert.ToString(dr2["razaosocial"]);         
                 }
+                dr2.Close();
                 newItem.DUV = pDUV;
                 listaComposicao.Add(newItem);
             }
@@ -1217,10 +1218,10 @@ namespace DrateVio.Virtual.DAL.SolriRa
             comandoSql.AppendLine("                           AND manifesto.diferenciadornumero = manifesto_composicao.diferenciadornumero");
             comandoSql.AppendLine("                           AND manifesto.serie = manifesto_composicao.serie");
             comandoSql.AppendLine("                           AND manifesto.numero = manifesto_composicao.numero");
-            // This checks manifesto.tipodocumento and not manifesto_composicao.tipodocumento, so
-            // whether " Redespacho" is appended depends on the manifest's own type. NULLIF turns
-            // an empty, trimmed result into NULL.
-            comandoSql.AppendLine("                           AND manifesto.tipodocumento = 11),0) > 0 THEN");
+            // This checks manifesto_composicao.tipodocumento, so " Redespacho" is appended when
+            // the manifest has a type 11 composition document. NULLIF turns an empty, trimmed
+            // result into NULL.
+            comandoSql.AppendLine("                           AND manifesto_composicao.tipodocumento = 11),0) > 0 THEN");
             comandoSql.AppendLine("            ' Redespacho'");
             comandoSql.AppendLine("       ELSE '' END");
             comandoSql.AppendLine("	ELSE '' END)),'') AS observacaomanifesto,");
@@ -1566,6 +1567,7 @@ namespace DrateVio.Virtual.DAL.SolriRa
                     {
                         obj = new SMPPontoModeloIntegracao();
                         objdoc = null;
+                        objcarga = null;
                         
                         PontoAtual = BancoDados.Cast.ToString(dr["Identificador"]);
                         documentoSmpAnterior = BancoDados.Cast.ToNullableInt32(dr["numerodocumento"]);
@@ -1598,10 +1600,9 @@ namespace DrateVio.Virtual.DAL.SolriRa
                             objcarga.CNPJRemetente = BancoDados.Cast.ToString(dr["CNPJRemetente"]);
                             objcarga.TipoCarga = BancoDados.Cast.ToString(dr["TipoCarga"]);
                             
-                            // A zero or null ValorCarga becomes null, and null plus any decimal
-                            // stays null, so later documents of the same point add nothing once
-                            // the first value was zero. For example, 0 then 150 gives null, while
-                            // 100 then 150 gives 250.
+                            // A zero or null ValorCarga becomes null; a later document of the
+                            // same point adds its value starting from zero. For example, 0 then
+                            // 150 gives 150, while 100 then 150 gives 250.
                             if (BancoDados.Cast.ToDecimal(dr["ValorCarga"]) == 0)
                             {
                                 objcarga.ValorCarga = null;
@@ -1630,14 +1631,12 @@ namespace DrateVio.Virtual.DAL.SolriRa
                     // to the point's cargo.
                     if (PontoAtual == BancoDados.Cast.ToString(dr["Identificador"]))
                     {
-                        if (documentoSmpAnterior != BancoDados.Cast.ToNullableInt32(dr["numerodocumento"]))
+                        if (objcarga != null && documentoSmpAnterior != BancoDados.Cast.ToNullableInt32(dr["numerodocumento"]))
                         {
                             documentoSmpAnterior = BancoDados.Cast.ToNullableInt32(dr["numerodocumento"]);
-                            // objcarga is only created for points whose nTipoPonto is not 1, so a
-                            // type 1 point whose rows carry more than one numerodocumento reaches
-                            // this line with the cargo of an earlier point, or with null when it
-                            // is the first point.
-                            objcarga.ValorCarga = objcarga.ValorCarga + BancoDados.Cast.ToDecimal(dr["ValorCarga"]);
+                            // objcarga is only created for points whose nTipoPonto is not 1 and is
+                            // cleared when a new point starts, so type 1 points add nothing here.
+                            objcarga.ValorCarga = (objcarga.ValorCarga ?? 0) + BancoDados.Cast.ToDecimal(dr["ValorCarga"]);
                         }
                     }
                     if (!string.IsNullOrEmpty(BancoDados.Cast.ToString(dr["numeropedido"])))
