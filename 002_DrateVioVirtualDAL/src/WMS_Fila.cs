@@ -137,9 +137,9 @@ namespace DrateVio.Virtual.DAL
             sql.AppendLine(" 	AND unidade =  " + pUnidade);
             sql.AppendLine(" 	AND diferenciadornumerosip =  " + pDiferenciadorNumero);
             sql.AppendLine(" 	AND numeroseparacaosip = " + pNumero);
-            // A null validado or user code leaves nothing after the "=" sign in the text.
-            sql.AppendLine(" 	AND validado = " + pValidado);
-            sql.AppendLine(" 	AND usuarioexecutor = " + pUsuarioEmissor);
+            // A null validado or user code is matched with IS NULL.
+            sql.AppendLine(" 	AND validado " + (pValidado.HasValue ? "= " + pValidado : "IS NULL"));
+            sql.AppendLine(" 	AND usuarioexecutor " + (pUsuarioEmissor.HasValue ? "= " + pUsuarioEmissor : "IS NULL"));
             // Only rows still at 1 change, so repeating the call for the same picking updates no
             // further rows.
             sql.AppendLine(" 	AND separacaovolumeimpressaautomatica = 1 ");
