@@ -247,6 +247,11 @@ namespace DrateVio.Virtual.Util
             myConn.Add("Server", Servidor);
             myConn.Add("Database", NomeBanco);
 
+            if (Porta > 0)
+            {
+                myConn.Add("Port", Porta);
+            }
+
             return myConn.ToString();
         }
 
@@ -350,6 +355,12 @@ namespace DrateVio.Virtual.Util
             Servidor = ExtractAndRemove(ref pConnString, "Server");
             NomeBanco = ExtractAndRemove(ref pConnString, "Database");
 
+            String port = ExtractAndRemove(ref pConnString, "Port");
+            if (!String.IsNullOrEmpty(port))
+            {
+                Porta = Convert.ToInt32(port);
+            }
+
             ParametrosAdicionais = pConnString;
         }
 
@@ -362,11 +373,11 @@ namespace DrateVio.Virtual.Util
 
         private String ExtractAndRemove(ref String pConnString, params String[] pNomeParam)
         {
-            String pattern = String.Format(@"({0})=(?<valor>[0-9a-zA-Z_./]*);?", String.Join("|", pNomeParam));
+            String pattern = String.Format(@"({0})\s*=\s*(?<valor>[^;]*);?", String.Join("|", pNomeParam));
 
             Regex reg = new Regex(pattern, RegexOptions.IgnoreCase);
 
-            String resultado = reg.Match(pConnString).Groups["valor"].Value;
+            String resultado = reg.Match(pConnString).Groups["valor"].Value.Trim();
 
             pConnString = reg.Replace(pConnString, "").Trim();
 
