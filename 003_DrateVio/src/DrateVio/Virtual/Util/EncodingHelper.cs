@@ -21,9 +21,9 @@ namespace DrateVio.Virtual.Util
             byte[] outBytes = System.Text.Encoding.Convert(
                 srcEncoding,
                 dstEncoding,
-                StrToByteArray(texto));
+                srcEncoding.GetBytes(texto));
 
-            return srcEncoding.GetString(outBytes);
+            return dstEncoding.GetString(outBytes);
         }
 
         public static byte[] StrToByteArray(string str)
