@@ -316,13 +316,11 @@ namespace DrateVio.Virtual.Util
                     && pRegexFilter.IsMatch(unrar.CurrentFile.FileName)
                     && IsInsideDirectory(directory, unrar.CurrentFile.FileName))
                 {
+                    if (pNormalizarNomeArquivo)
+                        unrar.CurrentFile.FileName = NormalizeName(unrar.CurrentFile.FileName);
+
                     unrar.Extract();
                     string filename = Path.Combine(directory, unrar.CurrentFile.FileName);
-
-                    if (pNormalizarNomeArquivo)
-                    {
-                        filename = NormalizeName(filename);
-                    }
 
                     using(StreamReader sr = new StreamReader(filename))
                     {
