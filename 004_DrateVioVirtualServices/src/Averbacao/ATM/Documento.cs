@@ -274,10 +274,10 @@ namespace DrateVio.Virtual.Services.Averbacao.ATM
                     {
                         protocolNumber = retornoExpandida.Averbado.Protocolo;
                         dtWarranty = retornoExpandida.Averbado.dhAverbacao;
-                        if (retornoExpandida.Averbado.DadosSeguro != null)
+                        if (retornoExpandida.Averbado.DadosSeguro != null && retornoExpandida.Averbado.DadosSeguro.Any())
                         {
-                            // FirstOrDefault throws here when DadosSeguro is empty, because
-                            // NumeroAverbacao is read from a null item.
+                            // The number is read from the first item; an empty DadosSeguro leaves
+                            // numberWarranty null.
                             numberWarranty = retornoExpandida.Averbado.DadosSeguro.FirstOrDefault().NumeroAverbacao;
                         }
                     }
