@@ -219,12 +219,19 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
 
                     eventoProcessarRetornoSefaz.RetornoProcessamento.SituacaoProcessamento = SituacaoProcessamento.Rejeitado;
                 }
-                // Allows only one re-query per instance because the counter is never reset; the
-                // recursive call's result is discarded and the first result is returned.
+                // Allows only one re-query per call, and the counter is reset afterwards; the
+                // recursive call's result is returned.
                 if (eventoProcessarRetornoSefaz.Reprocessar && this.numeroTentativasReprocessamento == 0)
                 {
                     this.numeroTentativasReprocessamento += 1;
-                    this.Consultar(pGrupo, pEmpresa, pUF, pNumeroLote);
+                    try
+                    {
+                        retorno = this.Consultar(pGrupo, pEmpresa, pUF, pNumeroLote);
+                    }
+                    finally
+                    {
+                        this.numeroTentativasReprocessamento = 0;
+                    }
                 }
             }
             catch (Exception ex)
