@@ -102,7 +102,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2.MDe
                     xmlRecepcao.LoadXml(pGeraMDe);
                     xmlRetorno = TransmiteConsultaMDe(pGrupo, pEmpresa, pFilial, xmlRecepcao);
                 }
-                catch (XmlException ex)
+                catch (Exception ex)
                 {
                     retorno.Sucesso = false;
                     retorno.DescricaoRetorno = string.Format("Ocorreu um erro na transmissão do arquivo:\r\n{0}\t{1}", ex.Message, ex.InnerException);
@@ -263,7 +263,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2.MDe
                 xmlRecepcao.LoadXml(pGeraXml);
                 xmlRetorno = TransmiteDownloadMDe(pGrupo, pEmpresa, pFilial, xmlRecepcao);
             }
-            catch (XmlException ex)
+            catch (Exception ex)
             {
                 retorno.Sucesso = false;
                 retorno.DescricaoRetorno = string.Format("Ocorreu um erro na transmissão do arquivo:\r\n{0}\t{1}", ex.Message, ex.InnerException);
@@ -331,7 +331,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2.MDe
                 xmlRecepcao.LoadXml(pGeraXml);
                 xmlRetorno = TransmiteDownloadMDe(pGrupo, pEmpresa, pFilial, xmlRecepcao);
             }
-            catch (XmlException ex)
+            catch (Exception ex)
             {
                 retorno.Sucesso = false;
                 retorno.DescricaoRetorno = string.Format("Ocorreu um erro na transmissão do arquivo:\r\n{0}\t{1}", ex.Message, ex.InnerException);
