@@ -208,7 +208,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                     {
                         // The lot is filled only when the event is linked to one. Events without a
                         // lot go on with only the document data.
-                        args.PreencheLote(evento.GrupoDocumento.Value, evento.EmpresaDocumento.Value, TipoDocumento.NFe, evento.UfEmissorDocumento, evento.NumeroLote.Value);
+                        args.PreencheLote(evento.GrupoDocumento.Value, evento.EmpresaDocumento.Value, TipoDocumento.EventoAN, evento.UfEmissorDocumento, evento.NumeroLote.Value);
                     }
                     args.PreencheDocumento(evento.GrupoDocumento.Value, evento.EmpresaDocumento.Value, evento.FilialDocumento.Value, evento.UnidadeDocumento.Value, evento.CnpjCpfCodigoEmissorDocumento, evento.DiferenciadorNumeroDocumento.Value, evento.SerieDocumento.Value, evento.NumeroSequenciaDocumento.Value);
 
