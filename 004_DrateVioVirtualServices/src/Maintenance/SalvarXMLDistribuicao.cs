@@ -103,7 +103,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                                     if (cnpjcpfCliente == null)
                                                         cnpjcpfCliente = infCTe.SelectSingleNode("//*[local-name()='rem']/*[local-name()='CPF']");
                                                     
-                                                    clienteCNPJCPF = cnpjcpfCliente.InnerXml.ToString();
+                                                    clienteCNPJCPF = cnpjcpfCliente == null ? "" : cnpjcpfCliente.InnerXml.ToString();
                                                 }
                                                 else if (ws.XMLDistribuicao_PastaPorCliente_CTe == 2)
                                                 {
@@ -111,7 +111,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                                     if (cnpjcpfCliente == null)
                                                         cnpjcpfCliente = infCTe.SelectSingleNode("//*[local-name()='dest']/*[local-name()='CPF']");
 
-                                                    clienteCNPJCPF = cnpjcpfCliente.InnerXml.ToString();
+                                                    clienteCNPJCPF = cnpjcpfCliente == null ? "" : cnpjcpfCliente.InnerXml.ToString();
                                                 }
                                                 else
                                                 {
@@ -162,7 +162,7 @@ namespace DrateVio.Virtual.Services.Maintenance
                                                 if (cnpjcpfCliente == null)
                                                     cnpjcpfCliente = infNFd.SelectSingleNode("//*[local-name()='dest']/*[local-name()='CPF']");
 
-                                                clienteCNPJCPF = cnpjcpfCliente.InnerXml.ToString();
+                                                clienteCNPJCPF = cnpjcpfCliente == null ? "" : cnpjcpfCliente.InnerXml.ToString();
                                             }
                                         }
 
