@@ -181,6 +181,7 @@ namespace DrateVio.Virtual.Services.NFSe
             }
             catch (Exception ex)
             {
+                conexao.RollbackTransaction();
                 retornoNFSe.SituacaoProcessamento = SituacaoProcessamento.Erro;
                 retornoNFSe.Mensagem = String.Format("Ocorreu um erro ao tentar gravar o xml de Retorno:\r\n{0}\t{1}", ex.Message, ex.InnerException);
                 return retornoNFSe;
@@ -321,6 +322,7 @@ namespace DrateVio.Virtual.Services.NFSe
             }
             catch (Exception ex)
             {
+                conexao.RollbackTransaction();
                 retornoNFSe.SituacaoProcessamento = SituacaoProcessamento.Erro;
                 retornoNFSe.Mensagem = String.Format("Ocorreu um erro ao tentar gravar o xml de Retorno:\r\n{0}\t{1}", ex.Message, ex.InnerException);
                 return retornoNFSe;
@@ -582,8 +584,15 @@ namespace DrateVio.Virtual.Services.NFSe
                                     // Code 111 hands the whole result to MIGRATE_Retorno, passing
                                     // pNumero as both range bounds so only this one document is
                                     // queried. FirstOrDefault gives null when nothing comes back,
-                                    // and the status check in the caller then throws on that null.
-                                    retornoNFSe = retorno.ProcessarRetorno(pGrupo, pEmpresa, pFilial, pUnidade, pNumero, pNumero, pSerie).FirstOrDefault();
+                                    // and that case is reported as an error.
+                                    RetornoNFSe retornoConsulta = retorno.ProcessarRetorno(pGrupo, pEmpresa, pFilial, pUnidade, pNumero, pNumero, pSerie).FirstOrDefault();
+                                    if (retornoConsulta != null)
+                                        retornoNFSe = retornoConsulta;
+                                    else
+                                    {
+                                        retornoNFSe.SituacaoProcessamento = SituacaoProcessamento.Erro;
+                                        retornoNFSe.Mensagem = "Não foi possível obter o retorno da consulta do documento.";
+                                    }
                                 }
                                 else if (docNFSe.Situacao.SitCodigo == "100")
                                 {
