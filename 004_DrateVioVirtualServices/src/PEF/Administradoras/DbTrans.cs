@@ -159,9 +159,17 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 renovarAutenticacao = false;
 
                 // The version check runs after authentication because the service version comes
-                // from the authentication response. A mismatch throws, and the new token is kept
-                // even so.
-                VerificaVersaoProjeto();
+                // from the authentication response. A mismatch throws and the new token is
+                // discarded, so the next call authenticates and checks again.
+                try
+                {
+                    VerificaVersaoProjeto();
+                }
+                catch
+                {
+                    identificacaoWS = null;
+                    throw;
+                }
             }
         }
 
@@ -943,7 +951,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
         public RetornoWSDrateVio GeraRetornoWSDratevio(ManterViagemResponse pResponse, int pGrupo, int pEmpresa, long pSequenciaPEF)
         {
             // Builds a result from a trip response without contacting the service or the database.
-            // The trip number and CIOT are copied whatever the status.
+            // The trip number is copied whatever the status, and the CIOT whenever present.
             RetornoWSDrateVio retornoDratevio = new RetornoWSDrateVio { GrupoPEF = pGrupo, EmpresaPEF = pEmpresa, SequenciaPEF = pSequenciaPEF };
 
             if (pResponse.RetornoMensagem.StatusRetorno == ManterViagemResponseRetornoMensagemStatusRetorno.ERRO)
@@ -960,7 +968,10 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             }
 
             retornoDratevio.IdViagemAdministradora = pResponse.NumeroViagem;
-            retornoDratevio.NumeroCIOT = pResponse.CIOT.CodigoOperacaoTransporte;
+            if (pResponse.CIOT != null)
+            {
+                retornoDratevio.NumeroCIOT = pResponse.CIOT.CodigoOperacaoTransporte;
+            }
 
             return retornoDratevio;
         }
