@@ -192,12 +192,13 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             };
             try
             {
-                // This sets a status and message for a non-aggregated contract, but execution
-                // still continues into the send below.
+                // This sets a status and message for a non-aggregated contract and returns
+                // without sending.
                 if (!pef.Agregado)
                 {
                     RetornoWSDrateVio.SituacaoEnvio = Virtual.Types.PEF.Enums.SituacaoEnvio.Sucesso;
                     RetornoWSDrateVio.MensagemCompleta = "CIOT terceiro não possui viagens adicionais.";
+                    return RetornoWSDrateVio;
                 }
 
                 // Configuration and login must run before the request is generated, because
@@ -263,7 +264,10 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 RetornoWSDrateVio.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(RetornoWSDrateVio.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive && !Console.IsInputRedirected)
+                {
+                    Console.Read();
+                }
                 this.pelvivioConnection.WriteLineLog(ex.Message, TipoMensagemLog.Erro);
                 this.pelvivioConnection.WriteLineLog(ex.StackTrace, TipoMensagemLog.Erro);
             }
