@@ -79,9 +79,10 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                // Console.Read blocks until input arrives on the console, so every failure waits
-                // here before the error is written to the log.
-                Console.Read();
+                // Console.Read waits for console input only in an interactive session, so a
+                // service process goes straight on to write the error to the log.
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(ex.Message, TipoMensagemLog.Erros);
                 pelvivioConnection.WriteLineLog(ex.StackTrace, TipoMensagemLog.Erros);
             }
@@ -175,7 +176,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(ex.Message, TipoMensagemLog.Erros);
                 pelvivioConnection.WriteLineLog(ex.StackTrace, TipoMensagemLog.Erros);
             }
@@ -289,7 +291,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(ex.Message, TipoMensagemLog.Erros);
                 pelvivioConnection.WriteLineLog(ex.StackTrace, TipoMensagemLog.Erros);
             }
@@ -393,7 +396,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(ex.Message, TipoMensagemLog.Erros);
                 pelvivioConnection.WriteLineLog(ex.StackTrace, TipoMensagemLog.Erros);
             }
