@@ -138,11 +138,13 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.SituacaoEnvio = SituacaoEnvio.Excecao;
                 retorno.CodigoSituacaoDrateVio = 1; //Erro
                 retorno.MensagemCompleta = e.Message;
-                // Console.Read blocks until input arrives on the console, so the error is written
-                // to the log only after that read returns.
+                // Console.Read is called only in an interactive session, where it blocks until
+                // input arrives on the console, so the error is written to the log only after
+                // that read returns.
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(e.Message, TipoMensagemLog.Erro);
                 pelvivioConnection.WriteLineLog(e.StackTrace, TipoMensagemLog.Erro);
             }
