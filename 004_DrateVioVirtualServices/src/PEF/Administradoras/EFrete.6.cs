@@ -341,7 +341,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                         throw new Exception("Telefone do Motorista está em um formato inválido.");
                     }
 
-                    telefones.Fixo = telefone;
+                    if (telefones.Fixo == null) telefones.Fixo = telefone;
                 }
             }
 
