@@ -94,7 +94,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                     {
                         throw new Exception("Telefone do Proprietário está em um formato inválido.");
                     }
-                    telefones.Fixo = foneCel;
+                    if (telefones.Fixo == null) telefones.Fixo = foneCel;
                 }
             }
             // An owner with no usable numbers still gets a non-null Telefones object with all its
@@ -225,9 +225,10 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                // Console.Read waits for console input before the error is logged and the method
-                // returns.
-                Console.Read();
+                // When run interactively, Console.Read waits for console input before the error is
+                // logged and the method returns.
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(ex.Message, TipoMensagemLog.Erro);
                 pelvivioConnection.WriteLineLog(ex.StackTrace, TipoMensagemLog.Erro);
             }
