@@ -261,7 +261,10 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = er.Message;
                 System.Console.WriteLine("Situacao Dratevio:");
                 System.Console.WriteLine(retorno.MensagemCompleta);
-                System.Console.Read();
+                if (Environment.UserInteractive)
+                {
+                    System.Console.Read();
+                }
 
                 pelvivioConnection.WriteLineLog(er.Message, TipoMensagemLog.Critical);
                 pelvivioConnection.WriteLineLog(er.StackTrace, TipoMensagemLog.Critical);
