@@ -472,9 +472,9 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retornoWSDrateVio.MensagemCompleta = err.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retornoWSDrateVio.MensagemCompleta);
-                // This blocks until console input arrives, so an unattended host waits here on
-                // every error.
-                Console.Read();
+                // This waits for console input only when running interactively.
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(err.Message, TipoMensagemLog.Error);
                 pelvivioConnection.WriteLineLog(err.StackTrace, TipoMensagemLog.Error);
             }
