@@ -98,9 +98,9 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                                                                                     unidade.Codigo,
                                                                                         pApartirDe);
 
-                    // More pending documents exist when this unit alone has more than pTotal.
-                    // Documents from units not yet visited do not count towards this flag.
-                    bool existeMaisRegistros = documentos.Count > pTotal;
+                    // More pending documents exist when this unit has more than the slots left
+                    // in the batch. Units not yet visited are checked at the early return.
+                    bool existeMaisRegistros = documentos.Count > pTotal - cod + 1;
 
                     try
                     {
@@ -270,20 +270,21 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                                     strMsgErro.Append(string.Format("{0}", retorno2.MensagemResposta));
 
                                     // One failed document aborts the whole batch. PDFs already
-                                    // added are discarded, because the outer catch returns a new
-                                    // Retorno, even though earlier documents were already marked
-                                    // as printed.
+                                    // added for earlier documents, which were already marked as
+                                    // printed, are returned with the message by the outer catch.
                                     throw new Exception(strMsgErro.ToString());
 
                                 }
                             }
                             #endregion
 
-                            // The early return stops before the remaining units are visited.
-                            // existeProximo reflects only the current unit.
+                            // The early return stops before the remaining units are visited, so
+                            // those units are asked whether they still have pending documents.
                             if (cod == pTotal)
                             {
-                                retorno.existeProximo = existeMaisRegistros;
+                                retorno.existeProximo = existeMaisRegistros
+                                    || lstUnidades.SkipWhile(u => u != unidade).Skip(1)
+                                        .Any(u => this.listaNaoImpresso(conexao, u.Grupo, u.Empresa, u.Filial, u.Codigo, pApartirDe).Count > 0);
                                 return retorno;
                             }
                             else 
@@ -306,7 +307,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
             }
             catch (Exception ex)
             {
-                Retorno objeto = new Retorno();
+                Retorno objeto = retorno;
 
 
                 string retornoCatch = String.Format("Message: {0};\r\n InnerException: {1};\r\n StackTrace: {2}",
@@ -403,8 +404,8 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                 String nomePDF = doc.nomeArquivo() + ".pdf";
 
 
-                // For electronic documents of type 10, the stored PDF lookup replaces arqBin, even
-                // when it was set from the queue entry.
+                // For electronic documents of type 10, the stored PDF lookup replaces arqBin when
+                // it finds one; otherwise the binary from the queue entry is kept.
                 if (doc.tipoDocumento == 10 && doc.emissaoEletronica == 1)
                 {
                     arqBin = new BLL.Arquivo.ArquivoBinario().SelectDocumento(
@@ -419,7 +420,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                                                                                         doc.cnpjCpfCodigo,
                                                                                             doc.tipoDocumento,
                                                                                                 1)
-                                                                                                    .FirstOrDefault();
+                                                                                                    .FirstOrDefault() ?? arqBin;
                     if (arqBin != null)
                     {
                         if (arqBin.ConteudoArquivo != null)
@@ -453,8 +454,29 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                     }
                 }
 
-                // pRelBytes is loaded only when no binary existed up front. If the type-10 lookup
-                // replaced a found binary with null, the request goes out with a null report.
+                else if (arqBin != null && arqBin.ConteudoArquivo != null)
+                {
+                    Relatorio rel = new Relatorio();
+                    rel.tipoDocumento = doc.tipoDocumento;
+                    rel.grupo = doc.grupo;
+                    rel.empresa = doc.empresa;
+                    rel.filial = doc.filial;
+                    rel.unidade = doc.unidade;
+                    rel.diferenciadorNumero = doc.diferenciadorNumero;
+                    rel.serie = doc.serie;
+                    rel.numeroSequencia = doc.numeroInicial;
+                    rel.cnpjCpfCodigo = doc.cnpjCpfCodigo;
+                    rel.dtEmissao = doc.dtEmissao.GetValueOrDefault();
+                    rel.usuario = doc.usuario;
+                    rel.numeroSeparacao = doc.numeroSeparacao;
+                    rel.idFilaImpressao = doc.idFilaImpressao;
+                    rel.nomeArquivoGerado = nomePDF;
+                    rel.arquivoGerado = arqBin.ConteudoArquivo;
+                    retorno.documentos.Add(rel);
+                }
+
+                // pRelBytes is loaded only when no binary existed up front. A binary found up
+                // front is kept when the type-10 lookup finds no stored PDF.
                 if (arqBin == null)
                 {
                     Conexao.WriteLineLog("Verificando documento: " + doc.ToString(), TipoMensagemLog.Depuracao);
@@ -663,8 +685,8 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                 String nomePDF = doc.nomeArquivo() + ".pdf";
 
                 // Electronic documents of type 10 take their PDF from the stored binary with kind
-                // 1. That stored PDF overrides both the binary found above and the report
-                // generation.
+                // 1. A stored PDF found there overrides both the binary found above and the
+                // report generation.
                 if (doc.tipoDocumento == 10 && doc.emissaoEletronica == 1)
                 {
                     xml = new BLL.Arquivo.ArquivoBinario().SelectDocumento(
@@ -679,7 +701,7 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                                                                                         doc.cnpjCpfCodigo,
                                                                                             doc.tipoDocumento,
                                                                                                 1)
-                                                                                                    .FirstOrDefault();
+                                                                                                    .FirstOrDefault() ?? xml;
                     if (xml != null)
                     {
                         if (xml.ConteudoArquivo != null)
@@ -713,9 +735,28 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                     }
                 }
 
-                // Reached when there is no stored binary, and also when the type-10 lookup above
-                // found no row. In that second case pRelBytes may still be null if the entry had a
-                // binary ID that resolved to nothing.
+                else if (xml != null && xml.ConteudoArquivo != null)
+                {
+                    Relatorio rel = new Relatorio();
+                    rel.tipoDocumento = doc.tipoDocumento;
+                    rel.grupo = doc.grupo;
+                    rel.empresa = doc.empresa;
+                    rel.filial = doc.filial;
+                    rel.unidade = doc.unidade;
+                    rel.diferenciadorNumero = doc.diferenciadorNumero;
+                    rel.serie = doc.serie;
+                    rel.numeroSequencia = doc.numeroInicial;
+                    rel.cnpjCpfCodigo = doc.cnpjCpfCodigo;
+                    rel.dtEmissao = doc.dtEmissao.GetValueOrDefault();
+                    rel.usuario = doc.usuario;
+                    rel.numeroSeparacao = doc.numeroSeparacao;
+                    rel.idFilaImpressao = doc.idFilaImpressao;
+                    rel.nomeArquivoGerado = nomePDF;
+                    rel.arquivoGerado = xml.ConteudoArquivo;
+                    retorno.documentos.Add(rel);
+                }
+
+                // Reached when there is no stored binary and the type-10 lookup above found none.
                 if (xml == null)
                 {
                     Conexao.WriteLineLog("Verificando documento: " + doc.ToString(), TipoMensagemLog.Depuracao);
@@ -932,6 +973,9 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                 Conexao.WriteLineLog(ex);
 
                 filaDocumento.GravaLogImpressao(documento, ex.Message == null ? "" : ex.Message.ToString());
+
+                AtualizaSituacaoDocumento(doc, 2, retornoCatch);
+                return;
             }
 
             try
@@ -1266,12 +1310,11 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
         /// </summary>
         private string ExtractAndRemove(ref string pConnString, params string[] pNomeParam)
         {
-            // Matches "name=value" for any given alias, case-insensitive. The value stops at the
-            // first character outside letters, digits, '_', '.' and '/', so a value with '-',
-            // spaces or other symbols is cut short and the rest stays behind in the remainder. For
+            // Matches "name=value" for any given alias, case-insensitive. The value runs up to the
+            // next ';', so symbols such as '-' stay part of it. For
             // example, with "host=db.local;port=5432;database=erp", the alias "port" returns
             // "5432" and leaves "host=db.local;database=erp".
-            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("(" + string.Join("|", pNomeParam) + @")=(?<valor>[0-9a-zA-Z_./]*);?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("(" + string.Join("|", pNomeParam) + @")=(?<valor>[^;]*);?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             // When no alias matches, the group value is the empty string. Callers therefore get ""
             // rather than null for an absent key.
             string valor = regex.Match(pConnString).Groups["valor"].Value;
