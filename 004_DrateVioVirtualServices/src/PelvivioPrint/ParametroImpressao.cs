@@ -44,9 +44,9 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
                 {
                     impressora = uniPar.NomeImpressoraDocumento;
                     formulario = uniPar.NomeFormularioPEF;
-                    // OrientacaoPapelPEF is nullable and unwrapped with .Value, so a unit without
-                    // it set throws for type 133.
-                    orientacaoPapel = uniPar.OrientacaoPapelPEF.Value;
+                    // OrientacaoPapelPEF is nullable; a unit without it set falls back to the
+                    // ordinary document orientation for type 133.
+                    orientacaoPapel = uniPar.OrientacaoPapelPEF ?? uniPar.OrientacaoPapel;
                 }
                 else
                 {
