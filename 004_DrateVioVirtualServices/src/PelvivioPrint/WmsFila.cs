@@ -144,11 +144,14 @@ namespace DrateVio.Virtual.Services.PelvivioPrint
             if (String.IsNullOrEmpty(pImp.formulario))
             {
                 // When no default row exists for the unit, FirstOrDefault returns null and the
-                // next line throws.
+                // parameters are left unset.
                 var parametrosWms = new BLL.WMS_ConfiguracaoEtiqueta().configuracaoUnidade(pConexao, pGrupo, pEmpresa, pFilial, pUnidade).FirstOrDefault();
-                pImp.impressora = parametrosWms.NomeImpressoraEtiquetaSeparacaoVolume;
-                pImp.formulario = parametrosWms.NomeFormularioEtiquetaSeparacaoVolume;
-                pImp.orientacaoPapel = 1;
+                if (parametrosWms != null)
+                {
+                    pImp.impressora = parametrosWms.NomeImpressoraEtiquetaSeparacaoVolume;
+                    pImp.formulario = parametrosWms.NomeFormularioEtiquetaSeparacaoVolume;
+                    pImp.orientacaoPapel = 1;
+                }
             }
 
             return pImp;
