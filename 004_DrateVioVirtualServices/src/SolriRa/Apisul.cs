@@ -197,9 +197,11 @@ namespace DrateVio.Virtual.Services.SolriRa
                 if (exportacao.ChildLog.Count > 0)
                 {
                     // A failed file generation only fills the message and stores the generated XML
-                    // under operation 5. Execution still continues to the transmission below.
+                    // under operation 5. Execution then stops without transmitting.
                     retorno.Mensagem = BLL.LoteExportacaoEdi.GeraMsgLote(exportacao);
+                    retorno.SituacaoEnvio = DrateVio.Virtual.Types.SolriRa.Enums.SituacaoEnvio.Erro;
                     GravaArquivosDB(retorno, xml, null, 5);
+                    return retorno;
                 }
 
                 var arquivo = new XmlDocument();
