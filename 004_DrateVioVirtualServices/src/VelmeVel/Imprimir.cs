@@ -116,11 +116,11 @@ namespace DrateVio.Virtual.Services.VelmeVel
 
             }
 
-            // For each subreport, this loop goes over report.DataSourceConnections, the main
-            // report's list, not subReport.DataSourceConnections.
+            // For each subreport, this loop goes over subReport.DataSourceConnections, the
+            // subreport's own list.
             foreach (ReportDocument subReport in report.Subreports)
             {
-                foreach (IConnectionInfo conn in report.DataSourceConnections)
+                foreach (IConnectionInfo conn in subReport.DataSourceConnections)
                 {
                     // create the connection string
 
@@ -550,6 +550,8 @@ namespace DrateVio.Virtual.Services.VelmeVel
                                         pa.PaperSize = documentoImpressao.PrinterSettings.PaperSizes[i];
                                         pb.DefaultPageSettings.PaperSize = documentoImpressao.PrinterSettings.PaperSizes[i];
 
+                                        flgPaginaCustomizada = true;
+
                                         break;
                                     }
                                 }
@@ -566,9 +568,8 @@ namespace DrateVio.Virtual.Services.VelmeVel
                         }
                     }
 
-                    // flgPaginaCustomizada is set only by the first search. So even when the
-                    // second search matches, this block still applies the default paper and
-                    // overwrites that match.
+                    // flgPaginaCustomizada is set by either search. Only when neither search
+                    // matches does this block apply the default paper.
                     if (!flgPaginaCustomizada)
                     {
 
@@ -726,9 +727,9 @@ namespace DrateVio.Virtual.Services.VelmeVel
                     // colocar papel atual
                     if (oldPaperSize != null)
                     {
-                        // Height is passed as the width argument and Width as the height argument,
-                        // the reverse of the order used when the custom paper was added.
-                        MJMCustomPrintForm.MJMCustomPrintForm.AddCustomPaperSizeToDefaultPrinter(oldPaperSize.PaperName, float.Parse(oldPaperSize.Height.ToString()), float.Parse(oldPaperSize.Width.ToString()));
+                        // Width and height are passed in the same order used when the custom
+                        // paper was added.
+                        MJMCustomPrintForm.MJMCustomPrintForm.AddCustomPaperSizeToDefaultPrinter(oldPaperSize.PaperName, float.Parse(oldPaperSize.Width.ToString()), float.Parse(oldPaperSize.Height.ToString()));
                     }
 
                 }
