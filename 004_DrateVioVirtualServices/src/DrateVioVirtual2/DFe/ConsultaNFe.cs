@@ -75,8 +75,6 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2.DFe
                 return ret;
             }
                 
-            // Only XmlException is caught here, which includes schema errors raised by
-            // TransmiteNFeDistribuicaoDFe; network and service failures propagate to the caller.
             XmlDocument xmlRet;
             try
             {
@@ -84,7 +82,7 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2.DFe
                 xmlEnvio.LoadXml(retorno.XmlGerado.OuterXml);
                 xmlRet = TransmiteNFeDistribuicaoDFe(pGrupo, pEmpresa, pFilial, xmlEnvio);
             }
-            catch (XmlException exc)
+            catch (Exception exc)
             {
                 ret.Sucesso = false;
                 ret.DescricaoRetorno = String.Format("Ocorreu um erro na transmissão do arquivo:\r\n{0}\t{1}", exc.Message, exc.InnerException);
