@@ -257,7 +257,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = e.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(e.Message, TipoMensagemLog.Erro);
                 pelvivioConnection.WriteLineLog(e.StackTrace, TipoMensagemLog.Erro);
             }
@@ -368,7 +369,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = e.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(e.Message, TipoMensagemLog.Erro);
                 pelvivioConnection.WriteLineLog(e.StackTrace, TipoMensagemLog.Erro);
             }

@@ -377,7 +377,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 // The local failure text is stored as a response record prefixed with "DRATEVIO:"
                 // to tell it apart from provider messages; a failure while storing it is ignored.
                 try
@@ -567,7 +568,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                 retorno.MensagemCompleta = ex.Message;
                 Console.WriteLine("Situacao Dratevio:");
                 Console.WriteLine(retorno.MensagemCompleta);
-                Console.Read();
+                if (Environment.UserInteractive)
+                    Console.Read();
                 pelvivioConnection.WriteLineLog(ex.Message, TipoMensagemLog.Erro);
                 pelvivioConnection.WriteLineLog(ex.StackTrace, TipoMensagemLog.Erro);
             }

@@ -740,7 +740,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                         throw new Exception("Fax do destinatário " + pef.Destinatario.Codigo + " está em um formato inválido.");
                     }
 
-                    telefones.Fixo = telefone;
+                    if (telefones.Fixo == null) telefones.Fixo = telefone;
                 }
             }
 
