@@ -266,6 +266,7 @@ namespace DrateVio.Tests
             {
                 long sequencia = Contrato(c);
                 var efrete = new EFrete(c, Grupo, 1);
+                c.ExecuteNonQuery("UPDATE cadastro SET dddfax = '11', faxsemddd = '55556666' WHERE codigo = @p0", Motorista);
 
                 RetornoWSDrateVio motorista = efrete.GravarMotorista(sequencia);
                 RetornoWSDrateVio proprietario = efrete.GravarProprietario(sequencia, Contratado);
@@ -273,6 +274,8 @@ namespace DrateVio.Tests
                 RetornoWSDrateVio login = efrete.Login(sequencia, 4);
 
                 Assert.Contains("Jose Motorista", motorista.MensagemCompleta);
+                Assert.Contains("33334444", (string)c.ExecuteScalar("SELECT arquivoenvio FROM pagamentoeletronicofrete_arquivo WHERE grupo = @p0 AND sequencia = @p1 AND operacao = @p2",
+                                                                    Grupo, sequencia, (int)TipoProcessamento.PEFEnviarMotorista));
                 Assert.Contains("Joao Transportador, RNTRC 87654321", proprietario.MensagemCompleta);
                 Assert.Contains("Veículo TST7E76, RNTRC 87654321", veiculo.MensagemCompleta);
                 Assert.StartsWith("Motorista 123.456.789-09 - Jose Motorista, cadastrado em ", efrete.ObterMotorista(sequencia).MensagemCompleta);

@@ -133,6 +133,23 @@ namespace DrateVio.Tests
         }
 
         [Fact]
+        public void AFileStoredForAQueuedDocumentIsSentAsItIs()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                string servico = NovoServico();
+                long documento = FilaImpressaoTests.NovoDocumento(c, FilaImpressaoTests.NovaFila(c, servico), 1, null, 1, 6, 1);
+                long arquivo = (long)c.ExecuteScalar("INSERT INTO arquivo.arquivobinario (conteudoarquivo) VALUES (@p0) RETURNING id", new byte[] { 1, 2, 3 });
+                c.ExecuteNonQuery("UPDATE arquivo.filaimpressao_documento SET idarquivobinario = @p0 WHERE id = @p1", arquivo, documento);
+
+                Relatorio enviado = Assert.Single(Envia(servico).documentos);
+
+                Assert.Equal(new byte[] { 1, 2, 3 }, enviado.arquivoGerado);
+                Assert.Equal(new DateTime(2024, 3, 1), enviado.dtEmissao);
+            }
+        }
+
+        [Fact]
         public void EachDocumentTypeIsMarkedThroughItsHandler()
         {
             using (PelvivioConnection c = new PelvivioConnection())

@@ -56,6 +56,27 @@ namespace DrateVio.Tests
         }
 
         [Fact]
+        public void APickingNotYetValidatedIsMarkedPrinted()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                c.BeginTransaction();
+                try
+                {
+                    c.ExecuteNonQuery("INSERT INTO wms_fila (grupo, empresa, filial, unidade, diferenciadornumero, numero, diferenciadornumerosip, numeroseparacaosip, usuarioexecutor, dtinc, separacaovolumeimpressaautomatica)" +
+                                      " VALUES (62, 1, 1, 1, 1, 7, 1, 7, 5, '2024-03-01', 1)");
+                    new DrateVio.Virtual.BLL.WMS_Fila().marcaComoImpresso(c, 62, 1, 1, 1, 1, 7, null, 5);
+
+                    Assert.Equal(2, c.ExecuteScalar("SELECT separacaovolumeimpressaautomatica FROM wms_fila WHERE grupo = 62 AND numero = 7"));
+                }
+                finally
+                {
+                    c.RollbackTransaction();
+                }
+            }
+        }
+
+        [Fact]
         public void EachTypeListsItsPendingDocumentsAndMarkingRemovesThem()
         {
             // Type, handler, table, its own columns and values (@p0 is the number), number, date,

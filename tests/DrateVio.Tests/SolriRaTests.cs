@@ -304,6 +304,28 @@ namespace DrateVio.Tests
         }
 
         [Fact]
+        public void ADeliveryPointAddsTheGoodsOfEachOfItsFreightBills()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                int numero = Manifesto(c, 2, Apisul), outro = System.Threading.Interlocked.Increment(ref proximo);
+                string chave = " WHERE grupo = @p0 AND empresa = 2 AND serie = @p1 AND numero = @p2";
+                Sql(c, S("INSERT INTO conhecimento (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, dtemissao, remetente, destinatario, naturezamercadoria, valortotalmercadoria," +
+                         " cidadecoleta, ufcoleta, paiscoleta, cidadeentrega, ufentrega, paisentrega) SELECT grupo, empresa, filial, unidade, diferenciadornumero, serie, @p3, dtemissao, remetente," +
+                         " destinatario, naturezamercadoria, 150, cidadecoleta, ufcoleta, paiscoleta, cidadeentrega, ufentrega, paisentrega FROM conhecimento" + chave, Grupo, Serie, numero, outro),
+                       S("INSERT INTO conhecimento_endereco (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, tipo, razaosocial, endereco, numeroendereco, cep)" +
+                         " SELECT grupo, empresa, filial, unidade, diferenciadornumero, serie, @p3, tipo, razaosocial, endereco, numeroendereco, cep FROM conhecimento_endereco" + chave, Grupo, Serie, numero, outro),
+                       S("INSERT INTO manifesto_composicao (grupo, empresa, filial, unidade, diferenciadornumero, serie, numero, sequencia, tipodocumento, filialdocumento, unidadedocumento," +
+                         " diferenciadornumerodocumento, seriedocumento, numerodocumento) VALUES (@p0, 2, 1, 1, 0, @p1, @p2, 2, 6, 1, 1, 0, @p1, @p3)", Grupo, Serie, numero, outro),
+                       S("UPDATE conhecimento SET valortotalmercadoria = 0" + chave, Grupo, Serie, numero));
+
+                var pontos = new DrateVio.Virtual.DAL.SolriRa.SolriRa(c).BuscaPontosViagem200(Grupo, 2, 1, 1, 0, Serie, numero);
+
+                Assert.Equal(150m, pontos.Single(p => p.Identificador == Destinatario).Cargas.Single().ValorCarga);
+            }
+        }
+
+        [Fact]
         public void AnAngelLiraRiskRecordRegistersItsUnknownClientsIsScheduledAndCancelled()
         {
             using (PelvivioConnection c = new PelvivioConnection())
@@ -417,6 +439,17 @@ namespace DrateVio.Tests
                 Assert.Equal("SMP cancelada com sucesso!", cancelamento.Mensagem);
                 Assert.Contains("<NU_ANO>" + DateTime.Now.Year + "</NU_ANO>", Arquivo(c, 1, numero, 5));
                 Assert.Matches("^\\[ERRO\\] SMP " + envio.NumeroSMP + "/\\d{4} já cancelada em ", apisul.CancelarViagem(TipoDocumento.DUV, Grupo, 1, 1, 1, 0, Serie, numero).Mensagem);
+            }
+        }
+
+        [Fact]
+        public void ACancellationWhoseFileCannotBeMadeIsNotSent()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                RetornoWSDrateVio cancelamento = new Apisul(c).CancelarViagem(TipoDocumento.DUV, Grupo, 1, 1, 1, 0, Serie, Manifesto(c, 1, Apisul));
+
+                Assert.Contains("Número da SMP da gerenciadora de risco não encontrado", cancelamento.Mensagem);
             }
         }
 

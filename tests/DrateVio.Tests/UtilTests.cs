@@ -35,7 +35,7 @@ namespace DrateVio.Tests
             Assert.Equal("", read.ParametrosAdicionais);
             if (provider != Provider.System_Data_OracleClient)
                 Assert.Equal("frete", read.NomeBanco);
-            if (provider == Provider.Devart_Data_PostgreSql || provider == Provider.Npgsql)
+            if (provider == Provider.Devart_Data_PostgreSql || provider == Provider.Npgsql || provider == Provider.MySql_Data_MySqlClient)
                 Assert.Equal(5433, read.Porta);
         }
 
@@ -45,6 +45,7 @@ namespace DrateVio.Tests
             ConnectionString read = new ConnectionString("Devart.Data.PostgreSql", "host=localhost;User Id=u;Password=p;Database=d;Port=5432;Pooling=false;unicode=true");
 
             Assert.Equal("localhost", read.Servidor);
+            Assert.Equal("p-1@x y", new ConnectionString("Npgsql", "Server=db-01;User Id=u;Password = p-1@x y;Database=d").Senha);
             Assert.Equal("Pooling=false;unicode=true", read.ParametrosAdicionais);
             Assert.EndsWith(";Pooling=false;unicode=true", read.ToString());
             Assert.Throws<ArgumentException>(() => new ConnectionString("Oracle.ManagedDataAccess"));
