@@ -1,6 +1,6 @@
 // Stand-in for eFrete's LogonService.asmx (operation Login), which cannot be had here. Written from the project's
 // proxy (004_DrateVioVirtualServices/src/WS/PEF/efrete/logonservice/LogonService.cs) and its caller
-// (PEF/Administradoras/EFrete.5.cs, Login): SOAP 1.1 document/literal, namespace http://schemas.ipc.adm.br/efrete/logon.
+// (PEF/Administradoras/EFrete.TransacoesRetificacao.cs, Login): SOAP 1.1 document/literal, namespace http://schemas.ipc.adm.br/efrete/logon.
 // Login needs the integrator hash, the user and the password. A user's first login records the user with its password
 // (as a hash) under that integrator; later logins must give the same password. Each login issues a new token, valid
 // for Registros.ValidadeToken, which every other service of the stand-in requires.

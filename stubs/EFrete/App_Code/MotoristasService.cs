@@ -1,6 +1,6 @@
 // Stand-in for eFrete's MotoristasService.asmx (operations Gravar and Obter: the drivers' register), which cannot be
 // had here. Written from the project's proxy (004_DrateVioVirtualServices/src/WS/PEF/efrete/motoristasservice/
-// MotoristasService.cs) and its caller (PEF/Administradoras/EFrete.6.cs, GravarMotorista and ObterMotorista): SOAP 1.1
+// MotoristasService.cs) and its caller (PEF/Administradoras/EFrete.MotoristaProprietario.cs, GravarMotorista and ObterMotorista): SOAP 1.1
 // document/literal, namespace http://schemas.ipc.adm.br/efrete/motoristas. Gravar checks the driver (CPF check digits,
 // name, address with CEP and IBGE municipality, mobile phone) and records it under the caller's integrator, replacing
 // an earlier record of the same CPF; Obter gives back what was recorded for a CPF (and, when sent, the same CNH).

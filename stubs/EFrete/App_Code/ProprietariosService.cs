@@ -1,7 +1,7 @@
 // Stand-in for eFrete's ProprietariosService.asmx (operations Gravar and Obter: the register of vehicle owners, the
 // contracted TAC), which cannot be had here. Written from the project's proxy (004_DrateVioVirtualServices/src/WS/PEF/
-// efrete/proprietariosservice/ProprietariosService.cs) and its callers (PEF/Administradoras/EFrete.6.cs
-// GravarProprietario, EFrete.7.cs ObterProprietario): SOAP 1.1 document/literal, namespace
+// efrete/proprietariosservice/ProprietariosService.cs) and its callers (PEF/Administradoras/EFrete.MotoristaProprietario.cs
+// GravarProprietario, EFrete.ProprietarioVeiculo.cs ObterProprietario): SOAP 1.1 document/literal, namespace
 // http://schemas.ipc.adm.br/efrete/proprietarios. Gravar checks the owner (CPF or CNPJ check digits in the CNPJ field,
 // name, RNTRC, address with CEP and IBGE municipality) and records it under the caller's integrator, replacing an
 // earlier record of the same document; Obter gives back what was recorded (the RNTRC, when sent, must be the recorded

@@ -1,6 +1,6 @@
 // Stand-in for eFrete's VeiculosService.asmx (operations Gravar and ObterPorPlaca: the vehicles' register), which
 // cannot be had here. Written from the project's proxy (004_DrateVioVirtualServices/src/WS/PEF/efrete/veiculosservice/
-// VeiculosService.cs) and its caller (PEF/Administradoras/EFrete.7.cs, GravarVeiculo and ObterVeiculoPorPlaca):
+// VeiculosService.cs) and its caller (PEF/Administradoras/EFrete.ProprietarioVeiculo.cs, GravarVeiculo and ObterVeiculoPorPlaca):
 // SOAP 1.1 document/literal, namespace http://schemas.ipc.adm.br/efrete/veiculos. Gravar checks the vehicle (plate,
 // RENAVAM, the RNTRC it is registered under, IBGE municipality, years, weights) and records it under the caller's
 // integrator, replacing an earlier record of the same plate; ObterPorPlaca gives back what was recorded (the RNTRC,
