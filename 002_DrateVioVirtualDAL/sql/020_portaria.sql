@@ -1,4 +1,4 @@
--- Gatehouse and vehicles (issue 20): the gatehouse entries (DAL.Portaria) with the function that
+-- Gatehouse and vehicles: the gatehouse entries (DAL.Portaria) with the function that
 -- includes, alters or deletes one (fnc_portaria_incluiralterardeletar), the vehicles' drivers
 -- (DAL.Veiculo_Motorista) and the kinds of digital file (DAL.TipoArquivoDigital).
 

@@ -1,4 +1,4 @@
--- Documents and EDI (issue 20): the documents an outgoing invoice refers to (DAL.NotaFiscalSaida_Referenciado),
+-- Documents and EDI: the documents an outgoing invoice refers to (DAL.NotaFiscalSaida_Referenciado),
 -- the send log of the freight contracts (DAL.PagamentoEletronicoFrete_LogEnvio), the records and parameters of an EDI
 -- export batch (DAL.LoteExportacaoEdi_Registro, _Parametro), SEFAZ's technical notes with their release dates by
 -- environment (DAL.NotaTecnicaSEFAZ), the systems (DAL.Sistema) and the check of an electronic document lot that

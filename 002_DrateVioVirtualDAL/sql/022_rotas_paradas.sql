@@ -1,4 +1,4 @@
--- Routes and stops (issue 20): the stop reasons (DAL.ParaDa) and the positions that the risk manager Upper GR reports
+-- Routes and stops: the stop reasons (DAL.ParaDa) and the positions that the risk manager Upper GR reports
 -- for an open manifest's vehicle (DAL.UpperGR: fnc_uppergr_processarretorno; BuscarManifestosEmAberto reads
 -- manifesto of 004_documentos.sql and manifesto_composicao of 011_solrira.sql). Trajeto and Trajeto_Percurso use the
 -- tables of 009_pef_pamcard.sql.

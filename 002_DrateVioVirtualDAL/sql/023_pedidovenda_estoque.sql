@@ -1,4 +1,4 @@
--- Sales orders and stock (issue 20): the sales orders (DAL.PedidoVenda) with the documents an outgoing invoice is made
+-- Sales orders and stock: the sales orders (DAL.PedidoVenda) with the documents an outgoing invoice is made
 -- of (notafiscalsaida_composicao: a sales order is tipodocumento 20), the products' stock by place
 -- (DAL.Produto_Identificacao_Estoque, joined to public.produto of 014_inforexchange.sql) and the stock card
 -- (DAL.Produto_Kardex). WMS_Conferencia uses the table of 014_inforexchange.sql.

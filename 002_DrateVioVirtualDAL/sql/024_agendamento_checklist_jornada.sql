@@ -1,4 +1,4 @@
--- Scheduling, checklists and driving hours of the mobile application (issue 20): the workshop bookings and days off
+-- Scheduling, checklists and driving hours of the mobile application: the workshop bookings and days off
 -- that drivers ask for (DAL.PelvivioAgendamento), the vehicles' checklists (DAL.PelvivioCheckList: questionnaires,
 -- their questions and answers, the evaluations of a vehicle and their answers) and the drivers' working hours
 -- (DAL.Jornada: the mobile users and their setup, the company's names of the hours' events, the occurrences a driver

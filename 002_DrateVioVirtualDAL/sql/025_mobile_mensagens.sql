@@ -1,4 +1,4 @@
--- Mobile and messaging (issue 20): the devices of the mobile application (DAL.Avamobile_dispositivo, registered by
+-- Mobile and messaging: the devices of the mobile application (DAL.Avamobile_dispositivo, registered by
 -- DAL.PelvivioMobile.informacaoDispositivo), the messages between the central and the drivers (DAL.Avamobile_Mensagem,
 -- DAL.PelvivioChat) with their groups and members. PelvivioMobile.sugerirVeiculo reads a driver's open manifest (the
 -- newest by inclusion) and integraArquivo stores a file in arquivo.arquivobinario (002_arquivo.sql).

@@ -11,7 +11,7 @@ using T = DrateVio.Virtual.Types;
 namespace DrateVio.Tests
 {
     /// <summary>
-    /// The DAL classes with no service caller (issue 20), called as the system's own applications call them, against
+    /// The DAL classes with no service caller, called as the system's own applications call them, against
     /// the schema of 002_DrateVioVirtualDAL/sql/02*.sql. Groups 85-89; each test works inside a transaction that it
     /// rolls back, the calls that refuse their input last (an error ends the transaction).
     /// </summary>
