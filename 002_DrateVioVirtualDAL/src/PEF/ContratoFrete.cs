@@ -418,10 +418,8 @@ namespace DrateVio.Virtual.DAL.PEF
                     informacoes.Conta = Cast.ToString(lReader["conta"]);
                     informacoes.DigitoConta = Cast.ToString(lReader["digitoconta"]);
                     informacoes.TipoConta = EnumHelper.EnumValueOf<TipoContaDepositoFrete>(Cast.ToInt32(lReader["tipoconta"]));
-                    // AgenciaComDigito and ContaComDigito are filled from the columns
-                    // agenciasemdigito and contasemdigito as they stand.
-                    informacoes.AgenciaComDigito = Cast.ToString(lReader["agenciasemdigito"]);
-                    informacoes.ContaComDigito = Cast.ToString(lReader["contasemdigito"]);
+                    informacoes.AgenciaSemDigito = Cast.ToString(lReader["agenciasemdigito"]);
+                    informacoes.ContaSemDigito = Cast.ToString(lReader["contasemdigito"]);
                 }
                 else if (informacoes.FormaPagamento == FormaPagamento.CartaoFidelidade)
                 {

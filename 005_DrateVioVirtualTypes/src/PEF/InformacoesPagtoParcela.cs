@@ -27,9 +27,9 @@ namespace DrateVio.Virtual.Types.PEF
 
         public TipoContaDepositoFrete TipoConta { get; set; }
 
-        public string AgenciaComDigito { get; set; }
+        public string AgenciaSemDigito { get; set; }
 
-        public string ContaComDigito { get; set; }
+        public string ContaSemDigito { get; set; }
 
         public string NumeroCartao { get; set; }
     }

@@ -140,14 +140,14 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             // When a check digit is present, the number is sent as "number-digit", for example
             // "1234-5". Otherwise the plain agency number is sent.
             if (!string.IsNullOrEmpty(parcela.InformacoesPagto.DigitoAgencia))
-                retorno.Agencia = string.Format("{0}-{1}", parcela.InformacoesPagto.AgenciaComDigito, parcela.InformacoesPagto.DigitoAgencia);
+                retorno.Agencia = string.Format("{0}-{1}", parcela.InformacoesPagto.AgenciaSemDigito, parcela.InformacoesPagto.DigitoAgencia);
             else
                 retorno.Agencia = parcela.InformacoesPagto.Agencia;
 
             // Same rule as for the agency: "account-digit" when a digit exists, otherwise the
             // plain account.
             if (!string.IsNullOrEmpty(parcela.InformacoesPagto.DigitoConta))
-                retorno.Conta = string.Format("{0}-{1}", parcela.InformacoesPagto.ContaComDigito, parcela.InformacoesPagto.DigitoConta);
+                retorno.Conta = string.Format("{0}-{1}", parcela.InformacoesPagto.ContaSemDigito, parcela.InformacoesPagto.DigitoConta);
             else
                 retorno.Conta = parcela.InformacoesPagto.Conta;
 

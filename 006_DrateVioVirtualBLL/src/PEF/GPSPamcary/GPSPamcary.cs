@@ -393,8 +393,8 @@ namespace DrateVio.Virtual.BLL.PEF.Administradoras
                 if (pagamento.FormaPagamento == FormaPagamento.ContaCorrente)
                 {
                     parcela.Banco = pagamento.Banco;
-                    parcela.Agencia = pagamento.AgenciaComDigito;
-                    parcela.Conta = pagamento.ContaComDigito;
+                    parcela.Agencia = pagamento.AgenciaSemDigito;
+                    parcela.Conta = pagamento.ContaSemDigito;
                     parcela.TipoConta = (int)pagamento.TipoConta;
                 }
                 else if (pagamento.FormaPagamento == FormaPagamento.CartaoFidelidade)
