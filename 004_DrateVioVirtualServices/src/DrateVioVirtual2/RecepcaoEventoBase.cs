@@ -796,7 +796,6 @@ namespace DrateVio.Virtual.Services.DrateVioVirtual2
                 else
                 {
                     nomeArquivo = args.Lote.NumeroLote.ToString().PadLeft(8, '0');
-                    nomeArquivo = args.Lote.NumeroLote.ToString().PadLeft(8, '0');
                 }
             }
             else if (args.EventoEspecificado)
