@@ -38,6 +38,7 @@ namespace DrateVio.Virtual.DAL
                 lRetorno.encontrado = true;
                 lRetorno.mensagem = "Veículo existe";
             }
+            lDbReader.Close();
 
             lRetorno.sucesso = true;
             return lRetorno;
@@ -89,6 +90,7 @@ namespace DrateVio.Virtual.DAL
                             lSql.Append("SELECT avamobileutilizadistribuicao,avamobileutilizajornada,avamobileutilizachecklist,avamobileutilizachat,avamobileutilizaagendamento ");
                             lSql.Append(" FROM usuario_configuracao ");
                             lSql.AppendFormat("WHERE usuario =  {0}", lRetorno.codigo);
+                            lDbReaderSenha.Close();
                             lDbReaderSenha = Generico.SelectByQueryString<PgSqlDataReader>(PelvivioConection, lSql.ToString());
 
                             if (lDbReaderSenha.HasRows)
@@ -118,6 +120,7 @@ namespace DrateVio.Virtual.DAL
                         lRetorno.filial = null;
                         lRetorno.unidade = null;
                     }
+                    lDbReaderSenha.Close();
 
                     
                 }
@@ -131,6 +134,7 @@ namespace DrateVio.Virtual.DAL
                 lRetorno.sucesso = false;
                 lRetorno.nome = null;
             }
+            lDbReader.Close();
             lRetorno.versaows = System.Configuration.ConfigurationManager.AppSettings["versao"].ToString();
             return lRetorno;
         }
@@ -164,6 +168,7 @@ namespace DrateVio.Virtual.DAL
 
                 }
             }
+            lDbReader.Close();
 
 
             lSql = new StringBuilder();
@@ -186,6 +191,7 @@ namespace DrateVio.Virtual.DAL
                 lRetorno.sucesso = true;
                 
             }
+            lDbReader2.Close();
 
             lRetorno.mensagem = lRetorno.sucesso ? "Registro Sincronizado" : "Registro não sincronizado.";
 
@@ -265,6 +271,7 @@ namespace DrateVio.Virtual.DAL
                     lRetorno.obrigatorioveiculojornadaparadaparaabastecimento = Convert.ToInt32(lDbReader["obrigatorioveiculojornadaparadaparaabastecimento"]);
                 }
             }
+            lDbReader.Close();
             
             return lRetorno;
         }
@@ -307,6 +314,7 @@ namespace DrateVio.Virtual.DAL
 
                 lRetorno.Ocorrencia.Add(lRetornoOcor);
             }
+            lDbReader.Close();
 
             return lRetorno;
         }
@@ -347,6 +355,7 @@ namespace DrateVio.Virtual.DAL
                 lRetorno.sucesso = true;
 
             }
+            lDbReader2.Close();
 
             lRetorno.mensagem = lRetorno.sucesso ? "Registro Sincronizado" : "Registro não sincronizado.";
 

@@ -305,6 +305,22 @@ namespace DrateVio.Tests
         }
 
         [Fact]
+        public void AContractWithAnInvoiceOfAnUnknownCalculationTypeIsNotSent()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                long sequencia = Contrato(c);
+                c.ExecuteNonQuery("UPDATE conhecimento_notafiscal SET tipocalculo = 4 WHERE grupo = @p0 AND numero = @p1", Grupo, (int)(sequencia % 100000000));
+
+                RetornoWSDrateVio envio = new ContratoFrete(c).Enviar(Grupo, 1, sequencia);
+
+                Assert.Equal(SituacaoEnvio.ComErro, envio.SituacaoEnvio);
+                Assert.Equal("Tipo de Calculo 4 não está implementado. ", envio.MensagemCompleta);
+                Assert.Equal(1, Situacao(c, sequencia));
+            }
+        }
+
+        [Fact]
         public void EachOperationGoesToTheAdministratorOfTheContractOrSaysItHasNone()
         {
             using (PelvivioConnection c = new PelvivioConnection())

@@ -209,6 +209,32 @@ namespace DrateVio.Tests
             }
         }
 
+        [Fact]
+        public void AReceiptTheWmsDatabaseRefusesAtCommitStaysWaitingToBeSentAgain()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            using (PelvivioConnection i = Infor())
+            {
+                Limpa(c, i);
+                int numero = Recebimento(c, DateTime.Today, "SKU81-1", 10);
+                i.ExecuteNonQuery("CREATE OR REPLACE FUNCTION recusa_recebimento() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN RAISE EXCEPTION 'recebimento recusado'; END $$;" +
+                                  " CREATE CONSTRAINT TRIGGER recusa_recebimento AFTER INSERT ON chpreceipt DEFERRABLE INITIALLY DEFERRED FOR EACH ROW EXECUTE FUNCTION recusa_recebimento()");
+                RetornoIntegracaoInfor envio;
+                try
+                {
+                    envio = new Recebimento(c, Grupo, 1, 1, 1).Enviar(DateTime.Today, DateTime.Today);
+                }
+                finally
+                {
+                    i.ExecuteNonQuery("DROP TRIGGER recusa_recebimento ON chpreceipt");
+                }
+
+                Assert.Equal(new[] { 0, 1 }, new[] { envio.QtdIntegrados, envio.QtdNaoIntegrados });
+                Assert.Equal((short)1, c.ExecuteScalar("SELECT situacao FROM integracaoinfor WHERE grupo = @p0 AND chave = @p1", Grupo, numero.ToString()));
+                Assert.Equal(1, new Recebimento(c, Grupo, 1, 1, 1).Enviar(DateTime.Today, DateTime.Today).QtdIntegrados);
+            }
+        }
+
         /// <summary>An order the WMS shipped from <paramref name="armazem"/>, with its lines (SKU, quantity shipped).</summary>
         private static void Pedido(PelvivioConnection i, string pedido, string armazem, string flag, params object[] linhas)
         {

@@ -146,6 +146,25 @@ namespace DrateVio.Tests
         }
 
         [Fact]
+        public void AG2KAReprintExportsTheDANFSeOfG2KAsQueryReply()
+        {
+            using (PelvivioConnection c = new PelvivioConnection())
+            {
+                int numero = Nota(c, 1, Integradora.G2KA);
+                EmitirG2KA(c, numero);
+                Task resposta = G2KA("SolicitacaoConsulta", "RetornoConsulta", "cons", numero, "100", "Autorizada",
+                                     "<NFSe><NFSeNumero>" + numero % 100000 + "</NFSeNumero></NFSe><DocPDF>" + Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF-1.4 G2KA")) + "</DocPDF>");
+
+                RetornoNFSe reimpressao = new Solicitacao(c).Reimpressao(Grupo, 1, 1, 1, 1, 1, numero);
+                resposta.Wait();
+
+                Assert.True(reimpressao.SituacaoProcessamento == SituacaoProcessamento.SemErro, reimpressao.Mensagem);
+                Assert.EndsWith(Path.Combine("84-1-1-1", "DANFSe", "danfse-0101001" + numero.ToString("D10") + ".pdf"), reimpressao.ArquivoDANFSe);
+                Assert.Equal("%PDF-1.4 G2KA", File.ReadAllText(reimpressao.ArquivoDANFSe));
+            }
+        }
+
+        [Fact]
         public void AG2KACancelAnsweredAfterTheWaitKeepsTheUsersReason()
         {
             using (PelvivioConnection c = new PelvivioConnection())

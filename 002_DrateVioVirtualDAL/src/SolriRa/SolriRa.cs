@@ -455,9 +455,7 @@ namespace DrateVio.Virtual.DAL.SolriRa
                 duv.PaisDestino = Convert.ToString(dr["paisdestino"]);
                 // Convert.ToInt32 throws if the destination branch join finds no row.
                 duv.FilialDestino = Convert.ToInt32(dr["filialdestino"]);
-                // This overwrites the origin FilialApelido set above with the destination branch's
-                // nickname.
-                duv.FilialApelido = Convert.ToString(dr["filialdestinoapelido"]);
+                duv.FilialDestinoApelido = Convert.ToString(dr["filialdestinoapelido"]);
                 duv.FilialDestinoCnpj = Convert.ToString(dr["filialdestinocnpj"]);
                 duv.Apisul.TipoRota = (TipoRotaApisul)Enum.Parse(typeof(TipoRotaApisul), dr["tiporotaapisul"].ToString());
                 duv.DtSaida = BancoDados.Cast.ToNullableDateTime(dr["dtsaida"]);

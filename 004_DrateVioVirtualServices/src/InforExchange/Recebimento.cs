@@ -166,11 +166,11 @@ namespace DrateVio.Virtual.Services.InforExchange
                         lQtdNotasIntegradas++;
                     }
 
-                    //Confirma a integração do registro.
-                    DrateVio.Virtual.BLL.IntegracaoInfor.ConfirmarIntegracaoRegistro(this.connection, lPelvivioReceipt.IdIntegracao, (short)2);
-
                     //Confirma a transação.
                     this.configuracao.InforConnection.CommitTransaction();
+
+                    //Confirma a integração do registro.
+                    DrateVio.Virtual.BLL.IntegracaoInfor.ConfirmarIntegracaoRegistro(this.connection, lPelvivioReceipt.IdIntegracao, (short)2);
 
                     // Added only after the commit, so a rollback leaves QtdIntegrados unchanged.
                     lRetorno.QtdIntegrados += lQtdNotasIntegradas;
@@ -178,8 +178,9 @@ namespace DrateVio.Virtual.Services.InforExchange
                 }
                 catch (PelvivioConnectionException acEx)
                 {
-                    // Any exception in the receipt or its lines rolls back every line of that
-                    // receipt.
+                    // Any exception before the commit rolls back every line of that receipt; one in
+                    // the confirmation leaves them written, and the receipt, still waiting, is
+                    // updated when it is sent again.
                     this.configuracao.InforConnection.RollbackTransaction();
                     StringBuilder lMsgErroBuilder = new StringBuilder();
                     lMsgErroBuilder.AppendFormat("Erro ao conectar o banco de dados utilizando a connectionString \"{0}\".\r\n", acEx.ConnectionString);

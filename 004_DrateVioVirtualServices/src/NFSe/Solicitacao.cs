@@ -13,7 +13,7 @@ using NotaFiscalServico = DrateVio.Virtual.Types.NotaFiscalServico;
 namespace DrateVio.Virtual.Services.NFSe
 {
     /// <summary>
-    /// Facade for issuing, cancelling and reprinting NFS-e. Emissao and Cancelamento choose the
+    /// Facade for issuing, cancelling and reprinting NFS-e. Emissao, Cancelamento and Reimpressao choose the
     /// integrator from the invoice's own Integradora field.
     /// </summary>
     public class Solicitacao
@@ -158,9 +158,10 @@ namespace DrateVio.Virtual.Services.NFSe
         {
             RetornoNFSe retornoResult = new RetornoNFSe();
 
-            // Fixed to MIGRATE, which has no case in this switch, so reprinting always throws
-            // NotImplementedException.
-            Integradora nfse = Integradora.MIGRATE;
+            // Chosen from the invoice, as in Emissao; only G2KA reprints here, so a MIGRATE
+            // invoice throws NotImplementedException.
+            Types.NotaFiscalServico notaFiscalServico = new BLL.NotaFiscalServico().Select(pGrupo, pEmpresa, pFilial, pUnidade, pDiferenciadorNumero, pSerie, pNumero);
+            Integradora nfse = (Integradora)Enum.Parse(typeof(Integradora), notaFiscalServico.Integradora.ToString());
             switch (nfse)
             {
                 case Integradora.G2KA:

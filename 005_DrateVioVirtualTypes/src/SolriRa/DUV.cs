@@ -69,6 +69,8 @@ namespace DrateVio.Virtual.Types.SolriRa
 
         public int FilialDestino { get; set; }
 
+        public string FilialDestinoApelido { get; set; }
+
         public string FilialDestinoCnpj { get; set; }
 
         public DateTime DtEmissao { get; set; }

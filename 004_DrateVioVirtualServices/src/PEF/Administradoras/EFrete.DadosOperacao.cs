@@ -329,7 +329,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                         nf.ValorDaMercadoriaPorUnidade = notafiscal.ValorMercadoriaPorUnidade;
                         nf.QuantidadeDaMercadoriaNoEmbarque = notafiscal.QuantidadeMercadoriaEmbarque;
                         // An empty code leaves the NCM field unset. A code with non-digits throws,
-                        // which stops collecting invoices in the same way.
+                        // which stops the trip in the same way.
                         if (!string.IsNullOrEmpty(notafiscal.CodigoOmaNaturezaMercadoria))
                             nf.CodigoNCMNaturezaCarga = Convert.ToInt32(notafiscal.CodigoOmaNaturezaMercadoria);
 
@@ -359,7 +359,7 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
                                 break;
                             default:
                                 // Only types 1 to 3 are mapped. Any other value throws, and the
-                                // catch below swallows it.
+                                // trip is not sent.
                                 throw new NotImplementedException(string.Format("Tipo de Calculo {0} não está implementado. ", notafiscal.TipoCalculo));
                         }
 
@@ -374,9 +374,8 @@ namespace DrateVio.Virtual.Services.PEF.Administradoras
             catch (Exception)
             {
                 // Any error, including the NotImplementedException for an unknown calculation
-                // type, ends the loop and returns only the invoices built so far. It returns null
-                // if none were built, and the trip is then sent without invoices.
-                return retorno;
+                // type, goes to the caller, which reports it instead of sending the trip.
+                throw;
             }
             return retorno;
         }
